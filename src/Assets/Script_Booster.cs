@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class Script_Booster : MonoBehaviour
+{
+
+    [Header("Booster GFX")]
+    public Texture2D boosterImage;
+    public string description;
+    public string nameDE;
+    public string descriptionDE;
+
+    [Header("Set the Booster")]
+    public Booster booster;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Script_Building : MonoBehaviour
+{
+    public int startHour;
+    public int endHour = 24;
+}

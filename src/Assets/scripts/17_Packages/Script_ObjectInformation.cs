@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Script_ObjectInformation : MonoBehaviour {
+	
+	public string informationEN;
+	public string informationDE;
+}

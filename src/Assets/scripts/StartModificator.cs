@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class StartModificator : MonoBehaviour {
+	void Start () {
+
+	}
+	
+	void Update () {
+
+	}
+}

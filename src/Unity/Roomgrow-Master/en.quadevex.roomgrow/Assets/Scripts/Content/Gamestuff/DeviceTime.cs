@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Device time.
+/// </summary>
+[System.Serializable]
+public class DeviceTime
+{
+	public System.TimeSpan runTimeDevice;
+	public float deviceValue;
+}
