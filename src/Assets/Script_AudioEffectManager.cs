@@ -3,6 +3,8 @@ using System.Collections.Generic;
 
 public class Script_AudioEffectManager : MonoBehaviour
 {
+    public enum AudioEffect { Buttonclick = 0, WaterFill = 1, Confirm = 2, BiriThrow = 3, Changer = 4, Switcher = 5 }
+
     [Header("Set the Audio")]
     public List<AudioClip> audioClips;
     public AudioSource audioSource;
@@ -17,5 +19,10 @@ public class Script_AudioEffectManager : MonoBehaviour
     {
         if(GameData.current.audioEffects)
         audioSource.PlayOneShot(audioClips[number], GameData.current.audioEffectLoudness);
+    }
+
+    public void PlayAnAudioEffect(AudioEffect effect)
+    {
+        PlayAnAudioEffect((int)effect);
     }
 }

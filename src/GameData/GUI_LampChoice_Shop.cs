@@ -352,7 +352,7 @@ public class GUI_LampChoice_Shop : MonoBehaviour
 							GUILayout.Label("-" + lampList[i].GetComponent<Script_Device>().device.discount + "% | " + GUIFunctions.makeShorterMoneyStringShop(lampList[i].GetComponent<Script_Device>().device.price, lampList[i].GetComponent<Script_Device>().device.harvestPoints), GameData.current.styleDiscount);
 						}
 
-						if(lampList[i].GetComponent<Script_Device>().deviceManufacturer != Script_Device.deviceManufacturerList.Unknown)
+						if(lampList[i].GetComponent<Script_Device>().deviceManufacturer != DeviceManufacturer.none)
 						{
 							GUILayout.Space(GameData.buttonSmall/4);
 							GUILayout.BeginHorizontal();

@@ -168,7 +168,7 @@ public class GUI_Protections_Shop : MonoBehaviour
                             break;
                     }
 
-                    if (protectionsList[i].GetComponent<Script_Fertilizer>().deviceManufacturer != DeviceManufacturer.None)
+                    if (protectionsList[i].GetComponent<Script_Fertilizer>().deviceManufacturer != DeviceManufacturer.none)
                     {
                         GUILayout.Space(GameData.buttonSmall / 4);
                         GUILayout.BeginHorizontal();

@@ -574,7 +574,7 @@ public partial class GUI_PlantScreen : MonoBehaviour
 						}
 					} else {
 						if (!GameData.isMoveObject && !GameData.isTurnObject) {
-							if (plant.plantStage > PlantStage.trimmed) {
+							if (plant.plantStage > PlantStage.cutting) {
 								if (!isMarkingNow && touch.phase == TouchPhase.Began) {
 									Ray ray = this.GetComponent <Camera> ().ScreenPointToRay (touch.position);
 									RaycastHit hit;

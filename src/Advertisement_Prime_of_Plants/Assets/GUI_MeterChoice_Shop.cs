@@ -169,7 +169,7 @@ public class GUI_MeterChoice_Shop : MonoBehaviour {
                         }
 
 
-                        if(meterList[meterCounter].GetComponent<Script_Device>().deviceManufacturer != DeviceManufacturer.None)
+                        if(meterList[meterCounter].GetComponent<Script_Device>().deviceManufacturer != DeviceManufacturer.none)
                         {
 
                             GUILayout.Space(GameData.buttonSmall / 4f);

@@ -224,7 +224,7 @@ public class GUI_GetDrugs : MonoBehaviour
         //Cancel Button
         if (Input.GetButtonDown("Cancel"))
         {
-            GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(ActionSoundList.BackButton);
+            GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.BiriThrow);
             GetComponent<GUI_CityScreen>().enabled = true;
             GetComponent<GUI_GetDrugs>().enabled = false;
         }
@@ -320,7 +320,7 @@ public class GUI_GetDrugs : MonoBehaviour
                     {
                         if (GUILayout.Button(cancelAction, GameData.current.styleWhiteLeftSmall, GUILayout.Width(GameData.buttonSmall / 2), GUILayout.Height(GameData.buttonSmall / 2)))
                         {
-                            GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(ActionSoundList.Clicked);
+                            GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Buttonclick);
                             additionalQuestion = false;
                         }
                         GUILayout.Space(GameData.buttonSmall / 4);
@@ -349,7 +349,7 @@ public class GUI_GetDrugs : MonoBehaviour
                         additionalQuestion = false;
                     }
 
-                    GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(ActionSoundList.Clicked);
+                    GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Buttonclick);
                     theChoice = i;
                     additionalQuestion = !additionalQuestion;
 

@@ -145,7 +145,7 @@ public class GUI_HumidifierChoice_Shop : MonoBehaviour {
 						}
 					}
 
-                    if (humidifierList [zaehl].GetComponent<Script_Device> ().deviceManufacturer != CompanyList.companies.None) {
+                    if (humidifierList [zaehl].GetComponent<Script_Device> ().deviceManufacturer != DeviceManufacturer.none) {
 
                         GUILayout.Space (GameData.buttonSmall / 4);
                         GUILayout.BeginHorizontal ();

@@ -198,7 +198,7 @@ public class GUI_TimerChoice_Shop : MonoBehaviour
 						}
 					}
 
-					if (timerList [i].GetComponent<Script_Timer> ().deviceManufacturer != PreEstablishedDeviceManufacturer.None) {
+					if (timerList [i].GetComponent<Script_Timer> ().deviceManufacturer != DeviceManufacturer.none) {
 
 						GUILayout.Space (GameData.buttonSmall / 4f);
 

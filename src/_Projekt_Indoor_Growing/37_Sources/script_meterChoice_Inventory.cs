@@ -104,7 +104,7 @@ public class GUI_MeterChoice_Inventory : MonoBehaviour
 					GUILayout.Label(GUIFunctions.makeShorterMoneyStringSelling(GameData.current.activePlayerData.inventory.meter[i].price / 4, GameData.current.activePlayerData.inventory.meter[i].harvestPoints / 4));
 					break;
 				}
-				if (go.GetComponent<Script_Device>().deviceManufacturer != Manufacturer.unknown)
+				if (go.GetComponent<Script_Device>().deviceManufacturer != DeviceManufacturer.none)
 				{
 					GUILayout.Space(GameData.buttonSmall / 4);
 					
@@ -357,7 +357,7 @@ public class GUI_MeterChoice_Inventory : MonoBehaviour
 		{
 			if (device.deviceName == mS.GetComponent<Script_Device>().device.deviceName)
 			{	
-				GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].RoomSpaceObject = RoomSpaceObject.roomDevice;
+				GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject = RoomSpaceObject.roomDevice;
 				GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomDevice.Add(DeviceManager.DeepCopyDevice(device));
 				break;
 			}

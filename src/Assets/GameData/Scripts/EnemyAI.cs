@@ -5,7 +5,6 @@ using System;
 using System.Linq;
 
 
-public enum AIBehaviour { coward, scared, attentively, normal, courageous, veryBrave, suicidal, searchingly, irritating };
 
 //////////////////////////////////////////////////////////
 public class EnemyAI : MonoBehaviour

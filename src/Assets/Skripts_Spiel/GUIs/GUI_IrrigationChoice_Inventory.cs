@@ -80,7 +80,7 @@ public class GUI_IrrigationChoice_Inventory : MonoBehaviour
                 {
                     if (GUILayout.Button(go.GetComponent<Script_Device>().deviceImage, GUILayout.Width(boxWidthIrrigationChoice / 3), GUILayout.Height(boxWidthIrrigationChoice / 3)))
                     {
-                        GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(AudioDatabase.buttonBasic);
+                        GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Buttonclick);
                         theChoice = i;
                         makeTheIrrigationMenue = true;
                         break;
@@ -109,7 +109,7 @@ public class GUI_IrrigationChoice_Inventory : MonoBehaviour
                         }
                     
                 }
-                if (go.GetComponent<Script_Device>().deviceManufacturer != Manufacturer.Unmarked)
+                if (go.GetComponent<Script_Device>().deviceManufacturer != DeviceManufacturer.none)
                 {
                     GUILayout.Space(GameData.buttonSmall / 4f);
                     GUILayout.BeginHorizontal();
@@ -240,7 +240,7 @@ public class GUI_IrrigationChoice_Inventory : MonoBehaviour
 			}
 			if(GUI.Button(new Rect(0,0,boxWidthIrrigationChoice/2-2*boxPaddingPosition,boxHeightIrrigationChoice/2),text))
 			{
-				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(AudioDatabase.buttonSubmit);
+				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Confirm);
 				
 				bool isAlreadyDevice=false;
 				bool isSpecialPot=false;
@@ -262,7 +262,7 @@ public class GUI_IrrigationChoice_Inventory : MonoBehaviour
 					else
 					{
 						if(GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot.potDevice!=null &&
-						   GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot.potDevice.deviceType != DeviceType.notDefined)
+						   GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot.potDevice.deviceType != DeviceType.none)
 						{
 							isAlreadyDevice=true;
 							deviceTemp = GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot.potDevice;
@@ -363,7 +363,7 @@ public class GUI_IrrigationChoice_Inventory : MonoBehaviour
 			}
 			if(GUI.Button(new Rect(0,boxHeightIrrigationChoice/2+boxPaddingPosition,boxWidthIrrigationChoice-2*boxPaddingPosition,boxHeightIrrigationChoice/2-boxPaddingPosition),text))
 			{
-				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(AudioDatabase.buttonBreak);
+				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.BiriThrow);
 				makeTheIrrigationMenue=false;
 			}
 			GUILayout.EndArea();
@@ -396,7 +396,7 @@ public class GUI_IrrigationChoice_Inventory : MonoBehaviour
 
 			if(GUI.Button(new Rect(GameData.paddingSettingsWindow,boxHeightIrrigationChoice/2,boxWidthIrrigationChoice/2-2*GameData.paddingSettingsWindow,boxHeightIrrigationChoice/2),GetComponent<GameGUI>().buttonDaumenHoch))
 			{
-				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(AudioDatabase.buttonSubmit);
+				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Confirm);
 				
 				GameData.current.activePlayerData.money +=GameData.current.activePlayerData.inventory.irrigation[theChoice].price / 4f + PlayerManager.GetPlayerVkRabatt(GameData.current.activePlayerData.inventory.irrigation[theChoice].price / 4f);
 				GameData.current.activePlayerData.harvestpoints +=GameData.current.activePlayerData.inventory.irrigation[theChoice].harvestPoints / 4f + PlayerManager.GetPlayerVkRabatt(GameData.current.activePlayerData.inventory.irrigation[theChoice].harvestPoints / 4f);
@@ -445,7 +445,7 @@ public class GUI_IrrigationChoice_Inventory : MonoBehaviour
 			GUILayout.BeginVertical();			
 			if(GUI.Button(new Rect(GameData.paddingSettingsWindow+boxWidthIrrigationChoice/2,boxHeightIrrigationChoice/2,boxWidthIrrigationChoice/2-2*GameData.paddingSettingsWindow,boxHeightIrrigationChoice/2),GetComponent<GameGUI>().buttonDaumenRunter))
 			{	
-				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(AudioDatabase.buttonBreak);
+				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.BiriThrow);
 				additionalQuestion=false;
 			}
 			

@@ -488,7 +488,7 @@ public partial class GUI_RoomScreen : MonoBehaviour
                                             actualHumidifierFloatingWaterIntensity += GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[i].device.humidifierSettings.currentFloatingWaterIntensity;
                                         }
 
-                                        if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[i].device.humidifierSettings.humidifierType == HumidifierType.DryCes)
+                                        if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[i].device.humidifierSettings.humidifierType == HumidifierType.Dehumidifier)
                                         {
                                             actualHumidifierFloatingWaterIntensity -= GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[i].device.humidifierSettings.currentFloatingWaterIntensity;
                                         }
@@ -539,7 +539,7 @@ public partial class GUI_RoomScreen : MonoBehaviour
                                     }
 
                                     // Ein Dryces ist vorhanden, subtrahieren wir
-                                    if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[i].device.humidifierSettings.humidifierType == HumidifierType.DryCes)
+                                    if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[i].device.humidifierSettings.humidifierType == HumidifierType.Dehumidifier)
                                     {
                                         // Ist ein "HumidifierType.DryCes" ist läuft aber nicht mit, wenn der Tank voll ist, also: actualWaterStock < maximalWaterStock
                                         if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[i].device.waterSupply.actualWaterStock < GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[i].device.waterSupply.maximalWaterStock)
@@ -702,7 +702,7 @@ public partial class GUI_RoomScreen : MonoBehaviour
                                             actualHumidifierFloatingWaterIntensity += actualRoofspace.device.humidifierSettings.currentFloatingWaterIntensity;
                                         }
 
-                                        if (actualRoofspace.device.humidifierSettings.humidifierType == HumidifierType.DryCes)
+                                        if (actualRoofspace.device.humidifierSettings.humidifierType == HumidifierType.Dehumidifier)
                                         {
                                             actualHumidifierFloatingWaterIntensity -= actualRoofspace.device.humidifierSettings.currentFloatingWaterIntensity;
                                         }
@@ -753,7 +753,7 @@ public partial class GUI_RoomScreen : MonoBehaviour
                                     }
 
                                     // Ein Dryces ist vorhanden, subtrahieren wir
-                                    if (actualRoofspace.device.humidifierSettings.humidifierType == HumidifierType.DryCes)
+                                    if (actualRoofspace.device.humidifierSettings.humidifierType == HumidifierType.Dehumidifier)
                                     {
                                         // Ist ein "HumidifierType.DryCes" ist läuft aber nicht mit, wenn der Tank voll ist, also: actualWaterStock < maximalWaterStock
                                         if (actualRoofspace.device.waterSupply.actualWaterStock < actualRoofspace.device.waterSupply.maximalWaterStock)

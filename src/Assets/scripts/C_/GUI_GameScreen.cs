@@ -94,7 +94,7 @@ public class GUI_GameScreen : MonoBehaviour {
     private int failsCounter = 0;
     private float timeCounter = 0f;
     bool isFallbackTimer = false;
-    difficulty rewardStage = difficulty.Expert;
+    difficulty rewardStage = difficulty.Extreme;
     int currentDifficulty = 0;
     string winResultString = null;
     public bool isShowingAd = false;

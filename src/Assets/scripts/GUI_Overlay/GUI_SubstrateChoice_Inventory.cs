@@ -91,7 +91,7 @@ public class GUI_SubstrateChoice_Inventory : MonoBehaviour
 					break;
 				}
 
-				if (go.GetComponent<Script_Substrate> ().deviceManufacturer != DeviceManufactorer.none) {
+				if (go.GetComponent<Script_Substrate> ().deviceManufacturer != DeviceManufacturer.none) {
 					GUILayout.Space ((float)GameData.buttonSmall / 4);
 					GUILayout.BeginHorizontal ();
 					GUILayout.Label (GetComponent<GUI_ApartmentScreen> ().dividerTexture, GameData.current.style, GUILayout.Height (GameData.paddingSettingsWindow), GUILayout.Width (width / 3 * 2 - GameData.buttonSmall));

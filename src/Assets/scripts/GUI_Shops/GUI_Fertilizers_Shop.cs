@@ -319,7 +319,7 @@ public class GUI_Fertilizers_Shop : MonoBehaviour
 
 
                         // The fertilizer device system
-                        if (fertilizersList[i].GetComponent<Script_Fertilizer>().deviceManufacturer != DeviceManufacturers.none)
+                        if (fertilizersList[i].GetComponent<Script_Fertilizer>().deviceManufacturer != DeviceManufacturer.none)
                         {
                             // Spacer
                             GUILayout.Space(GameData.buttonSmall / 4);

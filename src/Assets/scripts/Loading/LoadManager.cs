@@ -599,7 +599,7 @@ public class LoadManager : MonoBehaviour
                         foreach (Transform t in go.transform)
                         {
                             t.gameObject.SetActive(true);
-                            if (go.GetComponent<Script_Plant>().plant.plantStage >= Plant_StageType.ripe1)
+                            if (go.GetComponent<Script_Plant>().plant.plantStage >= PlantStage.harvested)
                             {
                                 t.position += new Vector3(0, 0.65f, 0);
                                 t.rotation *= Quaternion.Euler(180, 0, 0);
@@ -608,9 +608,9 @@ public class LoadManager : MonoBehaviour
                         plantList.Clear();
 
                         // Set the Disease-Mark
-                        if (space.plant.plantDisease != null && space.plant.plantDisease.plantDiseases != PlantDisease.comp_none)
+                        if (space.plant.plantDisease != null && space.plant.plantDisease.plantDiseases != Diseases.none)
                         {
-                            if (space.plant.plantStage < Plant_StageType.ripe2 && space.plant.plantHealth > 0 && space.plant.plantStrength > 0)
+                            if (space.plant.plantStage < PlantStage.harvested && space.plant.plantHealth > 0 && space.plant.plantStrength > 0)
                             {
                                 GameObject markerBotPlant = GameObject.Find("markerBotPlant");
                                 Vector3 diseaseObjectPos = markerBotPlant.transform.position;
@@ -631,7 +631,7 @@ public class LoadManager : MonoBehaviour
                         }
 
                         // Set the Water-Mark
-                        if (space.pot != null && space.plant != null && space.plant.plantStage < Plant_StageType.ripe2 && space.plant.plantHealth > 0 && space.plant.plantStrength > 0)
+                        if (space.pot != null && space.plant != null && space.plant.plantStage < PlantStage.harvested && space.plant.plantHealth > 0 && space.plant.plantStrength > 0)
                         {
                             float potWaterPercentage = 0;
                             if (space.pot.substrate.waterSupply.actualWaterStock != 0)
@@ -769,7 +769,7 @@ public class LoadManager : MonoBehaviour
                                     }
                                     break;
                                 case DeviceType.fan:
-                                    if (device.humidifierSettings.floatingWaterIntensityRoomspace > 0 && device.humidifierSettings.humidifierType == HumidifierType.FloatingWater)
+                                    if (device.humidifierSettings.floatingWaterIntensityRoomspace > 0 && device.humidifierSettings.humidifierType == HumidifierType.Dehumidifier)
                                     {
                                         device.waterSupply.actualWaterStock += Convert.ToSingle(timeSpanLogOut.TotalHours) * (device.humidifierSettings.currentFloatingWaterIntensity / 1000);
                                         if (device.waterSupply.actualWaterStock > device.waterSupply.maximalWaterStock)
@@ -787,7 +787,7 @@ public class LoadManager : MonoBehaviour
                                             device.waterSupply.actualWaterStock = 0;
                                         }
                                     }
-                                    else if (device.humidifierSettings.humidifierType == HumidifierType.FloatingWater)
+                                    else if (device.humidifierSettings.humidifierType == HumidifierType.Dehumidifier)
                                     {
                                         device.waterSupply.actualWaterStock += Convert.ToSingle(timeSpanLogOut.TotalHours) * (device.humidifierSettings.currentFloatingWaterIntensity / 1000);
                                         if (device.waterSupply.actualWaterStock > device.waterSupply.maximalWaterStock)

@@ -145,7 +145,7 @@ public class GUI_ModifierChoice_Shop : MonoBehaviour {
 							GUILayout.Label(modifierList[i].GetComponent<Script_Modifier>().modifier.dosage.ToString("0") + " ml/ Benutzung | " + modifierList[i].GetComponent<Script_Modifier>().modifier.effectPerLiterWater.ToString("0") + " " + modifierList[i].GetComponent<Script_Modifier>().modifier.modifierType.ToString() + "/l", GameData.current.styleWhiteLeftSmall);
 							break;									
 						}
-					if(modifierList[i].GetComponent<Script_Modifier>().deviceManufacturer != Manufacturer.NoManufacturer) {
+					if(modifierList[i].GetComponent<Script_Modifier>().deviceManufacturer != DeviceManufacturer.none) {
 						GUILayout.Space(GameData.buttonSmall / 4);
 						
 						GUILayout.BeginHorizontal();

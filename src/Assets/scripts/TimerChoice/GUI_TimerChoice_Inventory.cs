@@ -112,7 +112,7 @@ public class GUI_TimerChoice_Inventory : MonoBehaviour
 					break;
 				}
 				GUILayout.Label(GUIFunctions.makeShorterMoneyStringSelling(GameData.current.activePlayerData.inventory.timer[i].price / 4f, GameData.current.activePlayerData.inventory.timer[i].harvestPoints / 4f), GameData.current.styleNoDiscount, new GUILayoutOption[0]);
-				if (this.go.GetComponent<Script_Timer>().deviceManufacturer != DeviceManufacturer.None)
+				if (this.go.GetComponent<Script_Timer>().deviceManufacturer != DeviceManufacturer.none)
 				{
 					GUILayout.Space(GameData.buttonSmall / 4f);
 					GUILayout.BeginHorizontal(new GUILayoutOption[0]);

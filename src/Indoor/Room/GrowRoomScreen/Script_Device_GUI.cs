@@ -123,7 +123,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
                         GUILayout.Label(theDeviceObject.GetComponent<Script_Device>().nameDE + " " + deviceG.devicePower.ToString("0.00") + " W", GameData.current.style);
                         break;
                 }
-                if (theDeviceObject.GetComponent<Script_Device>().deviceManufacturer != Script_Device.DeviceManufacturer.empty)
+                if (theDeviceObject.GetComponent<Script_Device>().deviceManufacturer != DeviceManufacturer.none)
                 {
                     GUILayout.Space(GameData.buttonSmall / 4);
 
@@ -395,7 +395,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
                                 break;
                         }
 
-                        if (theTimerObject.GetComponent<Script_Timer>().deviceManufacturer != Script_Device.DeviceManufacturer.empty)
+                        if (theTimerObject.GetComponent<Script_Timer>().deviceManufacturer != DeviceManufacturer.none)
                         {
                             GUILayout.Space(GameData.buttonSmall / 4);
 
@@ -892,7 +892,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
                                             GameData.current.isMessage = true;
                                         }
                                     }
-                                    else if (currentDevice.humidifierSettings.humidifierType == Device_Humidifier.HumidifierType.fan || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roofspace[GameData.current.actualRoomSpaceNumber].device.waterSupply.actualWaterStock > 0)
+                                    else if (currentDevice.humidifierSettings.humidifierType == HumidifierType.Dehumidifier || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roofspace[GameData.current.actualRoomSpaceNumber].device.waterSupply.actualWaterStock > 0)
                                     {
                                         GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Switcher);
 
@@ -1133,7 +1133,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
                                             DeviceManager.DeviceSwitcher(currentDevice, true);
                                         }
                                     }
-                                    else if (currentDevice.humidifierSettings.humidifierType == Device_Humidifier.HumidifierType.fan || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roofspace[GameData.current.actualRoomSpaceNumber].device.waterSupply.actualWaterStock > 0)
+                                    else if (currentDevice.humidifierSettings.humidifierType == HumidifierType.Dehumidifier || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roofspace[GameData.current.actualRoomSpaceNumber].device.waterSupply.actualWaterStock > 0)
                                     {
                                         GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Switcher);
 
@@ -1251,7 +1251,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
 
                             if (currentDevice.waterSupply.maximalWaterStock > 0)
                             {
-                                if (currentDevice.humidifierSettings.floatingWaterIntensityRoomspace > 0 && currentDevice.humidifierSettings.humidifierType == Device_Humidifier.HumidifierType.ventilation)
+                                if (currentDevice.humidifierSettings.floatingWaterIntensityRoomspace > 0 && currentDevice.humidifierSettings.humidifierType == HumidifierType.Dehumidifier)
                                 {
                                     if (GUI.Button(new Rect(2 * GameData.paddingSettingsWindow, Screen.height / 5 + GameData.buttonSmall + GameData.paddingSettingsWindow, GameData.buttonSmall, GameData.buttonSmall), refillWaterDeviceButtonOff))
                                     {
@@ -1654,7 +1654,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
                                             GameData.current.isMessage = true;
                                         }
                                     }
-                                    else if (currentDevice.humidifierSettings.humidifierType == Device_Humidifier.HumidifierType.fan || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].device.waterSupply.actualWaterStock > 0)
+                                    else if (currentDevice.humidifierSettings.humidifierType == HumidifierType.Dehumidifier || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].device.waterSupply.actualWaterStock > 0)
                                     {
                                         GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Switcher);
 
@@ -1891,7 +1891,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
                                             DeviceManager.DeviceSwitcher(currentDevice, true);
                                         }
                                     }
-                                    else if (currentDevice.humidifierSettings.humidifierType == Device_Humidifier.HumidifierType.fan || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].device.waterSupply.actualWaterStock > 0)
+                                    else if (currentDevice.humidifierSettings.humidifierType == HumidifierType.Dehumidifier || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].device.waterSupply.actualWaterStock > 0)
                                     {
                                         GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Switcher);
 
@@ -2008,7 +2008,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
 
                             if (currentDevice.waterSupply.maximalWaterStock > 0)
                             {
-                                if (currentDevice.humidifierSettings.floatingWaterIntensityRoomspace > 0 && currentDevice.humidifierSettings.humidifierType == Device_Humidifier.HumidifierType.ventilation)
+                                if (currentDevice.humidifierSettings.floatingWaterIntensityRoomspace > 0 && currentDevice.humidifierSettings.humidifierType == HumidifierType.Dehumidifier)
                                 {
                                     if (GUI.Button(new Rect(2 * GameData.paddingSettingsWindow, Screen.height / 5 + GameData.buttonSmall + GameData.paddingSettingsWindow, GameData.buttonSmall, GameData.buttonSmall), refillWaterDeviceButtonOff))
                                     {
@@ -2170,7 +2170,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
                 
                 GetComponent<GUI_RoomScreen>().setTheMarker();
 
-                if(GameData.activeScreenName == "RoomSpace" && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.plant || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.nothing)
+                if(GameData.activeScreenName == "RoomSpace" && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.plant || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.none)
                 {
                     if (GameData.current.activePlayerData.punishmentLevel < 1)
                     {
@@ -2187,7 +2187,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
                         GetComponent<GUI_DeviceScreen>().enabled = false;
                     }
                 }
-                else if (GameData.activeScreenName == "PotSpace" && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.pot || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.nothing)
+                else if (GameData.activeScreenName == "PotSpace" && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.pot || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.none)
                 {
                     if (GameData.current.activePlayerData.punishmentLevel < 1)
                     {
@@ -2259,7 +2259,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
                 GetComponent<GUI_RoomScreen>().setTheMarker();
                
 
-                if (GameData.activeScreenName == "RoomSpace" && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.plant || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.nothing)
+                if (GameData.activeScreenName == "RoomSpace" && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.plant || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.none)
                 {
                     if (GameData.current.activePlayerData.punishmentLevel < 1)
                     {
@@ -2276,7 +2276,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
                         GetComponent<GUI_DeviceScreen>().enabled = false;
                     }
                 }
-                else if (GameData.activeScreenName == "PotSpace" && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.pot || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.nothing)
+                else if (GameData.activeScreenName == "PotSpace" && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.pot || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.none)
                 {
                     if (GameData.current.activePlayerData.punishmentLevel < 1)
                     {
@@ -2330,7 +2330,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
 
                     if (GUI.Button(new Rect(Screen.width - ((Screen.width / 6) - ((Screen.width / 6) / 3)), GameData.paddingSettingsWindow, ((Screen.width / 6) / 3), mySpaceMenu - (2 * GameData.paddingSettingsWindow)), toRoomSpace))
                     {
-                        if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.plant || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.nothing)
+                        if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.plant || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.none)
                         {
                             if (GameData.current.activePlayerData.punishmentLevel < 1)
                             {
@@ -2365,7 +2365,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
                                 GameData.current.isMessage = true;
                             }
                         }
-                        else if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.pot || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.nothing)
+                        else if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.pot || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.none)
                         {
                             if (GameData.current.activePlayerData.punishmentLevel < 1)
                             {
@@ -2520,7 +2520,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
 
                 if (GUI.Button(new Rect(Screen.width - ((Screen.width / 6) - ((Screen.width / 6) / 3)), GameData.paddingSettingsWindow, ((Screen.width / 6) / 3), mySpaceMenu - (2 * GameData.paddingSettingsWindow)), toRoomSpace))
                 {
-                    if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.plant || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.nothing)
+                    if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.plant || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.none)
                     {
                         if (GameData.current.activePlayerData.punishmentLevel < 1)
                         {
@@ -2555,7 +2555,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
                             GameData.current.isMessage = true;
                         }
                     }
-                    else if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.pot || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.nothing)
+                    else if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.pot || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.none)
                     {
                         if (GameData.current.activePlayerData.punishmentLevel < 1)
                         {

@@ -416,7 +416,7 @@ public class GUI_PotScreen : MonoBehaviour
                                     if (_hits.collider.tag == "MarkerPlant")
                                     {
                                         if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.plant
-                                        || (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.EMPTY))
+                                        || (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.none))
                                         {
                                             GameData.activeScreenName = "RoomSpace";
                                             CloseAllWindows();
@@ -437,7 +437,7 @@ public class GUI_PotScreen : MonoBehaviour
 
                                         }
                                         else if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.pot
-                                        || (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.EMPTY))
+                                        || (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.none))
                                         {
                                             GameData.activeScreenName = "RoomSpace";
 
@@ -635,7 +635,7 @@ public class GUI_PotScreen : MonoBehaviour
                     }
 
                     //Device Manufacturer Logo etc
-                    if (_potPrefab.GetComponent<Script_Pot>().deviceManufacturer != DeviceManufacturer.EMPTY)
+                    if (_potPrefab.GetComponent<Script_Pot>().deviceManufacturer != DeviceManufacturer.none)
                     {
                         GUILayout.Space(GameData.buttonSmall / 4);
                         //Divider
@@ -771,7 +771,7 @@ public class GUI_PotScreen : MonoBehaviour
                                 break;
                         }
                         //Device Manufacturer Logo etc
-                        if (_device.GetComponent<Script_Device>().deviceManufacturer != DeviceManufacturer.EMPTY)
+                        if (_device.GetComponent<Script_Device>().deviceManufacturer != DeviceManufacturer.none)
                         {
                             GUILayout.Space(GameData.buttonSmall / 4);
                             //Divider
@@ -1010,7 +1010,7 @@ public class GUI_PotScreen : MonoBehaviour
                                     break;
                             }
                             //Device Manufacturer Logo etc
-                            if (_devicePrefab.GetComponent<Script_Timer>().deviceManufacturer != DeviceManufacturer.EMPTY)
+                            if (_devicePrefab.GetComponent<Script_Timer>().deviceManufacturer != DeviceManufacturer.none)
                             {
                                 GUILayout.Space(GameData.buttonSmall / 4);
                                 //Divider
@@ -1129,7 +1129,7 @@ public class GUI_PotScreen : MonoBehaviour
                     GUILayout.BeginHorizontal();
                     GUILayout.BeginVertical();
 
-                    if (_pot.potDevice == null || _pot.potDevice.deviceType == DeviceType.EMPTY)
+                    if (_pot.potDevice == null || _pot.potDevice.deviceType == DeviceType.none)
                     {
                         if (GUILayout.Button(backToInvOff, GUILayout.Width(GameData.buttonSmall), GUILayout.Height(GameData.buttonSmall)))
                         {
@@ -1271,7 +1271,7 @@ public class GUI_PotScreen : MonoBehaviour
 
                     if (_pot.potType == PotType.autoIrrigatedPot)
                     {
-                        if (_pot.potDevice != null && _pot.potDevice.deviceType != DeviceType.EMPTY)
+                        if (_pot.potDevice != null && _pot.potDevice.deviceType != DeviceType.none)
                         {
                             //Device Name - Water stock
                             GUILayout.BeginArea(new Rect(1.5f * GameData.buttonSmall, 2 * GameData.buttonSmall, size1 * 2, GameData.buttonSmall / 2));
@@ -1877,7 +1877,7 @@ public class GUI_PotScreen : MonoBehaviour
 
                 //Check for next RoomScreen
                 if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.plant
-                || (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.EMPTY && GameData.activeScreenName == "RoomSpace"))
+                || (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.none && GameData.activeScreenName == "RoomSpace"))
                 {
                     //Light
                     if (DeviceManager.findRoomDeviceInRoomDevices(GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber]) || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].device != null)
@@ -1987,7 +1987,7 @@ public class GUI_PotScreen : MonoBehaviour
 
                 //Check for next RoomScreen
                 if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.plant
-                || (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.EMPTY && GameData.activeScreenName == "RoomSpace"))
+                || (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.none && GameData.activeScreenName == "RoomSpace"))
                 {
                     //Light
                     if (DeviceManager.findRoomDeviceInRoomDevices(GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber]) || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].device != null)
@@ -2081,7 +2081,7 @@ public class GUI_PotScreen : MonoBehaviour
                     if (GUI.Button(new Rect(Screen.width - Screen.width / 6 + Screen.width / 6 / 3, GameData.paddingSettingsWindow, Screen.width / 6 / 3, size2 - 2 * GameData.paddingSettingsWindow), toRoomSpace))
                     {
                         if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.plant
-                        || (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.EMPTY))
+                        || (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.none))
                         {
                             GameData.activeScreenName = "RoomSpace";
                             CloseAllWindows();
@@ -2102,7 +2102,7 @@ public class GUI_PotScreen : MonoBehaviour
 
                         }
                         else if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.pot
-                        || (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.EMPTY))
+                        || (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.none))
                         {
                             GameData.activeScreenName = "RoomSpace";
 
@@ -2200,7 +2200,7 @@ public class GUI_PotScreen : MonoBehaviour
                 if (GUI.Button(new Rect(Screen.width - Screen.width / 6 + Screen.width / 6 / 3, GameData.paddingSettingsWindow, Screen.width / 6 / 3, size2 - 2 * GameData.paddingSettingsWindow), toRoomSpace))
                 {
                     if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.plant
-                    || (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.EMPTY))
+                    || (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.none))
                     {
                         GameData.activeScreenName = "RoomSpace";
                         CloseAllWindows();
@@ -2220,7 +2220,7 @@ public class GUI_PotScreen : MonoBehaviour
                         }
                     }
                     else if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject == RoomSpaceObject.pot
-                    || (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.EMPTY))
+                    || (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject != RoomSpaceObject.none))
                     {
                         GameData.activeScreenName = "RoomSpace";
 

@@ -91,7 +91,7 @@ public class GUI_FanChoice_Inventory : MonoBehaviour {
 						GUILayout.Label(GUIFunctions.makeShorterMoneyStringSelling((GameData.current.activePlayerData.inventory.fan[i].price / 4), (GameData.current.activePlayerData.inventory.fan[i].harvestPoints / 4)));
 						break;
 					}
-					if(go.GetComponent<Script_Device>().deviceManufacturer != GlobalStatics.DeviceManufacturer.nix) {
+					if(go.GetComponent<Script_Device>().deviceManufacturer != DeviceManufacturer.none) {
 						GUILayout.Space(GameData.buttonSmall / 4);
 						GUILayout.BeginHorizontal();
 							GUILayout.Label(GetComponent<GUI_ApartmentScreen>().dividerTexture,GameData.current.style,GUILayout.Height(GameData.paddingSettingsWindow),GUILayout.Width(wisW / 3 * 2 - GameData.buttonSmall));

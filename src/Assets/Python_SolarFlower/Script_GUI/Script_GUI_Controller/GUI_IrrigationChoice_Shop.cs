@@ -157,7 +157,7 @@ public class GUI_IrrigationChoice_Shop : MonoBehaviour
                         }
                     }
                     //show manufacturer and type of device
-                    if (irrigationList[i].GetComponent<Script_Device>().deviceManufacturer != Manufacturer.Others)
+                    if (irrigationList[i].GetComponent<Script_Device>().deviceManufacturer != DeviceManufacturer.none)
                     {
                         GUILayout.Space(GameData.buttonSmall / 4);
                         GUILayout.BeginHorizontal();

@@ -90,7 +90,7 @@ public class GUI_WaterSupplyChoice_Inventory : MonoBehaviour
 						                    GUILayout.Width(w/3), GUILayout.Height(w/3)))
 						{
 							//play Audio
-							GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(AudioEffect.klick);
+							GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Buttonclick);
 							theChoice = i;
 							makeTheWaterSupplyMenue = true;
 							break;
@@ -121,7 +121,7 @@ public class GUI_WaterSupplyChoice_Inventory : MonoBehaviour
 						                GameData.current.styleNoDiscount);
 							break;
 						}
-					if(go.GetComponent<Script_Device>().deviceManufacturer != Script_Device.DeviceManufacturer.none)
+					if(go.GetComponent<Script_Device>().deviceManufacturer != DeviceManufacturer.none)
 					{
 						GUILayout.Space(GameData.buttonSmall/4);
 						GUILayout.BeginHorizontal();
@@ -292,7 +292,7 @@ public class GUI_WaterSupplyChoice_Inventory : MonoBehaviour
 					{
 						// start Menu close Window
 						//play Audio
-						GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(AudioEffect.tonyEffectMoney);
+						GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Confirm);
 							
 						makeANewSupply(GameData.current.activePlayerData.inventory.watersupply[theChoice]);
 							
@@ -313,7 +313,7 @@ public class GUI_WaterSupplyChoice_Inventory : MonoBehaviour
 					} else {
 						// start Menu close Window
 						//play Audio
-						GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(AudioEffect.tonyEffectMoney);
+						GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Confirm);
 							
 						DeviceManager.KillTheRoomDevice(roomDevice);
 						makeANewSupply(GameData.current.activePlayerData.inventory.watersupply[theChoice]);
@@ -338,7 +338,7 @@ public class GUI_WaterSupplyChoice_Inventory : MonoBehaviour
 					if(conflictDevice == true)
 					{
 						//play Audio
-						GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(AudioEffect.tonyEffectCant);
+						GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.BiriThrow);
 							
 						switch (GameData.language)
 						{
@@ -355,7 +355,7 @@ public class GUI_WaterSupplyChoice_Inventory : MonoBehaviour
 					if(conflictPot == true)
 					{
 						//play Audio
-						GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(AudioEffect.tonyEffectCant);
+						GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.BiriThrow);
 							
 						switch (GameData.language)
 						{
@@ -405,7 +405,7 @@ public class GUI_WaterSupplyChoice_Inventory : MonoBehaviour
 			                       h/2-GameData.paddingSettingsWindow),myText))
 			{
 				//play Audio
-				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(AudioEffect.tonyEffectCant);
+				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.BiriThrow);
 					
 				makeTheWaterSupplyMenue = false;
 			}
@@ -449,7 +449,7 @@ public class GUI_WaterSupplyChoice_Inventory : MonoBehaviour
 			              GetComponent<GameGUI>().buttonDaumenHoch))
 			{
 				//play Audio
-				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(AudioEffect.tonyEffectMoney);
+				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Confirm);
 				
 				GameData.current.activePlayerData.money += (GameData.current.activePlayerData.inventory.watersupply[theChoice].price/4f + 
 				                                            PlayerManager.GetPlayerVkRabatt(GameData.current.activePlayerData.inventory.watersupply[theChoice].price/4f));
@@ -494,7 +494,7 @@ public class GUI_WaterSupplyChoice_Inventory : MonoBehaviour
 			              GetComponent<GameGUI>().buttonDaumenRunter))
 			{
 				//play Audio
-				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(AudioEffect.tonyEffectCant);
+				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.BiriThrow);
 				
 				additionalQuestion = false;
 			}
@@ -526,7 +526,7 @@ public class GUI_WaterSupplyChoice_Inventory : MonoBehaviour
 				go.GetComponent<Script_Device>().device.roomSpaceNumberPlacing = GameData.current.actualRoomSpaceNumber;
 					
 				// write the device on the roomspace ... 
-				GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].RoomSpaceObject = RoomSpaceObject.roomDevice;
+				GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject = RoomSpaceObject.roomDevice;
 				GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomDevice.Add(DeviceManager.DeepCopyDevice(go.GetComponent<Script_Device>().device));
 					
 				// save the waterstock

@@ -755,7 +755,7 @@ public partial class GUI_PlantScreen : MonoBehaviour
 
                 }
 
-                if (thisone.plantDisease.plantDiseases != DiseaseList.None)
+                if (thisone.plantDisease.plantDiseases != Diseases.none)
                 {
                     GameObject tmpDisease = GameObject.Find(plant.plantDisease.diseaseName);
                     Plant_Disease thisoneDisease = plant.plantDisease;
@@ -1189,7 +1189,7 @@ public partial class GUI_PlantScreen : MonoBehaviour
 
                         GUI.Label(new Rect(GameData.paddingSettingsWindow, (1 * (12 * GameData.buttonSmall / 10 + GameData.paddingSettingsWindow)) + GameData.paddingSettingsWindow, 12 * GameData.buttonSmall / 10, 12 * GameData.buttonSmall / 10), plantDiseaseOff, GameData.current.styleWhiteLeft);
                         GUI.Label(new Rect(GameData.paddingSettingsWindow + ((12 * GameData.buttonSmall / 10) + GameData.paddingSettingsWindow), (1 * (12 * GameData.buttonSmall / 10 + GameData.paddingSettingsWindow)) + GameData.paddingSettingsWindow, MenuX - ((12 * GameData.buttonSmall / 10) + GameData.paddingSettingsWindow), 12 * GameData.buttonSmall / 10), plant.insectResistance.ToString("0") + " %");
-                        if (plant.plantDisease.plantDiseases != DiseaseList.None)
+                        if (plant.plantDisease.plantDiseases != Diseases.none)
                         {
                             GUI.Label(new Rect((2 * GameData.paddingSettingsWindow) + MenuX, (1 * (12 * GameData.buttonSmall / 10 + GameData.paddingSettingsWindow)) + GameData.paddingSettingsWindow, 12 * GameData.buttonSmall / 10, 12 * GameData.buttonSmall / 10), plantDiseaseOff, GameData.current.styleWhiteLeft);
                             GUI.Label(new Rect((2 * GameData.paddingSettingsWindow) + MenuX, (1 * (12 * GameData.buttonSmall / 10 + GameData.paddingSettingsWindow)) + GameData.paddingSettingsWindow, 12 * GameData.buttonSmall / 10, 12 * GameData.buttonSmall / 10), GameData.ButtonFrameRound_red, GameData.current.styleWhiteLeft);
@@ -1758,7 +1758,7 @@ public partial class GUI_PlantScreen : MonoBehaviour
                             GUI.Label(new Rect(GameData.paddingSettingsWindow + (MenuX / 2.0f) - ((GameData.buttonSmall * 1.8f) / 2.0f), 1.5f * (MenuY + GameData.paddingSettingsWindow) + (2.0f * GameData.buttonSmall * 1.8f) + (2 * GameData.paddingSettingsWindow), GameData.buttonSmall * 1.8f, GameData.buttonSmall * 1.8f), GameData.ButtonFrameRound_green, GameData.current.styleWhiteLeft);
                         }
 
-                        if (plant.plantDisease != null && plant.plantDisease.plantDiseases != DiseaseList.None)
+                        if (plant.plantDisease != null && plant.plantDisease.plantDiseases != Diseases.none)
                         {
                             GUI.Label(new Rect(GameData.paddingSettingsWindow + (MenuX / 2.0f) - ((GameData.buttonSmall * 1.8f) / 2.0f), 1.5f * (MenuY + GameData.paddingSettingsWindow) + (2.0f * GameData.buttonSmall * 1.8f) + (2 * GameData.paddingSettingsWindow), GameData.buttonSmall * 1.8f, GameData.buttonSmall * 1.8f), plant.plantDisease.diseaseDegree.ToString("0.0"), GameData.current.styleInventoryCounter);
                         }

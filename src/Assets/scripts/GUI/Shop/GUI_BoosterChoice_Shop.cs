@@ -260,7 +260,7 @@ public class GUI_BoosterChoice_Shop : MonoBehaviour {
 						switch(boosterList[i].GetComponent<Script_Booster>().booster.boosterType)
 						{
 						case BoosterType.grow:
-							if (boosterList[i].GetComponent<Script_Booster>().booster.boosterTime!=BoosterTime.unlimited)
+							if (boosterList[i].GetComponent<Script_Booster>().booster.boosterTime!=BoosterTime.none)
 							{
 								GUILayout.BeginVertical(GUILayout.Width(GameData.buttonSmall),GUILayout.Height(GameData.buttonSmall));
 								GUILayout.Label(timeImageOff,GUILayout.Width(GameData.buttonSmall),GUILayout.Height(GameData.buttonSmall));
@@ -291,7 +291,7 @@ public class GUI_BoosterChoice_Shop : MonoBehaviour {
 							}
 							break;
 						case BoosterType.dry:
-							if (boosterList[i].GetComponent<Script_Booster>().booster.boosterTime!=BoosterTime.unlimited)
+							if (boosterList[i].GetComponent<Script_Booster>().booster.boosterTime!=BoosterTime.none)
 							{
 								GUILayout.BeginVertical(GUILayout.Width(GameData.buttonSmall),GUILayout.Height(GameData.buttonSmall));
 								GUILayout.Label(timeImageOff,GUILayout.Width(GameData.buttonSmall),GUILayout.Height(GameData.buttonSmall));
@@ -317,7 +317,7 @@ public class GUI_BoosterChoice_Shop : MonoBehaviour {
 							}
 							break;
 						case BoosterType.health:
-							if (boosterList[i].GetComponent<Script_Booster>().booster.boosterTime!=BoosterTime.unlimited)
+							if (boosterList[i].GetComponent<Script_Booster>().booster.boosterTime!=BoosterTime.none)
 							{
 								GUILayout.BeginVertical(GUILayout.Width(GameData.buttonSmall),GUILayout.Height(GameData.buttonSmall));
 								GUILayout.Label(timeImageOff,GUILayout.Width(GameData.buttonSmall),GUILayout.Height(GameData.buttonSmall));
@@ -340,7 +340,7 @@ public class GUI_BoosterChoice_Shop : MonoBehaviour {
 							}
 							break;
 						case BoosterType.strength:
-							if (boosterList[i].GetComponent<Script_Booster>().booster.boosterTime!=BoosterTime.unlimited)
+							if (boosterList[i].GetComponent<Script_Booster>().booster.boosterTime!=BoosterTime.none)
 							{
 								GUILayout.BeginVertical(GUILayout.Width(GameData.buttonSmall),GUILayout.Height(GameData.buttonSmall));
 								GUILayout.Label(timeImageOff,GUILayout.Width(GameData.buttonSmall),GUILayout.Height(GameData.buttonSmall));

@@ -101,7 +101,7 @@ public class GUI_HumidifierChoice_Inventory : MonoBehaviour
 										break;
 								}
 
-								if (go.GetComponent<Script_Device> ().deviceManufacturer != DeviceManufacturers.Standard) {
+								if (go.GetComponent<Script_Device> ().deviceManufacturer != DeviceManufacturer.none) {
 						
 										GUILayout.Space (GameData.buttonSmall / 4);
 										GUILayout.BeginHorizontal ();

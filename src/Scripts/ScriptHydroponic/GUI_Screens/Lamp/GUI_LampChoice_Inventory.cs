@@ -139,7 +139,7 @@ public class GUI_LampChoice_Inventory : MonoBehaviour {
 					break;
 							
 				}
-                if (go.GetComponent<Script_Device>().deviceManufacturer!=DeviceManufacturer.Generic)
+                if (go.GetComponent<Script_Device>().deviceManufacturer!=DeviceManufacturer.none)
                 {
                     GUILayout.Space(GameData.buttonSmall / 4f);
                     GUILayout.BeginHorizontal();

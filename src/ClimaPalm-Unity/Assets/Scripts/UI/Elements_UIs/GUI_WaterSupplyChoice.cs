@@ -119,7 +119,7 @@ public class GUI_WaterSupplyChoice_Shop : MonoBehaviour {
                                 break;
                         }
                     }
-                    if (watersupplyList[i].GetComponent<Script_Device>().deviceManufacturer != DeviceManufacturerTYPES.None) {
+                    if (watersupplyList[i].GetComponent<Script_Device>().deviceManufacturer != DeviceManufacturer.none) {
 
 
                         GUILayout.Space(GameData.buttonSmall / 4);

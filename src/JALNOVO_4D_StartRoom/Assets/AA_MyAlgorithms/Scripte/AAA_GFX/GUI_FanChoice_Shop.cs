@@ -296,7 +296,7 @@ public class GUI_FanChoice_Shop : MonoBehaviour
 							}
 
 							//Optionen - Anzeige "Hersteller" "TypeDesignation" "TypeAdditive" - wenn angemeldet:
-							if (fanList [i].GetComponent<Script_Device>().deviceManufacturer != Device.ArtificialPoliticalGroup.NONE)
+							if (fanList [i].GetComponent<Script_Device>().deviceManufacturer != DeviceManufacturer.none)
 							{
 								//Vertical space between:
 								GUILayout.Space (GameData.buttonSmall/4);

@@ -1,0 +1,27 @@
+// Stand-in for Unity's Vector4 (not the real engine): a 4D float vector (matrix columns, colours).
+using System;
+using System.Globalization;
+
+namespace UnityEngine {
+	[Serializable]
+	public struct Vector4 : IEquatable<Vector4> {
+		public float x;
+		public float y;
+		public float z;
+		public float w;
+
+		public Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+
+		public float sqrMagnitude { get { return Dot(this, this); } }
+		static float Dot(Vector4 a, Vector4 b) { return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w; }
+
+		public static Vector4 operator -(Vector4 a, Vector4 b) { return new Vector4(a.x - b.x, a.y - b.y, a.z - b.z, a.w - b.w); }
+		public static bool operator ==(Vector4 lhs, Vector4 rhs) { return (lhs - rhs).sqrMagnitude < 1e-5f * 1e-5f; }
+		public static bool operator !=(Vector4 lhs, Vector4 rhs) { return !(lhs == rhs); }
+
+		public bool Equals(Vector4 other) { return x == other.x && y == other.y && z == other.z && w == other.w; }
+		public override bool Equals(object other) { return other is Vector4 v && Equals(v); }
+		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1); }
+		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w); }
+	}
+}
