@@ -1,15 +1,9 @@
-using System;
-using System.IO;
 using Xunit;
 
 public class StartTests {
-	static string NewDataFolder() {
-		return Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
-	}
-
 	[Fact]
 	public void NewGameGoesFromTheStartMenuToGuiStart() {
-		Session s = new Session(NewDataFolder());
+		Session s = new Session(Play.NewDataFolder());
 		Assert.Contains("Button \"New Game\"", s.StartOutput);
 		s.Do("click New Game");
 		s.Do("click Trader");
