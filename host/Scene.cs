@@ -71,7 +71,9 @@ public static class Scene {
 		cam.AddComponent<GUI_InventoryBag>();
 		cam.AddComponent<GUI_Archivements>();
 		cam.AddComponent<GUI_GetDrugs>();
-		cam.AddComponent<GUI_BankScreen>();
+		GUI_BankScreen bank = cam.AddComponent<GUI_BankScreen>();
+		bank.exchangeRate = 100f;
+		bank.bankProvision = 2f;
 		cam.AddComponent<GUI_PoliceScreen>();
 		GUI_Community community = cam.AddComponent<GUI_Community>();
 		community.RankingMenueChoiceButtonsOff.AddRange(Texs("rankingButton", 4));
@@ -80,6 +82,15 @@ public static class Scene {
 		GUI_GameScreen casino = cam.AddComponent<GUI_GameScreen>();
 		casino.TheSunLightsParent = sun.transform;
 		casino.GameChoiceButtons.AddRange(Texs("gameButton", 5));
+		// The values the casino's scene holds (its field initialisers run in no constructor Unity calls).
+		casino.memorySizeX = 4;
+		casino.memorySizeY = 4;
+		casino.numberOfAnswers = 3;
+		casino.fallbackTime = 1f;
+		casino.fallbackTimer = 1f;
+		casino.gameLightIntensity = 1f;
+		casino.objectTags = new[] { "Plant" };
+		casino.isDiceGame = true;
 		GUI_PlantChoice_Selling selling = cam.AddComponent<GUI_PlantChoice_Selling>();
 		selling.sellingParticle = New("SellingParticle", null, cam.transform, cam.transform.position);
 		selling.sellingParticle.SetActive(false);
@@ -155,47 +166,31 @@ public static class Scene {
 
 	// ---------------------------------------------------------------- "Player" and the character templates
 
-	// "Player" (GameData.activePlayer): its Script_Player and the music's AudioSource; child 0 the avatar that walks
-	// the city, then the containers the room's objects are loaded into. The templates of the three character classes
-	// are named after their class; the start menu copies the chosen one.
+	// "Player": the three characters, named after their class, and the grow space's marker (LoadManager adds "TheRoom").
+	// Each character holds its Script_Player (the class's start data) and the music's AudioSource; child 0 the avatar that
+	// walks the city, then the containers the room's objects are loaded into. The start menu makes the chosen one
+	// GameData.activePlayer and switches the other two off.
 	static GameObject Characters(Camera cam) {
 		GameObject player = New("Player", null, null, Vector3.zero);
-		player.AddComponent<AudioSource>();
-		player.AddComponent<Script_Player>();
-
-		GameObject body = New("Body", "Player", player.transform, new Vector3(0f, 1f, 0f));
-		CapsuleCollider capsule = body.AddComponent<CapsuleCollider>();
-		capsule.center = new Vector3(0f, 0.2f, 0f);
-		capsule.radius = 0.1f;
-		capsule.height = 0.4f;
-		Animations(body, "idle", "walk", "jump", "attack", "gothit", "death");
-		PlayerControllerEnhanced pc = body.AddComponent<PlayerControllerEnhanced>();
-		pc.GUICamera = cam;
-		pc.activeWeaponObject = Template("Shot", typeof(SphereCollider));
-		pc.enabled = false;
-		body.AddComponent<PlayerHealthController>();
-
-		foreach (string container in new[] { "Plant", "Pot", "lamp", "fan", "humidifier", "irrigation", "meter", "watersupply" }) {
-			New(container, null, player.transform, Vector3.zero);
-		}
-
-		Character(playerClass.Grower, 500f, 10f,
+		Character(player.transform, cam, playerClass.Grower, 500f, 10f,
 			"The Grower knows his plants: they grow faster and stay healthier with him.",
 			"Der Erzeuger kennt seine Pflanzen: bei ihm wachsen sie schneller und bleiben gesünder.",
 			p => { p.growfähigkeit = 5f; p.healfähigkeit = 5f; });
-		Character(playerClass.Trader, 800f, 5f,
+		Character(player.transform, cam, playerClass.Trader, 800f, 5f,
 			"The Trader buys cheaper and sells dearer.",
 			"Der Händler kauft billiger ein und verkauft teurer.",
 			p => { p.einkaufstallent = 5f; p.verkaufstalent = 5f; });
-		Character(playerClass.Criminal, 300f, 20f,
+		Character(player.transform, cam, playerClass.Criminal, 300f, 20f,
 			"The Criminal knows the streets: the police trouble him less, and he is luckier.",
 			"Der Kriminelle kennt die Straße: die Polizei stört ihn weniger, und er hat mehr Glück.",
 			p => { p.polizeiresistenz = 5f; p.glück = 5f; });
 		return player;
 	}
 
-	static void Character(playerClass cls, float money, float wp, string en, string de, System.Action<Player> talents) {
-		Script_Player sp = Item<Script_Player>(cls.ToString(), null);
+	static void Character(Transform parent, Camera cam, playerClass cls, float money, float wp, string en, string de, System.Action<Player> talents) {
+		GameObject character = New(cls.ToString(), null, parent, Vector3.zero);
+		character.AddComponent<AudioSource>();
+		Script_Player sp = character.AddComponent<Script_Player>();
 		sp.playerClass = cls;
 		sp.playerImage = Tex("player" + cls);
 		sp.playerDescription = en;
@@ -204,12 +199,32 @@ public static class Scene {
 		sp.player.harvestpoints = wp;
 		sp.player.playerStatus = PlayerStat.BlodyBeginner;
 		talents(sp.player);
+
+		GameObject body = New("Body", "Player", character.transform, new Vector3(0f, 1f, 0f));
+		CapsuleCollider capsule = body.AddComponent<CapsuleCollider>();
+		capsule.center = new Vector3(0f, 0.2f, 0f);
+		capsule.radius = 0.1f;
+		capsule.height = 0.4f;
+		Animations(body, "idle", "walk", "jump", "attack", "gothit", "death");
+		// Its model, child 0 of the tagged collider (an NPC that sees the collider aims at the model).
+		New("Model", null, body.transform, body.transform.position);
+		PlayerControllerEnhanced pc = body.AddComponent<PlayerControllerEnhanced>();
+		pc.GUICamera = cam;
+		pc.activeWeaponObject = Template("Shot", typeof(SphereCollider));
+		pc.enabled = false;
+		body.AddComponent<PlayerHealthController>();
+		body.AddComponent<PlayerModificator>();
+
+		foreach (string container in new[] { "Plant", "Pot", "lamp", "fan", "humidifier", "irrigation", "meter", "watersupply" }) {
+			New(container, null, character.transform, Vector3.zero);
+		}
 	}
 
 	// The marker of the current grow space: the plant, pot and (roof) device places, each with its tagged collider.
 	static GameObject MarkerBot(Transform player) {
 		GameObject bot = New("markerBot", null, player, Vector3.zero);
-		Marker(bot.transform, "markerBotPlant", "MarkerPlant", new Vector3(0f, 0.05f, 0f), 0.25f, 0.5f, 0.25f);
+		// The plant's place stands on the pot's, so that either can be tapped.
+		Marker(bot.transform, "markerBotPlant", "MarkerPlant", new Vector3(0f, 0.3f, 0f), 0.25f, 0.5f, 0.25f);
 		Marker(bot.transform, "markerBotPot", "MarkerPot", Vector3.zero, 0.25f, 0.05f, 0.25f);
 		Marker(bot.transform, "markerBotDevice", "MarkerDevice", new Vector3(0f, 0.9f, 0f), 0.25f, 0.05f, 0.25f);
 		return bot;
@@ -257,6 +272,7 @@ public static class Scene {
 		BoosterItem("Growth Booster", BoosterType.grow, BoosterTime.day, 15f, 10f);
 		BoosterItem("Health Booster", BoosterType.health, BoosterTime.day, 12f, 20f);
 		BoosterItem("Strength Booster", BoosterType.strength, BoosterTime.hour, 10f, 15f);
+		BoosterItem("Root Booster", BoosterType.grow, BoosterTime.week, 25f, 5f);
 
 		RoomBoosterItem("Extra Grow Space", SiteOfAction.space, false, 100f, 1f);
 		RoomBoosterItem("Extra Room", SiteOfAction.room, false, 1000f, 10f);
@@ -275,6 +291,17 @@ public static class Scene {
 		lamp.lightSettings.lightIntensity = 50000f;
 		lamp.lightSettings.heatToRoom = 4f;
 		lamp.lightSettings.lightRadius = 2;
+		lamp = DeviceItem("Lamp", "LED Panel 300", DeviceType.lamp, DeviceRoomSpace.RoofSpace, 150f, 300);
+		lamp.lightSettings.lightType = LightType.Grow;
+		lamp.lightSettings.lightIntensity = 40000f;
+		lamp.lightSettings.heatToRoom = 2f;
+		lamp.lightSettings.lightRadius = 2;
+		lamp.discount = 20f;
+		lamp = DeviceItem("Lamp", "Daylight Tube", DeviceType.lamp, DeviceRoomSpace.RoofSpace, 20f, 36);
+		lamp.lightSettings.lightType = LightType.Daylight;
+		lamp.lightSettings.lightIntensity = 3000f;
+		lamp.lightSettings.heatToRoom = 0.5f;
+		lamp.lightSettings.lightRadius = 1;
 		Device fan = DeviceItem("Fan", "Clip Fan", DeviceType.fan, DeviceRoomSpace.RoofSpace, 15f, 20);
 		fan.fanSettings.windIntensity = 20f;
 		fan.fanSettings.coolingEffectTempRoomspace = 1f;
@@ -381,10 +408,16 @@ public static class Scene {
 		p.maxHarvestMass = harvestMass;
 		p.maxSubstanceShare = 20f;
 		p.plantStage = PlantStage.seed;
-		// The model in the room: one mesh, a sub-mesh (and material) per part, a MeshCollider for pruning.
-		GameObject model = New("Model", null, sp.transform, Vector3.zero);
-		model.AddComponent<MeshFilter>().sharedMesh = Parts(sp.numberOfDifferentParts, 0.1f, 0.15f);
-		model.AddComponent<MeshRenderer>().sharedMaterials = new[] { Mat(name + "Stem"), Mat(name + "Leaves"), Mat(name + "Buds") };
+		// The model in the room: one mesh, a sub-mesh (and material) per part, a MeshCollider for pruning. The first
+		// numberOfDifferentParts sub-meshes are the main stem, each further group of as many is a branch that can be cut.
+		p.numberOfCuttings = 2;
+		GameObject model = New("Model", null, sp.transform, sp.transform.position);
+		model.AddComponent<MeshFilter>().sharedMesh = Parts(sp.numberOfDifferentParts * (1 + p.numberOfCuttings), 0.1f, 0.05f);
+		List<Material> parts = new List<Material>();
+		foreach (string branch in new[] { "Stem", "Branch1", "Branch2" }) {
+			parts.AddRange(new[] { Mat(name + branch + "Wood"), Mat(name + branch + "Leaves"), Mat(name + branch + "Buds") });
+		}
+		model.AddComponent<MeshRenderer>().sharedMaterials = parts.ToArray();
 		model.AddComponent<MeshCollider>();
 		model.SetActive(false);
 	}
@@ -401,8 +434,8 @@ public static class Scene {
 		p.neededSubstrateType = substrate;
 		p.price = price;
 		p.SoilCapacity = capacity;
-		GameObject model = New("Model", null, sp.transform, Vector3.zero);
-		GameObject soil = New("Substrate", null, model.transform, new Vector3(0f, 0.1f, 0f));
+		GameObject model = New("Model", null, sp.transform, sp.transform.position);
+		GameObject soil = New("Substrate", null, model.transform, sp.transform.position + new Vector3(0f, 0.1f, 0f));
 		soil.AddComponent<MeshRenderer>();
 		soil.SetActive(false);
 		model.SetActive(false);
@@ -426,6 +459,14 @@ public static class Scene {
 		s.waterSupply.maximalWaterStock = gramm * 0.4f;
 		s.waterSupply.actualPhValue = 6.5f;
 		s.waterSupply.actualEcValue = 1f;
+		// The pest a plant in this substrate may catch (the disease catalogue's values).
+		Plant_Disease d = s.diseaseSusceptibility = new Plant_Disease();
+		d.plantDiseases = type == SubstrateType.soil ? Diseases.aphid : Diseases.spidermite;
+		d.diseaseName = type == SubstrateType.soil ? "Aphids" : "Spider Mites";
+		d.spreadRate = type == SubstrateType.soil ? SpreadRate.Slow : SpreadRate.Fast;
+		d.contagious = true;
+		d.infectionRate = 20;
+		d.infectionRadius = 1;
 	}
 
 	static void FertilizerItem(string tag, string name, FertilizerType ft, ProtectorType pt, float price, PlantStage from, PlantStage to) {
@@ -489,7 +530,7 @@ public static class Scene {
 		d.deviceBoosterType = DeviceBoosterType.power;
 		d.boostValue = watt;
 		d.price = price;
-		d.siteOfAction = SiteOfAction.room;
+		d.siteOfAction = SiteOfAction.apartment;
 	}
 
 	static Device DeviceItem(string tag, string name, DeviceType type, DeviceRoomSpace place, float price, int watt) {
@@ -652,8 +693,8 @@ public static class Scene {
 		house.tag = tag;
 		Script_Apartment sa = house.AddComponent<Script_Apartment>();
 		sa.SellerName = forSale ? "Mr. Brick" : "";
-		sa.mp = 40000f;
-		sa.wp = 250f;
+		sa.mp = 600f;
+		sa.wp = 4f;
 		sa.apartment.apartmentName = name;
 		sa.apartment.apartmentAdress = "Main Street";
 		sa.apartment.apartmentType = ApartmentType.LowerWorkingClass;
@@ -707,14 +748,18 @@ public static class Scene {
 		capsule.radius = 0.1f;
 		capsule.height = 0.4f;
 		npc.AddComponent<AudioSource>();
-		Animations(npc, "idle", "walk", "jump", "gothit", "attack", "death");
+		// EnemyAI plays them by place: 0 idle, 1 walk, 2 when it fires, 4 when it is hit, 5 when it falls; each takes a second.
+		Animation anim = npc.AddComponent<Animation>();
+		foreach (string clip in new[] { "idle", "walk", "attack", "jump", "gothit", "death" }) {
+			anim.AddClip(World.NewAnimationClip(clip, 1f), clip);
+		}
 		EnemyAI ai = npc.AddComponent<EnemyAI>();
 		ai.isFriendly = friendly;
 		ai.unfriendlyAfterHit = true;
 		ai.behaviour = friendly ? AIBehaviour.normal : AIBehaviour.courageous;
 		ai.myGuiCamera = cam;
 		ai.audioEffectClips.AddRange(Clips(name, 3));
-		ai.WeaponObject = Template("Shot", typeof(SphereCollider));
+		ai.WeaponObject = Template("Shot", typeof(SphereCollider), typeof(MeshFilter), typeof(MeshRenderer));
 		ai.WeaponObject.GetComponent<SphereCollider>().isTrigger = true;
 		ai.WeaponMaterial = Mat("Shot");
 		ai.isShooting = !friendly;

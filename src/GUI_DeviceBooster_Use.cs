@@ -151,7 +151,7 @@ public class GUI_DeviceBooster_Use : MonoBehaviour
                 // Die Geräte-Verstärkung wird eingesetzt
                 makeANewBooster(GameData.current.activePlayerData.inventory.deviceBoosters[theChoice]);
                 GameData.current.activePlayerData.inventory.deviceBoosters.RemoveAt(theChoice);
-                GetComponent<GUI_DeviceScreen>().windowIsOpen = false;
+                GetComponent<GUI_InventoryScreen>().windowIsOpen = false;
                 enabled = false;
                 makeTheBoosterMenue = false;
             }

@@ -536,6 +536,7 @@ public class HSController : MonoBehaviour
                 GameData.current.isMessage = true;
                 GetComponent<GUI_Community>().joinAGuild = false;
                 GetComponent<GUI_Community>().joinOrMakeGuild = true;
+                StartCoroutine(DBGuildMemberList(playername));
             }
         }
         else

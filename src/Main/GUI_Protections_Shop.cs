@@ -294,7 +294,7 @@ public class GUI_Protections_Shop : MonoBehaviour
                             txt1 = "You get + 0.01 Purchase.";
                     }
 
-                    var pro = protectionsList[theChoice].GetComponent<Script_Fertilizer>().fertilizer;
+                    var pro = PlantManager.DeepCopyFertilizer(protectionsList[theChoice].GetComponent<Script_Fertilizer>().fertilizer);
                     GameData.current.activePlayerData.inventory.protectors.Add(pro);
 
                     switch (GameData.language)

@@ -159,7 +159,7 @@ public partial class GUI_PlantScreen : MonoBehaviour
 		if (this.GetComponent<GUI_RoomScreen> ().markerBot.gameObject.activeSelf) {
 			this.GetComponent<GUI_RoomScreen> ().markerBot.gameObject.SetActive (false);
 		}
-		StartCoroutine (ResetPlantScreen ());
+		ResetPlantScreen ();
 
 		if (plant.plantGrowth < 100 && plant.plantStage < PlantStage.harvest) {
 			RoomMap room = GameData.current.activePlayerData.apartment [GameData.current.actualApartmentNumber].room [GameData.current.actualRoomNumber];
@@ -191,7 +191,7 @@ public partial class GUI_PlantScreen : MonoBehaviour
 		}
 	}
 
-	public IEnumerator ResetPlantScreen()
+	public void ResetPlantScreen()
 	{
 		plant = GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant;
 		if (plant != null) {
@@ -202,13 +202,12 @@ public partial class GUI_PlantScreen : MonoBehaviour
 				plantTemperature = plant.requiredTemperatureButt;
 			}
 		}
-		yield return null;
 	}
 	
 	private void ResetRoomScreen()
 	{
 		if (!GameData.isMoveObject && !GameData.isTurnObject) {
-			StartCoroutine (ResetPlantScreen ());
+			ResetPlantScreen ();
 			StartCoroutine (this.GetComponent<GUI_RoomScreen> ().ResetTheRoom ());
 		}
 	}
@@ -393,6 +392,7 @@ public partial class GUI_PlantScreen : MonoBehaviour
 									}
 									GameData.current.isMessage = true;
 								}
+								break;
 							}
 						}
 					}

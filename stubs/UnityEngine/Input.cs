@@ -40,7 +40,7 @@ namespace UnityEngine {
 		public static Vector3 mousePosition { get { return InputQueue.MousePosition; } }
 
 		public static bool GetMouseButtonDown(int button) { return button == 0 && InputQueue.TouchPhaseNow == TouchPhase.Began; }
-		public static bool GetMouseButton(int button) { return button == 0 && InputQueue.TouchPhaseNow == TouchPhase.Began; }
+		public static bool GetMouseButton(int button) { return button == 0 && InputQueue.TouchPhaseNow != null && InputQueue.TouchPhaseNow != TouchPhase.Ended; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && InputQueue.TouchPhaseNow == TouchPhase.Ended; }
 
 		public static bool GetButtonDown(string buttonName) { return InputQueue.ButtonNow(buttonName); }

@@ -1,4 +1,4 @@
-// Stand-in for Unity's WWW (not the real engine): a real HTTP GET through .NET's HttpClient, routed by the http_proxy/https_proxy/no_proxy variables; text/bytes/error wait for the answer.
+// Stand-in for Unity's WWW (not the real engine): a real HTTP GET through .NET's HttpClient, routed by the http_proxy/https_proxy/no_proxy variables; text/bytes/error wait for the answer, and so does the frame that resumes a coroutine yielding it (15 s at most).
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -33,6 +33,11 @@ namespace UnityEngine {
 		public byte[] bytes { get { return Result().bytes; } }
 
 		Answer Result() { return m_Task.GetAwaiter().GetResult(); }
+
+		// Whether the answer came within that many milliseconds of real time (the stand-in's frames wait with it).
+		internal bool WaitDone(int milliseconds) {
+			try { return m_Task.Wait(milliseconds); } catch (AggregateException) { return true; }
+		}
 
 		static async Task<Answer> Fetch(string url) {
 			var answer = new Answer();

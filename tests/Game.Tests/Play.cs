@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 
 // Shared steps of the tests: a game from its start, played as a player types.
 public static class Play {
@@ -18,5 +19,21 @@ public static class Play {
 		s.Do("wait 6");
 		s.Do("click letsGrowButtonTexture");
 		return s;
+	}
+
+	// From the apartment to the city, then the avatar stands before the named door facing it (as if walked there): the
+	// game's own front ray (PlayerControllerEnhanced.FrontalHitDetection) finds the door in the next frames.
+	// shop: which of the "Door_Shop" doors (the building's Script_Shop type).
+	public static string ThroughDoor(Session s, string door, shopType? shop = null) {
+		s.Do("click CityButtonTexture");
+		s.Do("wait 1");
+		PlayerControllerEnhanced pc = UnityEngine.StandIn.Runtime.AllObjects.Select(o => o.GetComponent<PlayerControllerEnhanced>()).First(c => c != null && c.isActiveAndEnabled);
+		UnityEngine.GameObject d = UnityEngine.StandIn.Runtime.AllObjects.First(o => o.name == door && o.activeInHierarchy && (shop == null || o.GetComponent<Script_Shop>().shop.shopType == shop));
+		UnityEngine.Transform building = d.transform.parent;
+		UnityEngine.Vector3 front = d.transform.position - building.forward * 0.35f;
+		pc.transform.position = new UnityEngine.Vector3(front.x, pc.transform.position.y, front.z);
+		pc.transform.rotation = building.rotation;
+		s.Do("show");
+		return s.Do("show");
 	}
 }

@@ -215,7 +215,7 @@ public partial class GUI_RoomScreen : MonoBehaviour
 									{
 										if (touch2.phase == TouchPhase.Began)
 										{
-											GameData.savePositionMoving = GameData.currentSpaceObject.position;
+											if (GameData.currentSpaceObject != null) GameData.savePositionMoving = GameData.currentSpaceObject.position;
 											if (GameData.currentSpaceObjectPot != null)
 											{
 												GameData.savePositionMovingPot = GameData.currentSpaceObjectPot.position;
@@ -228,18 +228,19 @@ public partial class GUI_RoomScreen : MonoBehaviour
 										if (touch2.phase == TouchPhase.Moved)
 										{
 											Transform transform = GameObject.Find("Player").transform.Find("TheRoom").transform;
+											Vector3 origin = new Vector3(GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].positionX, 0f, GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].positionZ);
 											float x = touch2.deltaPosition.x / GameData.current.touchSpeedObjecMovement;
 											float z = touch2.deltaPosition.y / GameData.current.touchSpeedObjecMovement;
 											bool flag = false;
 											if (GameData.currentSpaceObject != null)
 											{
-												if (GameData.currentSpaceObject.position.x + x >= 0f)
+												if (GameData.currentSpaceObject.position.x - origin.x + x >= 0f)
 												{
-													if (GameData.currentSpaceObject.position.z + z >= 0f)
+													if (GameData.currentSpaceObject.position.z - origin.z + z >= 0f)
 													{
-														if (GameData.currentSpaceObject.position.x + x <= transform.GetComponent<ProcRoom>().m_Width / 2f)
+														if (GameData.currentSpaceObject.position.x - origin.x + x <= transform.GetComponent<ProcRoom>().m_Width / 2f)
 														{
-															if (GameData.currentSpaceObject.position.z + z <= transform.GetComponent<ProcRoom>().m_Length - 0.5f)
+															if (GameData.currentSpaceObject.position.z - origin.z + z <= transform.GetComponent<ProcRoom>().m_Length - 0.5f)
 															{
 																GameData.currentSpaceObject.position += new Vector3(x, 0f, z);
 																flag = true;
@@ -258,13 +259,13 @@ public partial class GUI_RoomScreen : MonoBehaviour
 														GameData.currentSpaceObjectPotDevice.position += new Vector3(x, 0f, z);
 													}
 												}
-												else if (GameData.currentSpaceObjectPot.position.x + x >= 0f)
+												else if (GameData.currentSpaceObjectPot.position.x - origin.x + x >= 0f)
 												{
-													if (GameData.currentSpaceObjectPot.position.z + z >= 0f)
+													if (GameData.currentSpaceObjectPot.position.z - origin.z + z >= 0f)
 													{
-														if (GameData.currentSpaceObjectPot.position.x + x <= transform.GetComponent<ProcRoom>().m_Width / 2f)
+														if (GameData.currentSpaceObjectPot.position.x - origin.x + x <= transform.GetComponent<ProcRoom>().m_Width / 2f)
 														{
-															if (GameData.currentSpaceObjectPot.position.z + z <= transform.GetComponent<ProcRoom>().m_Length - 0.5f)
+															if (GameData.currentSpaceObjectPot.position.z - origin.z + z <= transform.GetComponent<ProcRoom>().m_Length - 0.5f)
 															{
 																GameData.currentSpaceObjectPot.position += new Vector3(x, 0f, z);
 																flag = true;
@@ -291,7 +292,7 @@ public partial class GUI_RoomScreen : MonoBehaviour
 									{
 										if (touch2.phase == TouchPhase.Moved)
 										{
-											GameData.currentSpaceObject.rotation *= Quaternion.Euler(0f, -touch2.deltaPosition.x * GameData.current.touchSpeedObjectRotation, 0f);
+											if (GameData.currentSpaceObject != null) GameData.currentSpaceObject.rotation *= Quaternion.Euler(0f, -touch2.deltaPosition.x * GameData.current.touchSpeedObjectRotation, 0f);
 											if (GameData.currentSpaceObjectPot != null)
 											{
 												GameData.currentSpaceObjectPot.rotation *= Quaternion.Euler(0f, -touch2.deltaPosition.x * GameData.current.touchSpeedObjectRotation, 0f);

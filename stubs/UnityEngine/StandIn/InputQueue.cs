@@ -1,4 +1,4 @@
-// Stand-in for Unity's input devices (not the real engine): the host queues taps, buttons, keys and axes here; Input answers from what this frame plays.
+// Stand-in for Unity's input devices (not the real engine): the host queues taps (also held or dragged touches), buttons, keys and axes here; Input answers from what this frame plays.
 using System.Collections.Generic;
 
 namespace UnityEngine.StandIn {
@@ -7,6 +7,10 @@ namespace UnityEngine.StandIn {
 			public Vector2 Position;
 			public Vector3? World;
 			public int FramesPlayed;
+			// Frames between Began and Ended (held), and how far the touch moves in each of them.
+			public int Held;
+			public Vector2 Delta;
+			public int Last { get { return Held + 2; } }
 		}
 
 		static Queue<Tap> pendingTaps = new Queue<Tap>();
@@ -22,6 +26,11 @@ namespace UnityEngine.StandIn {
 			pendingTaps.Enqueue(new Tap { Position = screenPosition, World = worldTarget });
 		}
 
+		// A touch held for `frames` frames between Began and Ended, moving `deltaPerFrame` in each (Moved), or still (Stationary).
+		public static void QueueHold(Vector2 screenPosition, Vector2 deltaPerFrame, int frames) {
+			pendingTaps.Enqueue(new Tap { Position = screenPosition, Held = frames, Delta = deltaPerFrame });
+		}
+
 		public static void QueueButton(string name) { pendingButtons.Add(name); }
 
 		public static void QueueKey(KeyCode k) { pendingKeys.Add(k); }
@@ -29,7 +38,7 @@ namespace UnityEngine.StandIn {
 		// Holds until set again (0 releases it).
 		public static void SetAxis(string name, float value) { axes[name] = value; }
 
-		public static bool Busy { get { return pendingTaps.Count > 0 || tap != null && tap.FramesPlayed < 2; } }
+		public static bool Busy { get { return pendingTaps.Count > 0 || tap != null && tap.FramesPlayed < tap.Last; } }
 
 		// The world point the host gave for the touch at that screen position (the current or the last touch).
 		public static bool TryGetTapTarget(Vector2 screenPosition, out Vector3 world) {
@@ -42,10 +51,14 @@ namespace UnityEngine.StandIn {
 			return false;
 		}
 
-		// A queued tap plays Began in one frame and Ended in the next; queued buttons and keys are down for one frame.
+		// A queued tap plays Began in one frame, its held frames, and Ended in the next; queued buttons and keys are down for one frame.
 		public static void BeginFrame() {
-			if (tap != null && tap.FramesPlayed == 1) {
-				tap.FramesPlayed = 2;
+			if (tap != null && tap.FramesPlayed < tap.Last) {
+				tap.FramesPlayed++;
+				if (tap.FramesPlayed < tap.Last) {
+					tap.Position += tap.Delta;
+					MousePosition = tap.Position;
+				}
 			} else {
 				tap = null;
 				if (pendingTaps.Count > 0) {
@@ -62,7 +75,7 @@ namespace UnityEngine.StandIn {
 		}
 
 		public static void EndFrame() {
-			if (tap != null && tap.FramesPlayed >= 2) {
+			if (tap != null && tap.FramesPlayed >= tap.Last) {
 				tap = null;
 			}
 			buttons.Clear();
@@ -84,13 +97,19 @@ namespace UnityEngine.StandIn {
 
 		internal static Vector3 MousePosition { get; private set; }
 
-		// Began or Ended while a tap plays, else null (no touch).
+		// Began, Moved or Stationary (held), or Ended while a tap plays, else null (no touch).
 		internal static TouchPhase? TouchPhaseNow {
 			get {
 				if (tap == null) {
 					return null;
 				}
-				return tap.FramesPlayed == 1 ? TouchPhase.Began : TouchPhase.Ended;
+				if (tap.FramesPlayed == 1) {
+					return TouchPhase.Began;
+				}
+				if (tap.FramesPlayed >= tap.Last) {
+					return TouchPhase.Ended;
+				}
+				return tap.Delta == Vector2.zero ? TouchPhase.Stationary : TouchPhase.Moved;
 			}
 		}
 
@@ -98,7 +117,8 @@ namespace UnityEngine.StandIn {
 			if (tap == null) {
 				return new Touch[0];
 			}
-			return new[] { new Touch { phase = TouchPhaseNow.Value, position = tap.Position, deltaPosition = Vector2.zero } };
+			TouchPhase phase = TouchPhaseNow.Value;
+			return new[] { new Touch { phase = phase, position = tap.Position, deltaPosition = phase == TouchPhase.Moved ? tap.Delta : Vector2.zero } };
 		}
 
 		internal static bool ButtonNow(string name) { return buttons.Contains(name); }

@@ -167,9 +167,13 @@ namespace UnityEngine.StandIn {
 			}
 		}
 
+		// The scripts live when the step begins: one enabled during the step gets its first call in the next frame.
 		static void CallAll(string method) {
-			foreach (MonoBehaviour b in s_Behaviours.ToArray())
-				if (!b.m_Destroyed && b.m_Live && b.m_Started) Call(b, method);
+			List<MonoBehaviour> live = new List<MonoBehaviour>();
+			foreach (MonoBehaviour b in s_Behaviours)
+				if (!b.m_Destroyed && b.m_Live && b.m_Started) live.Add(b);
+			foreach (MonoBehaviour b in live)
+				if (!b.m_Destroyed && b.m_Live) Call(b, method);
 		}
 
 		static MethodInfo Callback(Type type, string name) {
@@ -331,7 +335,8 @@ namespace UnityEngine.StandIn {
 				bool ready;
 				if (co.m_Wait == null) ready = true;
 				else if (co.m_Wait is WaitForSeconds || co.m_Wait is WaitForSecondsRealtime) ready = Time.s_Time + 1e-6 >= co.m_Until;
-				else if (co.m_Wait is WWW www) ready = www.isDone;
+				// The frames take no real time here: a frame waits for the answer (15 s at most), as a quick connection brings it within a frame.
+				else if (co.m_Wait is WWW www) ready = www.WaitDone(15000);
 				else if (co.m_Wait is Coroutine nested) ready = nested.m_Done;
 				else ready = false;
 				if (ready) Step(co);

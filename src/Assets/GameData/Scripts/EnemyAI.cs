@@ -682,7 +682,7 @@ public class EnemyAI : MonoBehaviour
 			newDirektion.y = 0;
 		}
 		retPoint.rotation = Quaternion.Lerp (transform.rotation, Quaternion.LookRotation (new Vector3 (newDirektion.x, 0, newDirektion.z)), Time.deltaTime);
-		retPoint.position = Vector3.Lerp (transform.position, transform.position - targetPosition, Time.deltaTime * patrolSpeed);
+		retPoint.position = Vector3.Lerp (transform.position, transform.position + newDirektion, Time.deltaTime * patrolSpeed);
 		return retPoint;
 	}
 
@@ -1129,7 +1129,7 @@ public class EnemyAI : MonoBehaviour
 						2* GameData.buttonSmall,
 						Screen.height - screenPosition.y - GameData.buttonSmall,
 						GameData.buttonSmall
-					), ((health / maxHealth) * 100).ToString ("0") + " %", GameData.current.styleRedSmallCenter);
+					), ((currentHealth / maxHealth) * 100).ToString ("0") + " %", GameData.current.styleRedSmallCenter);
 
 				} else {
 					GUI.Label (new Rect (
@@ -1137,7 +1137,7 @@ public class EnemyAI : MonoBehaviour
 						Screen.height - screenPosition.y - GameData.buttonSmall,
 						GameData.buttonSmall,
 						GameData.buttonSmall
-					), ((health / maxHealth) * 100).ToString ("0") + " %", GameData.current.styleRedSmallCenter);
+					), ((currentHealth / maxHealth) * 100).ToString ("0") + " %", GameData.current.styleRedSmallCenter);
 				}
 			}
 		}

@@ -255,7 +255,7 @@ public class GUI_IrrigationChoice_Inventory : MonoBehaviour
 				
 				if(GameData.current.activePlayerData.inventory.irrigation[theChoice].deviceRoomSpace == DeviceRoomSpace.Pot)
 				{
-					if(GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot==null)
+					if(GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot==null || GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot.potType!=PotType.autoIrrigatedPot)
 					{
 						isSpecialPot=true;
 					}

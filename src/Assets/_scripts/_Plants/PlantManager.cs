@@ -1767,7 +1767,7 @@ public class PlantManager
                         }
 
                         butt = butt * (((lampType + roomLightQuality) / 2) / 100.0f);
-                        plant.plantHarvestMass += ((((plant.plantStrength + plant.plantHealth) / 2) * 100) * butt);
+                        plant.plantHarvestMass += ((((plant.plantStrength + plant.plantHealth) / 2) / 100) * butt);
                         if (plant.plantHarvestMass > 100)
                         {
                             plant.plantHarvestMass = 100;

@@ -6,7 +6,7 @@ public partial class GUI_RoomScreen : MonoBehaviour
     {
         PosNum posNum = GetPositionAndSetMoverToEmptySpace();
         bool moveDevice = false;
-        if (GameData.currentSpaceObject.GetComponent<Script_Device>() != null)
+        if (GameData.currentSpaceObject != null && GameData.currentSpaceObject.GetComponent<Script_Device>() != null)
         {
             GameData.currentSpaceObject.GetComponent<Script_Device>().device.roomSpaceNumberPlacing = posNum.roomSpaceNumber;
             if (GameData.currentSpaceObject.GetComponent<Script_Device>().device.deviceRoomSpace == DeviceRoomSpace.Room)
@@ -14,7 +14,7 @@ public partial class GUI_RoomScreen : MonoBehaviour
                 moveDevice = true;
             }
         }
-        else if (GameData.currentSpaceObject.GetComponent<Script_Plant>() != null)
+        else if (GameData.currentSpaceObject != null && GameData.currentSpaceObject.GetComponent<Script_Plant>() != null)
         {
             GameData.currentSpaceObject.GetComponent<Script_Plant>().plant.roomSpaceNumberPlacing = posNum.roomSpaceNumber;
             if (GameData.currentSpaceObjectPot != null)
@@ -146,7 +146,7 @@ public partial class GUI_RoomScreen : MonoBehaviour
 
         setTheMarker();
 
-        GameData.currentSpaceObject.position = new Vector3(posNum.position.x, GameData.savePositionMoving.y, posNum.position.z);
+        if (GameData.currentSpaceObject != null) GameData.currentSpaceObject.position = new Vector3(posNum.position.x, GameData.savePositionMoving.y, posNum.position.z);
         moveArrowsObject.transform.position = new Vector3(posNum.position.x, moveArrowsObject.transform.position.y, posNum.position.z);
         markerBot.transform.position = new Vector3(posNum.position.x, markerBot.transform.position.y, posNum.position.z);
         GameData.savePositionMoving = Vector3.zero;
@@ -173,7 +173,7 @@ public partial class GUI_RoomScreen : MonoBehaviour
 
     public int GetRoomspaceNumberOfPosition(Vector3 position)
     {
-        int roomspaceNumber = Mathf.RoundToInt(position.z / 0.25f) * GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomGrowSpacesSizeX + Mathf.RoundToInt(position.x / 0.25f);
+        int roomspaceNumber = Mathf.RoundToInt((position.z - GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].positionZ) / 0.25f) * GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomGrowSpacesSizeX + Mathf.RoundToInt((position.x - GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].positionX) / 0.25f);
         if (roomspaceNumber > GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace.Count - 1)
         {
             roomspaceNumber = GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace.Count - 1;
@@ -187,10 +187,10 @@ public partial class GUI_RoomScreen : MonoBehaviour
 
     public Vector3 GetPositionMoving(Vector3 position)
     {
-        float x = Mathf.RoundToInt(position.x / 0.25f);
-        float z = Mathf.RoundToInt(position.z / 0.25f);
+        float x = Mathf.RoundToInt((position.x - GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].positionX) / 0.25f);
+        float z = Mathf.RoundToInt((position.z - GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].positionZ) / 0.25f);
 
-        Vector3 returnPosition = new Vector3(x * 0.25f, 0.25f, z * 0.25f);
+        Vector3 returnPosition = new Vector3(GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].positionX + x * 0.25f, 0.25f, GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].positionZ + z * 0.25f);
 
         return returnPosition;
     }
@@ -249,8 +249,8 @@ public partial class GUI_RoomScreen : MonoBehaviour
                 }
                 break;
             case "PotSpace":
-                if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GetRoomspaceNumberOfPosition(GameData.currentSpaceObject.position)].device == null &&
-                     GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GetRoomspaceNumberOfPosition(GameData.currentSpaceObject.position)].pot == null)
+                if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[numOfActPosFromObject].device == null &&
+                     GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[numOfActPosFromObject].pot == null)
                 {
                     bool watersupplyIs = false;
                     foreach (Device d in GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomDevice)

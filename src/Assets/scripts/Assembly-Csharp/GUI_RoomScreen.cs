@@ -196,7 +196,7 @@ public partial class GUI_RoomScreen : MonoBehaviour
 	// How many "coca" are in this room
 	private float counterCoca = 0f;
 	// How many "poppy" are in this room
-	private float counterPoppy = 0f;
+	public float counterPoppy = 0f;
 	// How many "Other" are in this room
 	private float counterOtherPlants = 0f;
 	// How many plants are there in this room

@@ -1308,7 +1308,7 @@ public class GUI_GameScreen : MonoBehaviour {
         ArchivementManager.SetToInvOrSetStep ("PlayGame"); 
         float theReward = 0;
         float setGlück = GameData.current.activePlayerData.glück / 100f;
-        if (isDiceGame) {																
+        if (isDiceGame && !isShowingAd) {																
             if (PlantManager.GetRandomBoolean()) {
                 theReward = Random.Range (2.50f, 6 + currentDifficulty*4);
                 GameData.current.activePlayerData.money += theReward + theReward * setGlück;
@@ -1338,7 +1338,7 @@ public class GUI_GameScreen : MonoBehaviour {
             }
             countTheGames ();
             GameData.current.activePlayerData.glück += 0.001f;
-        }else if (isBotanyKnowledgeGame) {
+        }else if (isBotanyKnowledgeGame && !isShowingAd) {
             theReward = ((pointsCounter - failsCounter) / 10);
             if(theReward<0){ 
                 theReward = 0;
@@ -1362,7 +1362,7 @@ public class GUI_GameScreen : MonoBehaviour {
                 Destroy (hitObject);
             }
             GameData.current.activePlayerData.glück += 0.001f;
-        }else if (isFastTouchGame) {
+        }else if (isFastTouchGame && !isShowingAd) {
             theReward = (pointsCounter / 3);
             GameData.current.activePlayerData.money += theReward *(currentDifficulty+1) + (theReward * (currentDifficulty + 1)) * setGlück;
             winResultString = "+" + theReward.ToString ("0.00") + " MP"; 
@@ -1383,7 +1383,7 @@ public class GUI_GameScreen : MonoBehaviour {
             gameIsRunning = false;
             anyGameIsRunning = false;
             GameData.current.activePlayerData.glück += 0.001f;
-        }else if (isMemoryGame) {
+        }else if (isMemoryGame && !isShowingAd) {
             anyGameIsRunning = false;
             gameIsRunning = false;
             float theFailsCounter = failsCounter-(memorySizeX * memorySizeY);
@@ -1407,7 +1407,7 @@ public class GUI_GameScreen : MonoBehaviour {
             GameData.current.isMessage = true;
             countTheGames ();
             GameData.current.activePlayerData.glück += 0.001f;
-        } else if (isAdsGame) {
+        } else if (isAdsGame && !isShowingAd) {
             anyGameIsRunning = false;
             theReward = Random.Range (5f, 25f);
             GameData.current.activePlayerData.money += theReward;

@@ -567,7 +567,7 @@ public class GUI_ApartmentScreen : MonoBehaviour
 						GUILayout.Label (poppyIcon, GameData.current.style, GUILayout.Width (GameData.buttonSmall * 2), GUILayout.Height (GameData.buttonSmall));
 						GUILayout.EndVertical ();
 						GUILayout.BeginVertical ();
-						GUILayout.Label (GetComponent<GUI_RoomScreen> ().counterMushroom.ToString ("0") + " " + screenText, GameData.current.styleWhiteLeft, GUILayout.Width (tempWidth - GameData.buttonSmall / 2), GUILayout.Height (GameData.buttonSmall));
+						GUILayout.Label (GetComponent<GUI_RoomScreen> ().counterPoppy.ToString ("0") + " " + screenText, GameData.current.styleWhiteLeft, GUILayout.Width (tempWidth - GameData.buttonSmall / 2), GUILayout.Height (GameData.buttonSmall));
 						GUILayout.EndVertical ();
 						GUILayout.EndHorizontal ();
 						GUILayout.EndScrollView ();

@@ -523,7 +523,7 @@ public class GUI_Fertilizers_Shop : MonoBehaviour
                     }
 
                     // Get the prop for the inventory
-                    Fertilizer prop = fertilizersList[theChoice].GetComponent<Script_Fertilizer>().fertilizer;
+                    Fertilizer prop = PlantManager.DeepCopyFertilizer(fertilizersList[theChoice].GetComponent<Script_Fertilizer>().fertilizer);
 
                     // Add the prop to the inventory
                     GameData.current.activePlayerData.inventory.fertilizers.Add(prop);

@@ -53,6 +53,7 @@ public class LoadManager : MonoBehaviour
             roomGroundObject.AddComponent<MeshRenderer>();
             roomGroundObject.GetComponent<MeshRenderer>().material = materialGround;
             roomGroundObject.AddComponent<ProcRoomGround>();
+            GameData.RoomObject = roomObject;
 
             float currentRoomWidth = GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomGrowSpacesSizeX * markerPotObj.GetComponent<ProcCube>().length + 0.5f;
             int maximumRoomTypes = Extensions.Max(GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomType);
@@ -474,7 +475,6 @@ public class LoadManager : MonoBehaviour
             // Set Marker-Pot
             markerPotObj.transform.parent.transform.parent = roomObject.transform;
 
-            GameData.RoomObject = roomObject;
             GameData.isLoadingRoom = false;
         }
         yield return null;

@@ -142,25 +142,25 @@ public class GUI_PlantChoice_Selling : MonoBehaviour
 
 	public void makeRandom_0(byte randomList)
 	{
-			randomElement = Random.Range(0, GiveAwaysQuality_Low.Count - 1);
+			randomElement = Random.Range(0, GiveAwaysQuality_Low.Count);
 			randomGameObject = GiveAwaysQuality_Low[randomElement];
 	}
 	
 	public void makeRandom_1(byte randomList)
 	{
-			randomElement = Random.Range(0, GiveAwaysQuality_Mid.Count - 1);
+			randomElement = Random.Range(0, GiveAwaysQuality_Mid.Count);
 			randomGameObject = GiveAwaysQuality_Mid[randomElement];
 	}
 	
 	public void makeRandom_2(byte randomList)
 	{
-			randomElement = Random.Range(0, GiveAwaysQuality_Hi.Count - 1);
+			randomElement = Random.Range(0, GiveAwaysQuality_Hi.Count);
 			randomGameObject = GiveAwaysQuality_Hi[randomElement];
 	}
 	
 	public void makeRandom_3(byte randomList)
 	{
-			randomElement = Random.Range(0, GiveAwaysQuality_Spz.Count - 1);
+			randomElement = Random.Range(0, GiveAwaysQuality_Spz.Count);
 			randomGameObject = GiveAwaysQuality_Spz[randomElement];
 	}
 	
@@ -169,7 +169,7 @@ public class GUI_PlantChoice_Selling : MonoBehaviour
 
 		additionalQuestion = false;
 		makeThePlantMenue = false;
-			randomList = (byte)Random.Range(0, randomList);
+			randomList = (byte)Random.Range(0, randomList + 1);
 			for(int i = 0; i < 20; i++)
 			{
 				
@@ -550,6 +550,7 @@ public class GUI_PlantChoice_Selling : MonoBehaviour
 			
 			if (makeThePlantMenue)
 			{
+				thePrice = ((GameData.current.activePlayerData.inventory.harvestedPlants[theChoice].plantHarvestMass / 100.0f) * GameData.current.activePlayerData.inventory.harvestedPlants[theChoice].maxHarvestMass) * ((GameData.current.activePlayerData.inventory.harvestedPlants[theChoice].sellingCostsPerGramm) * ((GameData.current.activePlayerData.inventory.harvestedPlants[theChoice].plantActiveSubstanceShare / 100.0f) + 1.0f)) * (currentDealer.factor / 100.0f);
 				if (!additionalQuestion)
 				{
 					GUI.skin = mySkin;
@@ -655,14 +656,14 @@ public class GUI_PlantChoice_Selling : MonoBehaviour
 					GUILayout.BeginVertical();
 					if (GUI.Button(new Rect(GameData.paddingSettingsWindow, questionMenueHeight / 2, questionMenueWidth/2 - 2 * GameData.paddingSettingsWindow, questionMenueHeight / 2), GetComponent<GameGUI>().buttonDaumenHoch))
 					{
-						float rolls = GameData.current.activePlayerData.inventory.harvestedPlants[theChoice].plantHarvestMass / (GameData.current.activePlayerData.inventory.harvestedPlants[theChoice].maxHarvestMass + 1.0f);
+						float rolls = (GameData.current.activePlayerData.inventory.harvestedPlants[theChoice].plantHarvestMass / 100.0f * GameData.current.activePlayerData.inventory.harvestedPlants[theChoice].maxHarvestMass) / (GameData.current.activePlayerData.inventory.harvestedPlants[theChoice].maxHarvestMass + 1.0f);
 						rolls *= 3;
 						StartCoroutine(generateGiveAway((byte)Mathf.RoundToInt(rolls)));
 
 						GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(2);
 
-						GameData.current.activePlayerData.money += PlayerManager.GetPlayerVkRabatt(thePrice);
-						GameData.current.activePlayerData.harvestpoints += PlayerManager.GetPlayerVkRabatt(thePrice/20.0f);
+						GameData.current.activePlayerData.money += thePrice + PlayerManager.GetPlayerVkRabatt(thePrice);
+						GameData.current.activePlayerData.harvestpoints += thePrice/20.0f + PlayerManager.GetPlayerVkRabatt(thePrice/20.0f);
 						string IntesityMsg = string.Empty;
 						if (PlayerManager.SetPlayerVerkaufStat(0.1f))
 						{

@@ -582,18 +582,18 @@ public class GUI_BankScreen : MonoBehaviour
                     {
                         if (changeValueBool)
                         {
-                            GameData.current.activePlayerData.harvestpoints += (currentValue / exchangeRate);
+                            GameData.current.activePlayerData.harvestpoints += ((currentValue - currentCommision) / exchangeRate);
                             GameData.current.activePlayerData.money -= currentValue;
 
-                            GameData.messageText = "+ " + GUIFunctions.makeMoneyString((currentValue / exchangeRate)) + " WP";
+                            GameData.messageText = "+ " + GUIFunctions.makeMoneyString((currentValue - currentCommision) / exchangeRate) + " WP";
                             GameData.current.isMessage = true;
                         }
                         else
                         {
-                            GameData.current.activePlayerData.money += currentValue * exchangeRate;
+                            GameData.current.activePlayerData.money += (currentValue - currentCommision) * exchangeRate;
                             GameData.current.activePlayerData.harvestpoints -= currentValue;
 
-                            GameData.messageText = "+ " + GUIFunctions.makeMoneyString(currentValue * exchangeRate) + " MP";
+                            GameData.messageText = "+ " + GUIFunctions.makeMoneyString((currentValue - currentCommision) * exchangeRate) + " MP";
                             GameData.current.isMessage = true;
                         }
 

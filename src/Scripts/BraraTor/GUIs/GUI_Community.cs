@@ -839,8 +839,8 @@ public class GUI_Community : MonoBehaviour {
 								GUILayout.Label("Join a guild cost 100 MP and 10 GP.",GameData.current.styleWhiteLeft);
 								break;
 								case Language.DE:
-									GUILayout.Label("Eine neue Gilde erstellen kostet 100 MP und 10 GP.",GameData.current.styleWhiteLeft);
-									GUILayout.Label("Einer Gilde beitereten kostet 10 MP und 1 GP.",GameData.current.styleWhiteLeft);
+									GUILayout.Label("Eine neue Gilde erstellen kostet 1000 MP und 100 GP.",GameData.current.styleWhiteLeft);
+									GUILayout.Label("Einer Gilde beitereten kostet 100 MP und 10 GP.",GameData.current.styleWhiteLeft);
 									break;
 								}
 								GUILayout.EndHorizontal();
@@ -858,7 +858,7 @@ public class GUI_Community : MonoBehaviour {
 									}
 									if(GUILayout.Button(doUText)){
 										if(guildname.Length >= 3){
-											if(userinfo.money >= 100 && userinfo.harvestpoints >= 10){
+											if(userinfo.money >= 1000 && userinfo.harvestpoints >= 100){
 												additionalQuestionNewGuild = true;
 												joinOrMakeGuild = false;
 											} else {
@@ -895,7 +895,7 @@ public class GUI_Community : MonoBehaviour {
 										break;
 								}
 									if(GUILayout.Button(doUText)){
-										if(userinfo.money >= 10 && userinfo.harvestpoints >= 1){
+										if(userinfo.money >= 100 && userinfo.harvestpoints >= 10){
 											joinAGuild = true;
 											joinOrMakeGuild = false;
 										} else {
@@ -928,20 +928,19 @@ public class GUI_Community : MonoBehaviour {
 						string doU = string.Empty;
 						switch(GameData.language){
 							case Language.EN:
-								GUILayout.Label("You will leave the Guild '"+guildname+ "' ?", GameData.current.styleHeadline);
+								GUILayout.Label("You will leave the Guild '"+GameData.current.activePlayerData.guildName+ "' ?", GameData.current.styleHeadline);
 								doU = "Yes, leave!";
 								break;
 							case Language.DE:
-								GUILayout.Label("Willst du die Gilde '"+guildname+ "' verlassen.", GameData.current.styleHeadline);
+								GUILayout.Label("Willst du die Gilde '"+GameData.current.activePlayerData.guildName+ "' verlassen.", GameData.current.styleHeadline);
 								doU = "Ja, verlassen";
 								break;
 						}
 						GUILayout.BeginVertical();
 						if(GUI.Button(new Rect(GameData.paddingSettingsWindow,windowHeight/2,windowWidth/2-2*GameData.paddingSettingsWindow,windowHeight/2),doU)){
 							GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(2);
-							GameData.current.activePlayerData.guildName = string.Empty;
 							StartCoroutine(GetComponent<HSController>().DBLeaveGuild(GameData.current.activePlayerData.playerName));
-							currentGuildMembersTable = null;
+							currentGuildMembersTable = new string[0];
 							additionalQuestionLeaveGuild = false;
 						}
 						GUILayout.EndVertical();
@@ -2100,7 +2099,7 @@ public class GUI_Community : MonoBehaviour {
 									if(!isAnswerMessage){
 									GameData.current.activePlayerData.money -= costs/2;
 									} else {
-									GameData.current.activePlayerData.money -= costs;
+									GameData.current.activePlayerData.money -= costs/2;
 									}
 									}
 									} else {
@@ -2241,7 +2240,6 @@ public class GUI_Community : MonoBehaviour {
 							GUILayout.EndHorizontal();
 							}
 						} else {
-							StartCoroutine(GetComponent<HSController>().SendMessageToDB(currentMessage));
 							isAnswerMessage = false;
 							isPostBox = true;
 						}
@@ -2430,6 +2428,7 @@ public class GUI_Community : MonoBehaviour {
 									}
 									if(deleteBag){
 										GameData.current.activePlayerData.money += GameData.current.activePlayerData.moneyBank[bagChoiceIndex].mp;
+										GameData.current.activePlayerData.harvestpoints += GameData.current.activePlayerData.moneyBank[bagChoiceIndex].wp;
 										switch(GameData.language){
 												case Language.EN:
 													GameData.messageText = "You get "+GameData.current.activePlayerData.moneyBank[bagChoiceIndex].mp.ToString("0")+" Gold.";

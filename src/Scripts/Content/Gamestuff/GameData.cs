@@ -22,7 +22,7 @@ public class GameData
 	public static Performance performance = Performance.MID;
 	public static Language language = Language.EN;
 	public static bool isNetwork = false;
-	public string DBmessages;
+	public string DBmessages = string.Empty;
     public string DBObjects;
 	public static Weather actualWeather;
 

@@ -186,6 +186,7 @@ public class GUI_RealEstate : MonoBehaviour {
 							setNewApartment (currentApartment.GetComponent<Script_Apartment> ().apartment, (int) Extensions.GetMaxValue<RoomType> () + 1);
 							// Apartment Builder Starten
 							StartCoroutine (currentApartment.GetComponent<ApartmentBuilder> ().WaitBuild ());
+							currentApartment.GetComponent<ApartmentBuilder>().propertyObject.transform.Find("BuildingFence").name = "Fence";
 						} else {
 							switch (GameData.language) {
 							case Language.EN:
@@ -253,7 +254,6 @@ public class GUI_RealEstate : MonoBehaviour {
 						break;
 					}
 					GameData.current.isMessage = true;
-					currentApartment.GetComponent<ApartmentBuilder>().propertyObject.transform.Find("BuildingFence").name = "Fence";
 				
 					isCalling = false;
 					GetComponent<GUI_RealEstate>().enabled = false;

@@ -294,7 +294,7 @@ public class GUI_PotChoice_Shop : MonoBehaviour {
 						}
 					}
 
-					Pot newPot = potList[theChoice].GetComponent<Script_Pot>().pot;
+					Pot newPot = DeviceManager.DeepCopyPot(potList[theChoice].GetComponent<Script_Pot>().pot);
 					GameData.current.activePlayerData.inventory.pots.Add(newPot);
 
 					switch(GameData.language) {

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 
 // The start screen: new game (character class and name) or load a savegame, and the language.
 // It does the start-up of the game and then hands over to GUI_Start.
-// The character templates are Script_Player objects named after their class (the names LoadSaveManager.SaveIt checks);
-// the chosen one gives the new player its data and its class; the player is the "Player" object (GameData.activePlayer).
+// The characters are the Script_Player objects under "Player", named after their class (the names LoadSaveManager.SaveIt
+// saves and checks); the chosen one (new game) or the savegame's (load) becomes GameData.activePlayer, the others go off.
 public class StartMenue : MonoBehaviour
 {
 	[Header("Global Skin Initial - Required")]
@@ -40,8 +40,6 @@ public class StartMenue : MonoBehaviour
 
 	void Start()
 	{
-		GameData.activePlayer = GameObject.Find("Player");
-
 		GameData.buttonSmall = Screen.width / 18;
 		GameData.paddingSettingsWindow = GameData.buttonSmall / 20f;
 
@@ -60,6 +58,9 @@ public class StartMenue : MonoBehaviour
 
 		GetComponent<Skybox>().material = skyBoxStartScreen;
 
+		// the photo gallery of the share screen: its folder, and the photos kept there
+		ShareController.initialThePhotobase();
+
 		foreach(playerClass currentClass in System.Enum.GetValues(typeof(playerClass)))
 		{
 			GameObject character = GameObject.Find(currentClass.ToString());
@@ -68,6 +69,7 @@ public class StartMenue : MonoBehaviour
 				characters.Add(character.GetComponent<Script_Player>());
 			}
 		}
+		GameData.activePlayer = characters[0].gameObject;
 
 		try
 		{
@@ -309,7 +311,7 @@ public class StartMenue : MonoBehaviour
 
 		// the new player starts with the data and the class of the chosen character
 		Player _player = characters[characterChoice].player;
-		GameData.activePlayer.GetComponent<Script_Player>().playerClass = characters[characterChoice].playerClass;
+		ChooseCharacter(characters[characterChoice]);
 
 		_player.playerName = playerName.Trim();
 		_player.startTime = _now;
@@ -411,7 +413,8 @@ public class StartMenue : MonoBehaviour
 		{
 			if(character.name == savegame.playerNameExplicite)
 			{
-				GameData.activePlayer.GetComponent<Script_Player>().playerClass = character.playerClass;
+				ChooseCharacter(character);
+				character.player = savegame.player;
 			}
 		}
 
@@ -448,7 +451,31 @@ public class StartMenue : MonoBehaviour
 
 		StartCoroutine(GetComponent<HSController>().AddPlayerScores(_player.playerName));
 
+		LoadTheRoom();
+
 		StartTheGame();
+	}
+
+	// the savegame's room is loaded behind the start page (as GUI_ApartmentScreen loads it): its plants count their
+	// time in absence (PlantManager, LoadManager), which the "actions in absence" page shows
+	void LoadTheRoom()
+	{
+		GUI_RoomScreen _room = GetComponent<GUI_RoomScreen>();
+		RoomMap _map = GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber];
+		_room.markerBot.SetActive(true);
+		StartCoroutine(LoadManager.LoadRoomObject(_room.basementMaterial, _room.roomWallMaterial[(int)_map.roomType], _room.roomGroundMaterial[(int)_map.roomType], _room.WindowMaterial, _room.DoorMaterial, _room.RoomShineMaterial));
+		StartCoroutine(_room.LoadTheRoomObjects(_map, false));
+		_room.setTheMarker();
+	}
+
+	// the chosen character is the player; the other two are switched off
+	void ChooseCharacter(Script_Player chosen)
+	{
+		GameData.activePlayer = chosen.gameObject;
+		foreach(Script_Player character in characters)
+		{
+			character.gameObject.SetActive(character == chosen);
+		}
 	}
 
 	void SetTheWeather()

@@ -1,0 +1,85 @@
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+public class SettingsTests {
+	// The number of the control shown just before the one with that text (a toggle stands before its label).
+	static int Before(string screen, string text) {
+		Match m = Regex.Match(screen, @"\[(\d+)\] \w+ " + Regex.Escape(text));
+		Assert.True(m.Success, text);
+		return int.Parse(m.Groups[1].Value) - 1;
+	}
+
+	static string Exit(Session s) {
+		s.Do("click settingButtonTextureOff");
+		s.Do("click buttonExit");
+		return s.Do("click buttonDaumenHoch") + s.Do("wait 0.1");
+	}
+
+	// Messages, scroll speed, music and vibration set in the settings play at once and come back with the savegame.
+	[Fact]
+	public void SettingsTakeEffectAndALoadBringsThemBack() {
+		string data = Play.NewDataFolder();
+		Session s = Play.ToApartment("Trader", "Fay", data);
+		s.Do("click settingButtonTextureOff");
+		string page = s.Do("click buttonSettings");
+		page = s.Do("type " + (Before(page, "\"Scroll Speed: \"") + 3) + " 20");
+		page = s.Do("click " + Before(page, "\"Music\""));
+		Assert.True(GameData.current.audioMusic);
+		Assert.True(GameData.activePlayer.GetComponent<AudioSource>().isPlaying);
+		page = s.Do("click " + Before(page, "\"Vibration\""));
+		page = s.Do("click " + Before(page, "\"Messages\""));
+		Assert.False(GameData.displayMessages);
+		Assert.True(GameData.current.vibrationOnOff);
+		Assert.Equal(20f, GameData.current.scrollSpeedSrollviews);
+		s.Do("click backButtonIconTextureOff");
+		s.Do("click backButtonIconTextureOff");
+		Assert.Contains("quit requested", Exit(s));
+
+		s = new Session(data);
+		s.Do("click Load Game");
+		s.Do("click Fay");
+		Assert.False(GameData.displayMessages);
+		Assert.True(GameData.current.audioMusic);
+		Assert.True(GameData.current.vibrationOnOff);
+		Assert.Equal(20f, GameData.current.scrollSpeedSrollviews);
+	}
+
+	[Fact]
+	public void TheLanguageChosenInTheSettingsIsReadAtTheNextStart() {
+		string data = Play.NewDataFolder();
+		Session s = Play.ToApartment(dataFolder: data);
+		s.Do("click settingButtonTextureOff");
+		s.Do("click buttonSettings");
+		Assert.Contains("Globale Einstellungen", s.Do("click DE"));
+		s.Do("click backButtonIconTextureOff");
+		s.Do("click backButtonIconTextureOff");
+		Exit(s);
+		s = new Session(data);
+		Assert.Contains("Label \"Willkommen\"", s.StartOutput);
+	}
+
+	// About and the exit question close again; the back button returns to the apartment the menu came from.
+	[Fact]
+	public void AboutAndExitThumbDownCloseAndBackReturnsToTheApartment() {
+		Session s = new Session(Play.NewDataFolder(), "1.5.111");
+		s.Do("click New Game");
+		s.Do("type Gus");
+		s.Do("click buttonDaumenHoch");
+		s.Do("click buttonDaumenHoch");
+		s.Do("wait 5.5");
+		s.Do("click letsGrowButtonTexture");
+		s.Do("click settingButtonTextureOff");
+		string about = s.Do("click buttonAbout");
+		Assert.Contains("Weed & Crime 1.5.111", about);
+		Assert.Contains("Button <buttonExit>", s.Do("click backButtonIconTextureOff"));
+		Assert.Contains("You want to exit the game?", s.Do("click buttonExit"));
+		string closed = s.Do("click buttonDaumenRunter");
+		Assert.Contains("Button <buttonExit>", closed);
+		Assert.DoesNotContain("quit requested", closed);
+		string apartment = s.Do("click backButtonIconTextureOff");
+		Assert.Contains("Button <CityButtonTexture>", apartment);
+		Assert.True(GameObject.Find("Main Camera").GetComponent<GUI_ApartmentScreen>().enabled);
+		Assert.DoesNotContain("exception:", about + closed + apartment);
+	}
+}

@@ -1,0 +1,204 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.StandIn;
+using Xunit;
+
+// The city's objects that act by themselves each frame: enemies, policemen, the player's fight, loot, portal, night light.
+public class WorldTests {
+	// A new game walked from the apartment into the city; `prepare` changes the district's templates first (as the scene could).
+	static Session ToCity(System.Action<CityDestrict> prepare = null) {
+		Session s = Play.ToApartment();
+		CityDestrict d = Runtime.AllObjects.First(o => o.name == "City").GetComponent<CityBuilder>().destricts[0];
+		if (prepare != null) {
+			prepare(d);
+		}
+		s.Do("click CityButtonTexture");
+		s.Do("wait 1");
+		return s;
+	}
+
+	static EnemyAI Template(CityDestrict d, string name) {
+		return d.destrictNPCs.First(o => o.cityObject.name == name).cityObject.GetComponent<EnemyAI>();
+	}
+
+	static GameObject InCity(string name) {
+		return Runtime.AllObjects.First(o => o.activeInHierarchy && o.name == name && o.transform.parent != null && o.transform.parent.name == "Downtown");
+	}
+
+	static Transform Avatar() {
+		return GameData.activePlayer.transform.GetChild(0);
+	}
+
+	// An object `ahead` in front of the avatar (it looks along +z in the city).
+	static void PlaceBeforeAvatar(GameObject go, float ahead) {
+		go.transform.position = Avatar().position + new Vector3(0f, 0f, ahead);
+	}
+
+	// The player's touch on the attack button of the city's controls (screen y counts from the bottom).
+	static string Fire(Session s) {
+		float button = Screen.width / 18f;
+		InputQueue.QueueTouch(new Vector2(Screen.width - 4f * button, 4f * button), null);
+		return s.Do("wait 0.1");
+	}
+
+	// ---------------------------------------------------------------- enemies
+
+	// The thug notices the player, turns to him, fires; each shot that reaches him costs health (EnemyDamage -> PlayerHealthController).
+	[Fact]
+	public void AnEnemyNearThePlayerAttacksAndItsShotsCostHealth() {
+		Session s = ToCity();
+		EnemyAI thug = InCity("Street Thug").GetComponent<EnemyAI>();
+		PlaceBeforeAvatar(thug.gameObject, 1.5f);
+		string seen = s.Do("wait 4");
+		Assert.True(thug.isAttacking);
+		Assert.True(GameData.health < 100f);
+		Assert.True(GameData.playerUnderAttack);
+		Assert.Contains("<imageOnAttack>", seen);
+		Assert.DoesNotContain("exception:", seen);
+	}
+
+	// Out of firing range a coward walks away from the player, a suicidal one walks to him.
+	[Theory]
+	[InlineData(AIBehaviour.coward, true)]
+	[InlineData(AIBehaviour.suicidal, false)]
+	public void EachBehaviourFleesOrApproachesByItsRule(AIBehaviour behaviour, bool flees) {
+		Session s = ToCity(d => Template(d, "Street Thug").behaviour = behaviour);
+		EnemyAI thug = InCity("Street Thug").GetComponent<EnemyAI>();
+		thug.transform.position = Avatar().position + new Vector3(3f, 0f, 0f);
+		string seen = s.Do("wait 3");
+		float distance = Vector3.Distance(thug.transform.position, Avatar().position);
+		Assert.True(thug.isAttacking || flees);
+		if (flees) {
+			Assert.True(distance > 4f, "the coward stays at " + distance);
+		} else {
+			Assert.True(distance < 2.5f, "the suicidal one stays at " + distance);
+		}
+		Assert.DoesNotContain("exception:", seen);
+	}
+
+	// Hit by the player, the enemy shows its health; at zero it plays its death, stops, and can be searched for its loot.
+	[Fact]
+	public void AnEnemyHitToDeathFallsAndLeavesItsLoot() {
+		Session s = ToCity(d => {
+			Template(d, "Street Thug").health = 2f;
+			Template(d, "Street Thug").maxHealth = 2f;
+		});
+		GameObject thug = InCity("Street Thug");
+		PlaceBeforeAvatar(thug, 0.5f);
+		string hit = Fire(s);
+		Assert.Contains("Label \"50 %\"", hit);
+		string dead = Fire(s);
+		EnemyAI ai = thug.GetComponent<EnemyAI>();
+		Assert.True(ai.isKnockOut);
+		Assert.False(ai.enabled);
+		Assert.Equal("DeathEnemy", thug.tag);
+		Assert.True(thug.GetComponent<Animation>().IsPlaying("death"));
+		Assert.Contains("<searchCharacter_Off>", dead);
+		float money = GameData.current.activePlayerData.money;
+		string looted = s.Do("click searchCharacter_Off");
+		Assert.Equal(money + 20f, GameData.current.activePlayerData.money);
+		Assert.Equal("You have found Wallet", GameData.messageText);
+		Assert.DoesNotContain("<searchCharacter_Off>", looted);
+		Assert.DoesNotContain("exception:", hit + dead + looted);
+	}
+
+	// ---------------------------------------------------------------- the player
+
+	// At zero health the player is knocked out, the enemy stops, and after a while the player stands up with full health.
+	[Fact]
+	public void ThePlayerIsKnockedOutAtZeroHealthAndStandsUpAgain() {
+		Session s = ToCity();
+		EnemyAI thug = InCity("Street Thug").GetComponent<EnemyAI>();
+		GameData.health = 5f;
+		PlaceBeforeAvatar(thug.gameObject, 1.5f);
+		string seen = s.Do("wait 5");
+		Assert.True(GameData.isKnockOut);
+		Assert.Equal(0f, GameData.health);
+		Assert.False(thug.isAttacking);
+		thug.transform.position = Avatar().position + new Vector3(0f, 0f, 20f);
+		seen += s.Do("wait 5");
+		Assert.False(GameData.isKnockOut);
+		Assert.Equal(Avatar().GetComponent<PlayerModificator>().maxHealth, GameData.health);
+		Assert.DoesNotContain("exception:", seen);
+	}
+
+	// Experience enough for the next level: PlayerManager raises the status and Script_Player gives the level-up money pack.
+	[Fact]
+	public void ALevelUpGivesTheLevelUpSurprise() {
+		Session s = Play.ToApartment();
+		Player p = GameData.current.activePlayerData;
+		int bank = p.moneyBank.Count;
+		p.experiencePoints = 2 * GameData.activePlayer.GetComponent<Script_Player>().increaseStatAfterExpPointNumber;
+		string seen = s.Do("wait 0.1");
+		Assert.Equal(PlayerStat.MaybyGrower, p.playerStatus);
+		Assert.Equal(bank + 1, p.moneyBank.Count);
+		Assert.Equal(2000f, p.moneyBank[p.moneyBank.Count - 1].mp);
+		Assert.DoesNotContain("exception:", seen);
+	}
+
+	// ---------------------------------------------------------------- loot
+
+	// Loot raises a value only up to the maximum the player's PlayerModificator sets.
+	[Fact]
+	public void LootIsCappedByThePlayersMaxima() {
+		Session s = ToCity(d => Template(d, "Street Thug").health = 1f);
+		float money = GameData.current.activePlayerData.money;
+		Avatar().GetComponent<PlayerModificator>().maxMp = money + 5f;
+		PlaceBeforeAvatar(InCity("Street Thug"), 0.5f);
+		Fire(s);
+		string looted = s.Do("click searchCharacter_Off");
+		Assert.Equal(money + 5f, GameData.current.activePlayerData.money);
+		Assert.DoesNotContain("exception:", looted);
+	}
+
+	// ---------------------------------------------------------------- police
+
+	// The officer the player walks up to speaks; with hemp in the bag he confiscates it and the penalty level rises.
+	[Fact]
+	public void AnOfficerFindsHempAndConfiscatesIt() {
+		Session s = ToCity();
+		Player p = GameData.current.activePlayerData;
+		Plant hemp = new Plant();
+		hemp.plantType = PlantType.hemp;
+		p.inventory.harvestedPlants.Add(hemp);
+		PlaceBeforeAvatar(InCity("Officer Miller"), 0.4f);
+		string talk = s.Do("wait 0.2");
+		Assert.Contains("You smell suspiciously like marijuana", talk);
+		string yell = s.Do("click buttonDaumenHoch");
+		Assert.Contains("yells at you", yell);
+		string after = s.Do("click buttonDaumenHoch");
+		Assert.Equal(0.25f, p.punishmentLevel);
+		Assert.Empty(p.inventory.harvestedPlants);
+		Assert.Contains("<exitButton>", after);
+		string back = s.Do("click exitButton");
+		Assert.DoesNotContain("yells at you", back);
+		Assert.DoesNotContain("exception:", talk + yell + after + back);
+	}
+
+	// ---------------------------------------------------------------- portal, night light
+
+	// Standing in the portal opens its list of destinations; a choice moves the player there.
+	[Fact]
+	public void ThePortalMovesThePlayerToTheChosenDestination() {
+		Session s = ToCity();
+		Avatar().position = InCity("Portal").transform.position;
+		string list = s.Do("wait 0.1");
+		Assert.Contains("Button \"City Park\"", list);
+		string moved = s.Do("click City Park");
+		Assert.Equal(-20f, Avatar().position.x, 1);
+		Assert.Equal(20f, Avatar().position.z, 1);
+		Assert.Equal("City Park", GameData.messageText);
+		Assert.DoesNotContain("exception:", list + moved);
+	}
+
+	// The street lamp is lit at night and dark by day.
+	[Theory]
+	[InlineData(WeatherDayTime.Night, true)]
+	[InlineData(WeatherDayTime.Noon, false)]
+	public void TheNightLightFollowsTheDaytime(WeatherDayTime daytime, bool lit) {
+		ToCity(d => GameData.actualWeather.weatherDayTime = daytime);
+		GameObject lamp = InCity("Street Lamp");
+		Assert.Equal(lit, lamp.GetComponent<Light>().enabled);
+		Assert.Null(lamp.GetComponent<Script_NightLight>());
+	}
+}
