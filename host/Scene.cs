@@ -175,19 +175,19 @@ public static class Scene {
 		Character(player.transform, cam, playerClass.Grower, 500f, 10f,
 			"The Grower knows his plants: they grow faster and stay healthier with him.",
 			"Der Erzeuger kennt seine Pflanzen: bei ihm wachsen sie schneller und bleiben gesünder.",
-			p => { p.growfähigkeit = 5f; p.healfähigkeit = 5f; });
+			p => { p.growfähigkeit = 5f; p.healfähigkeit = 5f; }, "White Widow");
 		Character(player.transform, cam, playerClass.Trader, 800f, 5f,
 			"The Trader buys cheaper and sells dearer.",
 			"Der Händler kauft billiger ein und verkauft teurer.",
-			p => { p.einkaufstallent = 5f; p.verkaufstalent = 5f; });
+			p => { p.einkaufstallent = 5f; p.verkaufstalent = 5f; }, "Northern Lights");
 		Character(player.transform, cam, playerClass.Criminal, 300f, 20f,
 			"The Criminal knows the streets: the police trouble him less, and he is luckier.",
 			"Der Kriminelle kennt die Straße: die Polizei stört ihn weniger, und er hat mehr Glück.",
-			p => { p.polizeiresistenz = 5f; p.glück = 5f; });
+			p => { p.polizeiresistenz = 5f; p.glück = 5f; }, "Skunk");
 		return player;
 	}
 
-	static void Character(Transform parent, Camera cam, playerClass cls, float money, float wp, string en, string de, System.Action<Player> talents) {
+	static void Character(Transform parent, Camera cam, playerClass cls, float money, float wp, string en, string de, System.Action<Player> talents, string seed) {
 		GameObject character = New(cls.ToString(), null, parent, Vector3.zero);
 		character.AddComponent<AudioSource>();
 		Script_Player sp = character.AddComponent<Script_Player>();
@@ -199,18 +199,26 @@ public static class Scene {
 		sp.player.harvestpoints = wp;
 		sp.player.playerStatus = PlayerStat.BlodyBeginner;
 		talents(sp.player);
+		StarterKit(sp.player.inventory, seed);
 
 		GameObject body = New("Body", "Player", character.transform, new Vector3(0f, 1f, 0f));
 		CapsuleCollider capsule = body.AddComponent<CapsuleCollider>();
 		capsule.center = new Vector3(0f, 0.2f, 0f);
 		capsule.radius = 0.1f;
 		capsule.height = 0.4f;
+		// The controller moves the avatar itself (no rigidbody) and learns of contacts through its trigger (OnTriggerEnter
+		// skips the "Terrain" it stands in), which also takes walk-over loot.
+		capsule.isTrigger = true;
 		Animations(body, "idle", "walk", "jump", "attack", "gothit", "death");
 		// Its model, child 0 of the tagged collider (an NPC that sees the collider aims at the model).
 		New("Model", null, body.transform, body.transform.position);
 		PlayerControllerEnhanced pc = body.AddComponent<PlayerControllerEnhanced>();
 		pc.GUICamera = cam;
+		// The shot leaves at chest height of the 0.4 m avatar (AttakDamage lifts it by its radius) and hits by trigger and ray.
+		pc.offSetShoot = new Vector3(0f, 0.15f, -0.08f);
 		pc.activeWeaponObject = Template("Shot", typeof(SphereCollider));
+		pc.activeWeaponObject.GetComponent<SphereCollider>().radius = 0.05f;
+		pc.activeWeaponObject.GetComponent<SphereCollider>().isTrigger = true;
 		pc.enabled = false;
 		body.AddComponent<PlayerHealthController>();
 		body.AddComponent<PlayerModificator>();
@@ -218,6 +226,24 @@ public static class Scene {
 		foreach (string container in new[] { "Plant", "Pot", "lamp", "fan", "humidifier", "irrigation", "meter", "watersupply" }) {
 			New(container, null, character.transform, Vector3.zero);
 		}
+	}
+
+	// The starter equipment the welcome promises ("In your inventory, you'll find all the equipment and materials you need"):
+	// a pot, soil, three seeds of the class's strain, a lamp, a water canister and a fertilizer, each its own copy of the
+	// catalogue item, made as a shop's purchase makes it (GUI_PlantChoice_Selling.SetElementToInventory).
+	static void StarterKit(Player_Inventory inv, string seed) {
+		inv.pots.Add(DeviceManager.DeepCopyPot(Catalogued<Script_Pot>("Clay Pot").pot));
+		inv.substrates.Add(PlantManager.DeepCopySubstrate(Catalogued<Script_Substrate>("Potting Soil").substrate));
+		for (int i = 0; i < 3; i++) {
+			inv.plants.Add(PlantManager.DeepCopyPlant(Catalogued<Script_Plant>(seed).plant));
+		}
+		inv.lamp.Add(DeviceManager.DeepCopyDevice(Catalogued<Script_Device>("Mini Grow LED").device));
+		inv.watersupply.Add(DeviceManager.DeepCopyDevice(Catalogued<Script_Device>("Water Canister").device));
+		inv.fertilizers.Add(PlantManager.DeepCopyFertilizer(Catalogued<Script_Fertilizer>("Grow Boost").fertilizer));
+	}
+
+	static T Catalogued<T>(string name) where T : Component {
+		return roots.Find(o => o.name == name && o.GetComponent<T>() != null).GetComponent<T>();
 	}
 
 	// The marker of the current grow space: the plant, pot and (roof) device places, each with its tagged collider.
@@ -648,7 +674,7 @@ public static class Scene {
 		d.destrictParent.tag = "Terrain";
 		d.destrictParent.AddComponent<Script_ObjectInformation>().informationEN = "Downtown";
 		d.destrictParent.GetComponent<Script_ObjectInformation>().informationDE = "Innenstadt";
-		d.collecableObjectsDestrictParent = new List<GameObject>();
+		d.collecableObjectsDestrictParent = new List<GameObject> { Pistol(), EnergyDrink() };
 		d.destrictObjects = new List<CityObject> {
 			At(ApartmentHouse("Apartment House", "Appartment", false), 0f, 3f),
 			At(ApartmentHouse("Property", "Property", true), 6f, 3f),
@@ -656,11 +682,11 @@ public static class Scene {
 			At(Building("Hardware Store", "Door_Shop", shopType.hardware, "Hardware Store", "Baumarkt"), -6f, 3f),
 			At(Building("Chemist", "Door_Shop", shopType.chemicals, "Chemist", "Drogerie"), -9f, 3f),
 			At(Building("App Store", "Door_Shop", shopType.realPurchasing, "App Store", "App Store"), -12f, 3f),
-			At(Building("Bank", "Door_Bank", shopType.all, null, null), 3f, -3f),
-			At(Building("Police Station", "Door_Police", shopType.all, null, null), 0f, -3f),
-			At(Building("Internet Cafe", "Door_InternetCafe", shopType.all, null, null), -3f, -3f),
-			At(Building("Casino", "Door_Casino", shopType.all, null, null), -6f, -3f),
-			At(Portal(), 9f, -3f),
+			At(Building("Bank", "Door_Bank", shopType.all, null, null), 3f, 3f),
+			At(Building("Police Station", "Door_Police", shopType.all, null, null), 9f, 3f),
+			At(Building("Internet Cafe", "Door_InternetCafe", shopType.all, null, null), 12f, 3f),
+			At(Building("Casino", "Door_Casino", shopType.all, null, null), 15f, 3f),
+			At(Portal(), 0f, 0f),
 			At(Crate(), 2f, 1f),
 		};
 		d.destrictNPCs = new List<CityObject> {
@@ -668,7 +694,13 @@ public static class Scene {
 			At(Npc("Dealer Joe", "Dealer", cam, true), -2f, 1.5f),
 			At(Npc("Street Thug", "Enemy", cam, false), 4f, 1.5f),
 		};
-		d.destrictDecorations = new List<CityObject> { At(StreetLamp(), 1.5f, 1f) };
+		d.destrictDecorations = new List<CityObject> {
+			At(StreetLamp(), 1.5f, 1f),
+			At(Weathervane(), -1.5f, 6f),
+			At(Fountain(), 3f, 6f),
+			At(Square(), 0f, 8f),
+			At(ConstructionSite(), 6f, 6f),
+		};
 		city.AddComponent<CityBuilder>().destricts = new List<CityDestrict> { d };
 		return city;
 	}
@@ -782,7 +814,9 @@ public static class Scene {
 		ai.scanDownMax = 0.5f;
 		ai.experienceGivenDeadEnemy = 10f;
 		Sounds(npc, 3);
+		// An NPC's loot is searched once it is down (EnemyAI sets searchForLoot), not taken by walking into him.
 		LootScript loot = npc.AddComponent<LootScript>();
+		loot.isTriggeredLoot = false;
 		loot.loot.name = "Wallet";
 		loot.loot.nameDE = "Geldbörse";
 		loot.loot.money = 20f;
@@ -800,6 +834,8 @@ public static class Scene {
 		return npc;
 	}
 
+	// The portal stands where the avatar arrives in the city (it looks along +z); each destination but the park lands it
+	// 0.35 before a door or the property's fence on the street side, still facing +z, so its front ray finds the door.
 	static GameObject Portal() {
 		GameObject portal = Template("Portal");
 		BoxCollider gate = portal.AddComponent<BoxCollider>();
@@ -807,16 +843,28 @@ public static class Scene {
 		gate.isTrigger = true;
 		Sounds(portal, 4);
 		Script_Portal_Terrain pt = portal.AddComponent<Script_Portal_Terrain>();
-		Script_Portal_Terrain.PortalDestination home = new Script_Portal_Terrain.PortalDestination();
-		home.goto_Position = new Vector3(0f, 0f, 1f);
-		home.landingTextEN = "Main Street";
-		home.landingTextDE = "Hauptstraße";
-		Script_Portal_Terrain.PortalDestination park = new Script_Portal_Terrain.PortalDestination();
-		park.goto_Position = new Vector3(-20f, 0f, 20f);
-		park.landingTextEN = "City Park";
-		park.landingTextDE = "Stadtpark";
-		pt.destinations = new List<Script_Portal_Terrain.PortalDestination> { home, park };
+		pt.destinations = new List<Script_Portal_Terrain.PortalDestination> {
+			Destination("Main Street", "Hauptstraße", 0f, 1.6f),
+			Destination("Property", "Grundstück", 6f, 1.6f),
+			Destination("Growshop", "Growshop", -3f, 1.6f),
+			Destination("Hardware Store", "Baumarkt", -6f, 1.6f),
+			Destination("Chemist", "Drogerie", -9f, 1.6f),
+			Destination("App Store", "App Store", -12f, 1.6f),
+			Destination("Bank", "Bank", 3f, 1.6f),
+			Destination("Police Station", "Polizeiwache", 9f, 1.6f),
+			Destination("Internet Cafe", "Internetcafé", 12f, 1.6f),
+			Destination("Casino", "Casino", 15f, 1.6f),
+			Destination("City Park", "Stadtpark", -20f, 20f),
+		};
 		return portal;
+	}
+
+	static Script_Portal_Terrain.PortalDestination Destination(string en, string de, float x, float z) {
+		Script_Portal_Terrain.PortalDestination d = new Script_Portal_Terrain.PortalDestination();
+		d.goto_Position = new Vector3(x, 0f, z);
+		d.landingTextEN = en;
+		d.landingTextDE = de;
+		return d;
 	}
 
 	// A crate that breaks (its loot inside): a box mesh of two sub-meshes and its MeshCollider.
@@ -837,6 +885,79 @@ public static class Scene {
 		loot.loot.nameDE = "Munition";
 		loot.loot.bullets = 10;
 		return crate;
+	}
+
+	// Walk-over loot the district scatters (collectables): a trigger the player steps into, turning on the spot (Rotator).
+	static GameObject Collectable(string name, string nameDE) {
+		GameObject item = Template(name);
+		item.transform.position = new Vector3(0f, Ground + 0.1f, 0f);
+		item.AddComponent<LODGroup>();
+		SphereCollider zone = item.AddComponent<SphereCollider>();
+		zone.radius = 0.15f;
+		zone.isTrigger = true;
+		item.AddComponent<Rotator>();
+		Sounds(item, 3);
+		LootScript loot = item.AddComponent<LootScript>();
+		loot.loot.name = name;
+		loot.loot.nameDE = nameDE;
+		return item;
+	}
+
+	// A weapon: its bullets come with it.
+	static GameObject Pistol() {
+		GameObject pistol = Collectable("Pistol", "Pistole");
+		LootWeaponScript w = pistol.AddComponent<LootWeaponScript>();
+		w.uniqueId = "weapon-pistol";
+		w.lootWeapon.nameOfWeapon = "Pistol";
+		w.lootWeapon.bullets = 50;
+		w.lootWeapon.maxBullets = 50;
+		pistol.GetComponent<LootScript>().loot.bullets = w.lootWeapon.bullets;
+		return pistol;
+	}
+
+	static GameObject EnergyDrink() {
+		GameObject drink = Collectable("Energy Drink", "Energydrink");
+		LootItemScript i = drink.AddComponent<LootItemScript>();
+		i.uniqueId = "item-energy-drink";
+		i.lootItem.nameOfItem = "Energy Drink";
+		i.lootItem.effectOnHealth = 50f;
+		drink.GetComponent<LootScript>().loot.health = i.lootItem.effectOnHealth;
+		return drink;
+	}
+
+	// A weathervane turning on every axis (MoveObject).
+	static GameObject Weathervane() {
+		GameObject vane = Template("Weathervane");
+		vane.AddComponent<MoveObject>().rotateObject = true;
+		return vane;
+	}
+
+	// A fountain whose imported model carries its animation take, played while it is on (Script_AnimationIncludedObject).
+	static GameObject Fountain() {
+		GameObject fountain = Template("Fountain");
+		GameObject model = New("Fountain Model", null, fountain.transform, Vector3.zero);
+		model.AddComponent<Animation>().AddClip(World.NewAnimationClip("Default Take", 2f), "Default Take");
+		fountain.AddComponent<Script_AnimationIncludedObject>().TransformWithAnimation = model.transform;
+		return fountain;
+	}
+
+	// A paved square: a plain plane mesh whose UVs are laid from above when it starts (ReInitMeshUV).
+	static GameObject Square() {
+		GameObject square = Template("Square");
+		Mesh plane = new Mesh();
+		plane.vertices = new[] { new Vector3(-2f, 0f, -2f), new Vector3(2f, 0f, -2f), new Vector3(2f, 0f, 2f), new Vector3(-2f, 0f, 2f) };
+		plane.triangles = new[] { 0, 2, 1, 0, 3, 2 };
+		square.AddComponent<MeshFilter>().sharedMesh = plane;
+		square.AddComponent<MeshRenderer>().sharedMaterial = Mat("Paving");
+		square.AddComponent<ReInitMeshUV>();
+		return square;
+	}
+
+	// A construction site whose scaffold is built with it and switched off after its first step (BuildAndSwitchOff).
+	static GameObject ConstructionSite() {
+		GameObject site = Template("Construction Site");
+		New("Scaffold", null, site.transform, new Vector3(0f, 1f, 0f)).AddComponent<BuildAndSwitchOff>();
+		return site;
 	}
 
 	static GameObject StreetLamp() {

@@ -139,7 +139,8 @@ public class Session {
 		return -1;
 	}
 
-	// A touch where the active object with that name (else tag) stands: its collider's centre, else its position.
+	// A touch where the active object with that name (else tag) stands: the centre of its collider (else of its first active
+	// child's, as a plant's model under it), else its position.
 	static bool Tap(string nameOrTag) {
 		GameObject go = Runtime.AllObjects.FirstOrDefault(o => o.activeInHierarchy && o.name == nameOrTag)
 			?? Runtime.AllObjects.FirstOrDefault(o => o.activeInHierarchy && o.tag == nameOrTag);
@@ -147,7 +148,7 @@ public class Session {
 		if (go == null || cam == null) {
 			return false;
 		}
-		Collider c = go.GetComponent<Collider>();
+		Collider c = go.GetComponentInChildren<Collider>();
 		Vector3 world = c != null ? c.bounds.center : go.transform.position;
 		Vector3 screen = cam.GetComponent<Camera>().WorldToScreenPoint(world);
 		InputQueue.QueueTouch(new Vector2(screen.x, screen.y), world);

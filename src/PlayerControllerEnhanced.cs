@@ -480,7 +480,7 @@ public class PlayerControllerEnhanced:MonoBehaviour{
 
 			case "Door_Shop":
 				GameData.isHitDefinedObjects = true;
-				if(System.DateTime.Now.Hour>hit.collider.transform.GetComponent<Script_Building>().startHour && System.DateTime.Now.Hour<hit.collider.transform.GetComponent<Script_Building>().endHour){
+				if(System.DateTime.Now.Hour>=hit.collider.transform.GetComponent<Script_Building>().startHour && System.DateTime.Now.Hour<hit.collider.transform.GetComponent<Script_Building>().endHour){
 					transform.rotation *= Quaternion.Euler (0, 180f, 0);
 					GUICamera.GetComponent<GUI_ShopScreen>().currentStore = hit.collider.transform.GetComponent<Script_Shop> ().shop;
 					GUICamera.GetComponent<GUI_ShopScreen>().enabled = true;
@@ -510,7 +510,7 @@ public class PlayerControllerEnhanced:MonoBehaviour{
 				
 			case "Door_Police":
 				GameData.isHitDefinedObjects = true;
-				if(System.DateTime.Now.Hour>hit.collider.transform.GetComponent<Script_Building>().startHour && System.DateTime.Now.Hour<hit.collider.transform.GetComponent<Script_Building>().endHour){
+				if(System.DateTime.Now.Hour>=hit.collider.transform.GetComponent<Script_Building>().startHour && System.DateTime.Now.Hour<hit.collider.transform.GetComponent<Script_Building>().endHour){
 					transform.rotation *= Quaternion.Euler (0, 180f, 0);
 					GUICamera.GetComponent<GUI_PoliceScreen>().enabled = true;
 					GUICamera.GetComponent<GUI_CityScreen>().enabled = false;
@@ -532,7 +532,7 @@ public class PlayerControllerEnhanced:MonoBehaviour{
 				
 			case "Door_InternetCafe":
 				GameData.isHitDefinedObjects = true;
-				if(System.DateTime.Now.Hour>hit.collider.transform.GetComponent<Script_Building>().startHour && System.DateTime.Now.Hour<hit.collider.transform.GetComponent<Script_Building>().endHour){
+				if(System.DateTime.Now.Hour>=hit.collider.transform.GetComponent<Script_Building>().startHour && System.DateTime.Now.Hour<hit.collider.transform.GetComponent<Script_Building>().endHour){
 					transform.rotation *= Quaternion.Euler (0, 180f, 0);
 					GUICamera.GetComponent<GUI_Community>().enabled = true;
 					GUICamera.GetComponent<GUI_CityScreen>().enabled = false;

@@ -121,6 +121,7 @@ namespace UnityEngine {
 		// A real ray/triangle test on the mesh (front faces, as Unity's default), in the mesh's own space: the ray goes there
 		// through the transform, and since that map is affine the ray's parameter stays the world distance. When the ray only
 		// meets the mesh's bounds from outside, the stand-in still reports a hit there (the plan tests bounds) on the nearest triangle.
+		// Of triangles at the same distance (a face drawn twice, in two sub-meshes) the first counts, as the first collider does in Cast.
 		static bool HitMesh(MeshCollider mc, Vector3 origin, Vector3 dir, float maxDistance, bool outside, float enter, out RaycastHit hit) {
 			hit = new RaycastHit();
 			Mesh mesh = mc.sharedMesh;
@@ -137,7 +138,7 @@ namespace UnityEngine {
 					Vector3 a = v[tris[i]], b = v[tris[i + 1]], c = v[tris[i + 2]];
 					if (Vector3.Dot(Vector3.Cross(b - a, c - a), d) >= 0f) continue;
 					float dist;
-					if (RayTriangle(o, d, a, b, c, out dist) && dist <= best) {
+					if (RayTriangle(o, d, a, b, c, out dist) && dist < best) {
 						best = dist;
 						bestTri = count;
 					}

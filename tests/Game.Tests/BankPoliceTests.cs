@@ -107,7 +107,6 @@ public class BankPoliceTests {
 		Session s = Play.ToApartment();
 		P.punishmentLevel = 2.25f;
 		P.policeDegree = 40f;
-		OpenAllDay();
 		string police = Play.ThroughDoor(s, "Door_Police");
 		Assert.Contains("Punishment level 2.25 active", police);
 		s.Do("click pay 100 MP");
@@ -126,18 +125,10 @@ public class BankPoliceTests {
 		Session s = Play.ToApartment();
 		P.punishmentLevel = 3f;
 		P.money = 150f;
-		OpenAllDay();
 		Play.ThroughDoor(s, "Door_Police");
 		s.Do("click pay 200 MP");
 		Assert.Contains("you don´t have enough money", GameData.messageText);
 		Assert.Equal(150f, P.money);
 		Assert.Equal(3f, P.punishmentLevel);
-	}
-
-	// The station keeps the game's hours 0 to 24, which shut it from 0:00 to 0:59 of the real clock: the tests open it all day.
-	static void OpenAllDay() {
-		foreach (Script_Building b in Runtime.AllObjects.Select(o => o.GetComponent<Script_Building>()).Where(b => b != null)) {
-			b.startHour = -1;
-		}
 	}
 }

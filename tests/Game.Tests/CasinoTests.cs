@@ -44,6 +44,31 @@ public class CasinoTests {
 		Assert.False(Casino.enabled);
 	}
 
+	// CLIX on "Extreme": each tapped plant (a clone of a catalogue plant, its collider on its model) counts a point and
+	// brings the next; when the 60 s (four times as fast) run out, 7 points pay 7/3 = 2 MP × 4, with the player's luck.
+	[Fact]
+	public void ClixPaysAThirdOfTheTappedPlantsByDifficulty() {
+		Session s = ToCasino();
+		s.Do("click " + All("<difficultyButtonOff>")[3]);
+		s.Do("click gameButton1");
+		Assert.Contains("CLIX", s.Do("show"));
+		Assert.Contains("To start touch the first Plant!", s.Do("click StartButton"));
+		float mp = P.money, luck = P.glück;
+		string screen = null;
+		for (int i = 0; i < 7; i++) {
+			GameObject plant = Casino.hitObject;
+			Assert.Equal("Plant", plant.tag);
+			screen = s.Do("tap TouchGameObject");
+			Assert.NotSame(plant, Casino.hitObject);
+		}
+		Assert.Contains("Points: 7 | Time: ", screen);
+		Assert.True(Casino.anyGameIsRunning);
+		s.Do("wait 15.5");
+		Assert.False(Casino.anyGameIsRunning);
+		Assert.Equal(mp + 8f * (1f + luck / 100f), P.money, 3);
+		Assert.Contains("You win +2.00 MP", GameData.messageText);
+	}
+
 	// Memory on "Hard" (the third difficulty): all eight pairs found without a fault give 8 · 3 experience points.
 	[Fact]
 	public void MemoryFoundInFullPaysExperienceByDifficulty() {

@@ -70,26 +70,50 @@ public class CityTests {
 	}
 
 	[Theory]
-	[InlineData("Door_Apartment", "GUI_ApartmentScreen", false)]
-	[InlineData("Door_Shop", "GUI_ShopScreen", true)]
-	[InlineData("Door_Bank", "GUI_BankScreen", false)]
-	[InlineData("Door_Police", "GUI_PoliceScreen", true)]
-	[InlineData("Door_InternetCafe", "GUI_Community", true)]
-	[InlineData("Door_Casino", "GUI_GameScreen", false)]
-	public void EachDoorOpensItsBuilding(string door, string screen, bool openingHours) {
+	[InlineData("Door_Apartment", "GUI_ApartmentScreen")]
+	[InlineData("Door_Shop", "GUI_ShopScreen")]
+	[InlineData("Door_Bank", "GUI_BankScreen")]
+	[InlineData("Door_Police", "GUI_PoliceScreen")]
+	[InlineData("Door_InternetCafe", "GUI_Community")]
+	[InlineData("Door_Casino", "GUI_GameScreen")]
+	public void EachDoorOpensItsBuilding(string door, string screen) {
 		Session s = ToCity();
 		StandBefore(s, Active(door));
 		string entered = s.Do("show");
 		MonoBehaviour opened = GameObject.Find("Main Camera").GetComponents<MonoBehaviour>().First(c => c.GetType().Name == screen);
-		int hour = System.DateTime.Now.Hour;
-		if (openingHours && !(hour > 0 && hour < 24)) {
-			Assert.False(opened.enabled);
-			Assert.Contains("closed > opening hours", GameData.messageText);
-			return;
-		}
 		Assert.True(opened.enabled, screen + " is not open");
 		Assert.False(On<GUI_CityScreen>());
 		Assert.DoesNotContain("exception:", entered);
+	}
+
+	// Typed commands only: the portal at the avatar's arrival lists the buildings; the casino's destination lands the
+	// avatar before its door, facing it, and its front ray opens the casino.
+	[Fact]
+	public void FromTheStartThePortalTakesThePlayerIntoTheCasino() {
+		Session s = Play.ToApartment();
+		s.Do("click CityButtonTexture");
+		string arrived = s.Do("wait 0.5");
+		Assert.Contains("Label \"Portal\"", arrived);
+		Assert.Contains("Button \"Casino\"", arrived);
+		string entered = s.Do("click Casino") + s.Do("show");
+		Assert.True(On<GUI_GameScreen>());
+		Assert.False(On<GUI_CityScreen>());
+		Assert.Contains("ROLL THE DICE", entered);
+		Assert.Equal("Casino", GameData.messageText);
+		Assert.DoesNotContain("exception:", arrived + entered);
+	}
+
+	// Opening hours count from the start hour on: a shop that opens this hour is open (the hours 0 to 24 of the
+	// scene's doors are open all day, also from 0:00 to 0:59).
+	[Fact]
+	public void AShopIsOpenFromItsFirstHour() {
+		Session s = ToCity();
+		GameObject door = Active("Door_Shop");
+		door.GetComponent<Script_Building>().startHour = System.DateTime.Now.Hour;
+		door.GetComponent<Script_Building>().endHour = System.DateTime.Now.Hour + 1;
+		StandBefore(s, door);
+		s.Do("show");
+		Assert.True(On<GUI_ShopScreen>(), GameData.messageText);
 	}
 
 	[Fact]

@@ -38,7 +38,8 @@ public class DeviceTests {
 		string back = s.Do("click deviceBackToInvOff");
 		Assert.Contains("Device is back to inventory!", back);
 		Assert.Null(Room.roofspace[0].device);
-		Assert.Single(PlantTests.Inventory.lamp);
+		// the starter kit's lamp and the one back
+		Assert.Equal(2, PlantTests.Inventory.lamp.Count);
 		Assert.DoesNotContain("exception:", on + off + back);
 	}
 

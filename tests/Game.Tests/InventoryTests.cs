@@ -4,7 +4,8 @@ using UnityEngine.StandIn;
 using Xunit;
 
 // The inventory: the screen and the bag, placing each kind on the current space, using consumables.
-// To keep the tests short, items come into the inventory the way a shop's purchase puts them there (a deep copy of the
+// A new Trader starts with the starter kit (a Clay Pot, Potting Soil, three Northern Lights seeds, a Mini Grow LED, a Water
+// Canister, Grow Boost). Other items come into the inventory the way a shop's purchase puts them there (a deep copy of the
 // catalogue object's data, as GUI_PlantChoice_Selling.SetElementToInventory and GUI_Protections_Shop do), instead of
 // walking to the shops. The daily gift of a new game adds one random item, so counts are compared before and after.
 public class InventoryTests {
@@ -49,9 +50,32 @@ public class InventoryTests {
 		return s;
 	}
 
-	// Pot, soil and seed on the current space, through the pot screen; ends on the plant screen.
+	// The n-th (from 0) button showing this picture on the last drawn screen.
+	static string ClickButton(Session s, string picture, int n = 0) {
+		for (int i = 0; i < Gui.Controls.Count; i++) {
+			if (Gui.Controls[i].Kind == "Button" && Gui.Controls[i].Text == "<" + picture + ">" && n-- == 0) {
+				return s.Do("click " + i);
+			}
+		}
+		return "no button " + picture;
+	}
+
+	// The starter kit's Water Canister placed as the room's supply on the next space, and refilled; back on the first space.
+	static string Supplied(Session s) {
+		string r = s.Do("click forwardRoomSpaceNumber");
+		r += s.Do("wait 4");
+		r += s.Do("click toRoomSpace");
+		r += s.Do("click supplysButtonTextureOff");
+		r += s.Do("click <Water Canister>");
+		r += s.Do("click Place Water Canister in the room");
+		r += s.Do("click refillWaterDeviceButtonOff");
+		r += s.Do("wait 4");
+		r += s.Do("click backwardRoomSpaceNumber");
+		return r + s.Do("wait 4");
+	}
+
+	// Pot, soil and seed of the starter kit on the current space, through the pot screen; ends on the plant screen.
 	static string Planted(Session s) {
-		Give("Clay Pot", "Potting Soil", "Northern Lights");
 		string r = s.Do("click toPotSpace");
 		r += s.Do("click potsButtonTextureOff");
 		r += s.Do("click <Clay Pot>");
@@ -70,11 +94,11 @@ public class InventoryTests {
 	[Fact]
 	public void TheBagListsEveryKindAndTheInventoryScreenCountsAndSellsBack() {
 		Session s = ToRoom();
-		Give("Clay Pot", "Potting Soil", "Skunk", "Grow Boost", "Neem Oil", "Health Booster", "Extra Room", "Power Max",
-			"Sodium 400", "Tube Fan", "Dry Box", "Watering Can", "Water Tank", "Digital Timer", "Thermometer", "Hygrometer", "EC Plus");
+		string[] bought = { "Neem Oil", "Health Booster", "Extra Room", "Power Max", "Tube Fan", "Dry Box", "Watering Can", "Digital Timer",
+			"Thermometer", "Hygrometer", "EC Plus" };
+		Give(bought);
 		string bag = s.Do("click inventoryBag_Off");
-		foreach (string n in new[] { "Clay Pot", "Potting Soil", "Skunk", "Grow Boost", "Neem Oil", "Health Booster", "Extra Room", "Power Max",
-			"Sodium 400", "Tube Fan", "Dry Box", "Watering Can", "Water Tank", "Digital Timer", "Thermometer", "Hygrometer", "EC Plus" }) {
+		foreach (string n in bought.Concat(new[] { "Clay Pot", "Potting Soil", "Northern Lights", "Mini Grow LED", "Water Canister", "Grow Boost" })) {
 			Assert.Contains("Label \"" + n + "\"", bag);
 		}
 		s.Do("click inventoryBag_Off");
@@ -106,7 +130,7 @@ public class InventoryTests {
 	[Fact]
 	public void APotSoilAndASeedArePlacedOnTheSpace() {
 		Session s = ToRoom();
-		int pots = Inv.pots.Count + 1, soils = Inv.substrates.Count + 1, seeds = Inv.plants.Count + 1;
+		int pots = Inv.pots.Count, soils = Inv.substrates.Count, seeds = Inv.plants.Count;
 		string r = Planted(s);
 		Assert.DoesNotContain("exception:", r);
 		Assert.Contains("The pot is on space.", r);
@@ -127,7 +151,7 @@ public class InventoryTests {
 	[Fact]
 	public void DevicesArePlacedOnTheRoofTheSpaceAndTheRoom() {
 		Session s = ToRoom();
-		Give("Mini Grow LED", "Simple Timer", "Mist Maker", "Water Canister", "Auto Pot", "Drip System", "pH Meter");
+		Give("Simple Timer", "Mist Maker", "Auto Pot", "Drip System", "pH Meter");
 		int lamps = Inv.lamp.Count, timers = Inv.timer.Count, hums = Inv.humidifier.Count, supplies = Inv.watersupply.Count, irrs = Inv.irrigation.Count, meters = Inv.meter.Count;
 		string r = "";
 		// a lamp on the roof of space 1, a timer on it
@@ -200,7 +224,7 @@ public class InventoryTests {
 	[Fact]
 	public void AnIrrigationRefusedByAPlainPotStaysInTheInventory() {
 		Session s = ToRoom();
-		Give("Clay Pot", "Drip System");
+		Give("Drip System");
 		s.Do("click toPotSpace");
 		s.Do("click potsButtonTextureOff");
 		s.Do("click <Clay Pot>");
@@ -220,7 +244,7 @@ public class InventoryTests {
 	[Fact]
 	public void FertilizerAndAGrowthBoosterWorkOnThePlant() {
 		Session s = ToRoom();
-		Give("Grow Boost", "Growth Booster");
+		Give("Growth Booster");
 		Planted(s);
 		s.Do("wait 4");
 		Space.pot.substrate.quality = 50f;
@@ -282,5 +306,128 @@ public class InventoryTests {
 		r += s.Do("wait 1");
 		Assert.DoesNotContain("exception:", r);
 		Assert.Equal(spaces + 1, Room.roomspace.Count);
+	}
+
+	// From the start, by typed commands only: the starter kit's pot, soil and seed on space 1, its lamp on the roof, its
+	// canister as the room's supply (filled), and the plant watered.
+	[Fact]
+	public void TheStarterKitGrowsAWateredPlantFromTheStart() {
+		Session s = ToRoom();
+		Assert.True(Inv.plants.Count(p => p.plantName == "Northern Lights") >= 3);
+		string r = Planted(s);
+		r += s.Do("click toRoofSpace");
+		r += s.Do("click lampsButtonTextureOff");
+		r += s.Do("click <Mini Grow LED>");
+		r += s.Do("click Place Mini Grow LED");
+		r += s.Do("wait 4");
+		r += Supplied(s);
+		string watered = s.Do("click waterButtonTextureOff");
+		Assert.DoesNotContain("exception:", r + watered);
+		Assert.Equal("Northern Lights", Space.plant.plantName);
+		Assert.Equal("Mini Grow LED", Room.roofspace[0].device.deviceName);
+		Assert.Contains("You watered the Plant.", watered);
+		Assert.True(Space.pot.substrate.waterSupply.actualWaterStock > 0f);
+		Assert.True(Room.actualWaterSupply.actualWaterStock < 10000f);
+	}
+
+	// A modifier needs water in the room's supply; then it changes the water's pH by its dose. Discarding asks: thumbs down keeps it.
+	[Fact]
+	public void AModifierWorksOnTheRoomsWaterAndIsDiscardedOnlyWhenConfirmed() {
+		Session s = ToRoom();
+		Give("pH Down");
+		string r = s.Do("click inventoryButtonTexture");
+		r += s.Do("wait 4");
+		r += s.Do("click modifierButtonTextureOff");
+		r += s.Do("click <pH Down>");
+		string dry = s.Do("click Use pH Down");
+		Assert.Contains("Sorry, no water supply!", dry);
+		Assert.Equal(500, Inv.modifiers.Single().amountInMilliliter);
+		r += s.Do("back");
+		r += s.Do("wait 4");
+		r += Supplied(s);
+		float ph = Room.actualWaterSupply.actualPhValue;
+		r += s.Do("click inventoryButtonTexture");
+		r += s.Do("wait 4");
+		r += s.Do("click modifierButtonTextureOff");
+		r += s.Do("click <pH Down>");
+		string used = s.Do("click Use pH Down");
+		Assert.Contains("You used it and hope it help's.", used);
+		Assert.Equal(ph - 0.5f / 10000f, Room.actualWaterSupply.actualPhValue, 5);
+		Assert.Equal(495, Inv.modifiers.Single().amountInMilliliter);
+		r += s.Do("wait 4");
+		r += s.Do("click modifierButtonTextureOff");
+		r += s.Do("click <pH Down>");
+		string question = s.Do("click Discard pH Down");
+		Assert.Contains("Button <buttonDaumenRunter>", question);
+		r += s.Do("click buttonDaumenRunter");
+		Assert.Single(Inv.modifiers);
+		r += s.Do("click Discard pH Down");
+		r += s.Do("click buttonDaumenHoch");
+		Assert.Empty(Inv.modifiers);
+		Assert.DoesNotContain("exception:", r + dry + used + question);
+	}
+
+	// A timer on an auto pot's irrigation (pot screen): hours and minutes set, refused to start before the irrigation is
+	// filled, then started and stopped.
+	[Fact]
+	public void ATimerOnAPotDeviceIsSetStartedAndStopped() {
+		Session s = ToRoom();
+		Give("Auto Pot", "Drip System", "Simple Timer");
+		string r = Supplied(s);
+		r += s.Do("click toPotSpace");
+		r += s.Do("click potsButtonTextureOff");
+		r += s.Do("click <Auto Pot>");
+		r += s.Do("click Place Auto Pot");
+		r += s.Do("wait 4");
+		r += s.Do("click irrigationsButtonTextureOff");
+		r += s.Do("click <Drip System>");
+		r += s.Do("click Place Drip System");
+		r += s.Do("wait 4");
+		r += s.Do("click timersButtonTextureOff");
+		r += s.Do("click <Simple Timer>");
+		r += s.Do("click Set Simple Timer to Device");
+		Device drip = Space.pot.potDevice;
+		Assert.Equal("Simple Timer", drip.Timer.deviceName);
+		Assert.DoesNotContain(Inv.timer, t => t.deviceName == "Simple Timer");
+		r += s.Do("wait 4");
+		// the first minus/plus pair is the intensity, then hours, then minutes
+		r += ClickButton(s, "timerPlusButton", 1);
+		r += ClickButton(s, "timerPlusButton", 1);
+		r += ClickButton(s, "timersMinusButton", 1);
+		string set = ClickButton(s, "timerPlusButton", 2);
+		Assert.Equal("01:01:00", drip.Timer.timeSpanTimerOn);
+		Assert.Contains("Label \"1 h\"", set);
+		Assert.Contains("Label \"1 min\"", set);
+		string refused = s.Do("click switchOnOffDeviceButtonOff");
+		Assert.Contains("Please refill your Device before!", refused);
+		Assert.False(drip.Timer.switchStatOnOff);
+		r += ClickButton(s, "waterTextureButtonOff");
+		r += s.Do("click switchOnOffDeviceButtonOff");
+		Assert.True(drip.Timer.switchStatOnOff);
+		Assert.True(drip.switchStat);
+		r += s.Do("click switchOnOffDeviceButtonOff");
+		Assert.False(drip.Timer.switchStatOnOff);
+		Assert.False(drip.switchStat);
+		Assert.DoesNotContain("exception:", r + set + refused);
+	}
+
+	// A meter installed in the room goes back to the inventory from the inventory screen's meter list.
+	[Fact]
+	public void AMeterGoesBackToTheInventory() {
+		Session s = ToRoom();
+		Give("Thermometer");
+		int meters = Inv.meter.Count;
+		string r = s.Do("click inventoryButtonTexture");
+		r += s.Do("wait 4");
+		r += s.Do("click metersButtonTextureOff");
+		r += s.Do("click <Thermometer>");
+		r += s.Do("click Install Thermometer in Room");
+		Assert.Equal(meters - 1, Inv.meter.Count);
+		r += s.Do("wait 4");
+		string back = s.Do("click backToInventoryButtonIconTextureOff");
+		Assert.Contains("Meter is back to inventory.", back);
+		Assert.Equal(meters, Inv.meter.Count);
+		Assert.DoesNotContain(Room.roomDevice, d => d.deviceType == DeviceType.meter);
+		Assert.DoesNotContain("exception:", r + back);
 	}
 }

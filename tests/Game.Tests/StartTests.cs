@@ -41,11 +41,12 @@ public class StartTests {
 		Assert.Equal("Criminal", GameData.activePlayer.name);
 		Assert.Equal(300f, GameData.current.activePlayerData.money);
 		Player_Inventory inv = GameData.current.activePlayerData.inventory;
-		Assert.Equal(0, inv.plants.Count + inv.substrates.Count + inv.pots.Count);
+		// the starter kit: a pot, soil, three seeds
+		Assert.Equal(5, inv.plants.Count + inv.substrates.Count + inv.pots.Count);
 		string dice = s.Do("click buttonDaumenHoch");
 		Assert.True(GetSelling().isDicing);
 		string welcome = s.Do("wait 5.5");
-		Assert.Equal(1, inv.plants.Count + inv.substrates.Count + inv.pots.Count);
+		Assert.Equal(6, inv.plants.Count + inv.substrates.Count + inv.pots.Count);
 		Assert.False(GameData.dailyGiveAway);
 		Assert.Contains("letsGrowButtonTexture", welcome);
 		string apartment = s.Do("click letsGrowButtonTexture");

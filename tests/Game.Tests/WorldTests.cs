@@ -151,6 +151,70 @@ public class WorldTests {
 		Assert.DoesNotContain("exception:", looted);
 	}
 
+	// The district's walk-over loot: the avatar steps onto the scattered collectable.
+	static string StepOnto(Session s, string name) {
+		GameObject item = Runtime.AllObjects.First(o => o.activeInHierarchy && o.name == name && o.GetComponent<LootScript>() != null);
+		Avatar().position = item.transform.position;
+		return s.Do("wait 0.1");
+	}
+
+	// A picked-up pistol brings its bullets; with them the attack button fires a shot that flies ahead and wounds the thug.
+	[Fact]
+	public void ThePlayerTakesAWeaponAndHisShotWoundsAnEnemy() {
+		Session s = ToCity(d => {
+			Template(d, "Street Thug").health = 4f;
+			Template(d, "Street Thug").maxHealth = 4f;
+		});
+		string taken = StepOnto(s, "Pistol");
+		Assert.Equal(50, GameData.bullets);
+		Assert.Equal("You have found Pistol", GameData.messageText);
+		Assert.DoesNotContain(Runtime.AllObjects, o => o.activeInHierarchy && o.name == "Pistol");
+		EnemyAI thug = InCity("Street Thug").GetComponent<EnemyAI>();
+		PlaceBeforeAvatar(thug.gameObject, 1f);
+		string shot = Fire(s);
+		Assert.Equal(49, GameData.bullets);
+		shot += s.Do("wait 0.3");
+		Assert.Contains("Label \"75 %\"", shot);
+		Assert.DoesNotContain("exception:", taken + shot);
+	}
+	// Each shot at the crate dents it (a second sub-mesh, as DestroyableObject draws the dents) until the third knocks a
+	// part out and the crate is broken (no longer destroyable); walking into it then takes the bullets inside.
+	[Fact]
+	public void ACrateShotUntilItBreaksGivesItsLootToThePlayerWalkingIn() {
+		Session s = ToCity();
+		string seen = StepOnto(s, "Pistol");
+		GameObject crate = InCity("Crate");
+		PlaceBeforeAvatar(crate, 0.5f);
+		Mesh mesh = crate.GetComponent<MeshFilter>().mesh;
+		int whole = mesh.triangles.Length;
+		seen += Fire(s) + s.Do("wait 0.3");
+		Assert.Equal(whole + 6, mesh.triangles.Length);
+		Assert.NotNull(crate.GetComponent<DestroyableObject>());
+		seen += Fire(s) + s.Do("wait 0.3");
+		Assert.Equal(whole + 12, mesh.triangles.Length);
+		seen += Fire(s) + s.Do("wait 0.3");
+		Assert.Null(crate.GetComponent<DestroyableObject>());
+		Assert.True(mesh.triangles.Length < whole, "the hole leaves " + mesh.triangles.Length);
+		Assert.Equal(47, GameData.bullets);
+		Avatar().position = crate.transform.position;
+		seen += s.Do("wait 0.1");
+		Assert.Equal(57, GameData.bullets);
+		Assert.Equal("You have found Bullets", GameData.messageText);
+		Assert.DoesNotContain(Runtime.AllObjects, o => o.activeInHierarchy && o.name == "Crate");
+		Assert.DoesNotContain("exception:", seen);
+	}
+
+	// An item's effect is capped by the player's maximum: the energy drink heals up to PlayerModificator.maxHealth, no further.
+	[Fact]
+	public void AnItemHealsOnlyUpToThePlayersMaximum() {
+		Session s = ToCity();
+		GameData.health = 80f;
+		string seen = StepOnto(s, "Energy Drink");
+		Assert.Equal(Avatar().GetComponent<PlayerModificator>().maxHealth, GameData.health);
+		Assert.Equal("You have found Energy Drink", GameData.messageText);
+		Assert.DoesNotContain("exception:", seen);
+	}
+
 	// ---------------------------------------------------------------- police
 
 	// The officer the player walks up to speaks; with hemp in the bag he confiscates it and the penalty level rises.
@@ -175,6 +239,68 @@ public class WorldTests {
 		Assert.DoesNotContain("exception:", talk + yell + after + back);
 	}
 
+	// What the officer says by the player's record and bag; thumbs-up ends the talk (the exit button) without a fine.
+	[Theory]
+	[InlineData(0f, false, "Have a nice")]
+	[InlineData(0f, true, "Something is wrong with you")]
+	[InlineData(0.25f, false, "Your criminal record shows me that you are free on bail")]
+	public void AnOfficerAnswersByRecordAndBag(float punishment, bool mushrooms, string answer) {
+		Session s = ToCity(d => Template(d, "Officer Miller").GetComponent<Script_Policeman>().makeRandom_canBribe = false);
+		Player p = GameData.current.activePlayerData;
+		p.punishmentLevel = punishment;
+		if (mushrooms) {
+			Plant m = new Plant();
+			m.plantType = PlantType.mushroom;
+			p.inventory.harvestedPlants.Add(m);
+		}
+		PlaceBeforeAvatar(InCity("Officer Miller"), 0.4f);
+		string talk = s.Do("wait 0.2");
+		Assert.Contains(answer, talk);
+		string ok = s.Do("click buttonDaumenHoch");
+		Assert.Contains("<exitButton>", ok);
+		Assert.Equal(punishment, p.punishmentLevel);
+		Assert.Equal(mushrooms ? 1 : 0, p.inventory.harvestedPlants.Count);
+		Assert.DoesNotContain("exception:", talk + ok);
+	}
+
+	// An officer open to a bribe names his price; thumbs-down withdraws the offer, thumbs-up pays it for police resistance,
+	// and a bribed officer lets the player go and does not stop him again.
+	[Fact]
+	public void ABribedOfficerTakesTheMoneyAndLetsThePlayerGo() {
+		Session s = ToCity(d => {
+			Script_Policeman pm = Template(d, "Officer Miller").GetComponent<Script_Policeman>();
+			pm.makeRandom_canBribe = false;
+			pm.makeRandom_bribeCosts = false;
+			pm.canBribe = true;
+		});
+		Player p = GameData.current.activePlayerData;
+		p.punishmentLevel = 0.25f;
+		float money = p.money, resistance = p.polizeiresistenz;
+		GameObject officer = InCity("Officer Miller");
+		PlaceBeforeAvatar(officer, 0.4f);
+		string talk = s.Do("wait 0.2");
+		string offer = s.Do("click bribeButtonOff");
+		Assert.Contains("whisper to you", offer);
+		Assert.Contains("you give me 100 MP", offer);
+		string refused = s.Do("click buttonDaumenRunter");
+		Assert.DoesNotContain("whisper to you", refused);
+		Assert.Contains("free on bail", refused);
+		s.Do("click bribeButtonOff");
+		string paid = s.Do("click buttonDaumenHoch");
+		Assert.Equal(money - 100f, p.money);
+		Assert.Equal(resistance + 0.01f, p.polizeiresistenz);
+		Assert.Equal("You get +0.01 police resistance", GameData.messageText);
+		Assert.Equal(0.25f, p.punishmentLevel);
+		string gone = s.Do("click exitButton");
+		Assert.False(GameData.isHitCityNPC);
+		Avatar().rotation = Quaternion.identity;
+		PlaceBeforeAvatar(officer, 0.4f);
+		string again = s.Do("wait 0.2");
+		Assert.False(officer.GetComponent<Script_Policeman>().isConversation);
+		Assert.DoesNotContain("<exitButton>", again);
+		Assert.DoesNotContain("exception:", talk + offer + refused + paid + gone + again);
+	}
+
 	// ---------------------------------------------------------------- portal, night light
 
 	// Standing in the portal opens its list of destinations; a choice moves the player there.
@@ -189,6 +315,25 @@ public class WorldTests {
 		Assert.Equal(20f, Avatar().position.z, 1);
 		Assert.Equal("City Park", GameData.messageText);
 		Assert.DoesNotContain("exception:", list + moved);
+	}
+
+	// The small behaviours of the district: the weathervane and the collectables turn, the fountain plays its take, the
+	// square's UVs are laid from above, the construction site's scaffold is switched off once built.
+	[Fact]
+	public void TheSmallBehavioursActInTheCity() {
+		Session s = ToCity();
+		Transform vane = InCity("Weathervane").transform, pistol = InCity("Pistol").transform;
+		Quaternion vaneBefore = vane.rotation, pistolBefore = pistol.rotation;
+		string seen = s.Do("wait 0.5");
+		Assert.NotEqual(vaneBefore.eulerAngles, vane.rotation.eulerAngles);
+		Assert.NotEqual(pistolBefore.eulerAngles.y, pistol.rotation.eulerAngles.y);
+		Assert.True(InCity("Fountain").transform.GetChild(0).GetComponent<Animation>().IsPlaying("Default Take"));
+		Mesh square = InCity("Square").GetComponent<MeshFilter>().mesh;
+		Assert.Equal(square.vertices.Select(v => new Vector2(v.x, v.z)), square.uv);
+		GameObject site = InCity("Construction Site");
+		Assert.False(site.transform.GetChild(0).gameObject.activeSelf);
+		Assert.True(site.activeSelf);
+		Assert.DoesNotContain("exception:", seen);
 	}
 
 	// The street lamp is lit at night and dark by day.

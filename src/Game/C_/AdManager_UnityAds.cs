@@ -493,7 +493,7 @@ public class AdManager_UnityAds : MonoBehaviour
                     float buttonAreaHeightWidth = buttonAreaWidth / 3;
 
                     //Ads-Break
-                    if (GUI.Button(new Rect(GameData.paddingSettingsWindow, Screen.height / 3 - (GameData.buttonSmall * 1.8f) / 2, GameData.buttonSmall * 1.8f, GameData.buttonSmall * 1.8f), AdsTimeBreak))
+                    if (GUI.Button(new Rect(GameData.paddingSettingsWindow, Screen.height / 3 - (GameData.buttonSmall * 1.8f) / 2, GameData.buttonSmall * 1.8f, GameData.buttonSmall * 1.8f), AdsTimeBreak) && isAdsBreakTime == false)
                     {
                         showVideoAd();
                     }

@@ -26,31 +26,44 @@ public class ProcCube : MonoBehaviour
     void BuildMesh()
     {
         builtSize = new Vector3(length, width, height);
+        SetMesh(gameObject, BoxMesh("ProcCube", -builtSize / 2.0f, builtSize));
+    }
 
+    // A box from the corner, size.x along x, size.y along y, size.z along z; its faces look out.
+    public static Mesh BoxMesh(string name, Vector3 corner, Vector3 size)
+    {
         List<Vector3> vertices = new List<Vector3>();
         List<Vector2> uvs = new List<Vector2>();
         List<int> triangles = new List<int>();
 
-        Vector3 right = Vector3.right * length;
-        Vector3 up = Vector3.up * width;
-        Vector3 forward = Vector3.forward * height;
-        Vector3 nearCorner = -(right + up + forward) / 2.0f;
-        Vector3 farCorner = (right + up + forward) / 2.0f;
+        Vector3 right = Vector3.right * size.x;
+        Vector3 up = Vector3.up * size.y;
+        Vector3 forward = Vector3.forward * size.z;
+        Vector3 farCorner = corner + size;
 
-        BuildQuad(vertices, uvs, triangles, nearCorner, forward, right);
-        BuildQuad(vertices, uvs, triangles, nearCorner, right, up);
-        BuildQuad(vertices, uvs, triangles, nearCorner, up, forward);
+        BuildQuad(vertices, uvs, triangles, corner, forward, right);
+        BuildQuad(vertices, uvs, triangles, corner, right, up);
+        BuildQuad(vertices, uvs, triangles, corner, up, forward);
         BuildQuad(vertices, uvs, triangles, farCorner, -right, -forward);
         BuildQuad(vertices, uvs, triangles, farCorner, -up, -right);
         BuildQuad(vertices, uvs, triangles, farCorner, -forward, -up);
 
+        return ToMesh(name, vertices, uvs, triangles);
+    }
+
+    public static Mesh ToMesh(string name, List<Vector3> vertices, List<Vector2> uvs, List<int> triangles)
+    {
         Mesh mesh = new Mesh();
-        mesh.name = "ProcCube";
+        mesh.name = name;
         mesh.vertices = vertices.ToArray();
         mesh.uv = uvs.ToArray();
         mesh.triangles = triangles.ToArray();
+        return mesh;
+    }
 
-        MeshFilter filter = GetComponent<MeshFilter>();
+    public static void SetMesh(GameObject go, Mesh mesh)
+    {
+        MeshFilter filter = go.GetComponent<MeshFilter>();
         if (filter != null)
         {
             filter.mesh = mesh;
@@ -58,7 +71,7 @@ public class ProcCube : MonoBehaviour
     }
 
     // One face: the corner, then along both directions; the face looks along Cross(lengthDir, widthDir).
-    static void BuildQuad(List<Vector3> vertices, List<Vector2> uvs, List<int> triangles, Vector3 corner, Vector3 widthDir, Vector3 lengthDir)
+    public static void BuildQuad(List<Vector3> vertices, List<Vector2> uvs, List<int> triangles, Vector3 corner, Vector3 widthDir, Vector3 lengthDir)
     {
         int first = vertices.Count;
 

@@ -43,44 +43,11 @@ public class ProcRoom : MonoBehaviour
         Vector3 forward = Vector3.forward * m_Length;
         Vector3 farCorner = right + forward;
 
-        BuildQuad(vertices, uvs, triangles, Vector3.zero, up, right);
-        BuildQuad(vertices, uvs, triangles, Vector3.zero, forward, up);
-        BuildQuad(vertices, uvs, triangles, farCorner, up, -right);
-        BuildQuad(vertices, uvs, triangles, farCorner, -forward, up);
+        ProcCube.BuildQuad(vertices, uvs, triangles, Vector3.zero, up, right);
+        ProcCube.BuildQuad(vertices, uvs, triangles, Vector3.zero, forward, up);
+        ProcCube.BuildQuad(vertices, uvs, triangles, farCorner, up, -right);
+        ProcCube.BuildQuad(vertices, uvs, triangles, farCorner, -forward, up);
 
-        Mesh mesh = new Mesh();
-        mesh.name = "ProcRoom";
-        mesh.vertices = vertices.ToArray();
-        mesh.uv = uvs.ToArray();
-        mesh.triangles = triangles.ToArray();
-
-        MeshFilter filter = GetComponent<MeshFilter>();
-        if (filter != null)
-        {
-            filter.mesh = mesh;
-        }
-    }
-
-    // One face: the corner, then along both directions; the face looks along Cross(lengthDir, widthDir).
-    static void BuildQuad(List<Vector3> vertices, List<Vector2> uvs, List<int> triangles, Vector3 corner, Vector3 widthDir, Vector3 lengthDir)
-    {
-        int first = vertices.Count;
-
-        vertices.Add(corner);
-        vertices.Add(corner + lengthDir);
-        vertices.Add(corner + lengthDir + widthDir);
-        vertices.Add(corner + widthDir);
-
-        uvs.Add(new Vector2(0.0f, 0.0f));
-        uvs.Add(new Vector2(0.0f, 1.0f));
-        uvs.Add(new Vector2(1.0f, 1.0f));
-        uvs.Add(new Vector2(1.0f, 0.0f));
-
-        triangles.Add(first);
-        triangles.Add(first + 1);
-        triangles.Add(first + 2);
-        triangles.Add(first);
-        triangles.Add(first + 2);
-        triangles.Add(first + 3);
+        ProcCube.SetMesh(gameObject, ProcCube.ToMesh("ProcRoom", vertices, uvs, triangles));
     }
 }

@@ -332,7 +332,7 @@ public class GUI_ModifierChoice_Inventory : MonoBehaviour
             GUILayout.EndVertical();
 
             GUILayout.BeginVertical();
-            if (GUI.Button(new Rect(GameData.paddingSettingsWindow + w / 2f, h / 2f, w / 2f - 2 * GameData.paddingSettingsWindow, h / 2f), GetComponent<GameGUI>().buttonDaumenHoch))
+            if (GUI.Button(new Rect(GameData.paddingSettingsWindow + w / 2f, h / 2f, w / 2f - 2 * GameData.paddingSettingsWindow, h / 2f), GetComponent<GameGUI>().buttonDaumenRunter))
             {
                 GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(3);
                 additionalQuestion = false;
