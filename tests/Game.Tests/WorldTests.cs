@@ -34,6 +34,13 @@ public class WorldTests {
 		go.transform.position = Avatar().position + new Vector3(0f, 0f, ahead);
 	}
 
+	// An enemy that has walked up to the player: `ahead` in front of the avatar, facing him. Its heading is otherwise
+	// whatever its random wandering left; turned away, its first shot misses and the next comes up to 3 s later.
+	static void PlaceFacingAvatar(GameObject go, float ahead) {
+		PlaceBeforeAvatar(go, ahead);
+		go.transform.rotation = Quaternion.LookRotation(new Vector3(0f, 0f, -1f));
+	}
+
 	// The player's touch on the attack button of the city's controls (screen y counts from the bottom).
 	static string Fire(Session s) {
 		float button = Screen.width / 18f;
@@ -43,12 +50,12 @@ public class WorldTests {
 
 	// ---------------------------------------------------------------- enemies
 
-	// The thug notices the player, turns to him, fires; each shot that reaches him costs health (EnemyDamage -> PlayerHealthController).
+	// The thug notices the player before him, fires; each shot that reaches him costs health (EnemyDamage -> PlayerHealthController).
 	[Fact]
 	public void AnEnemyNearThePlayerAttacksAndItsShotsCostHealth() {
 		Session s = ToCity();
 		EnemyAI thug = InCity("Street Thug").GetComponent<EnemyAI>();
-		PlaceBeforeAvatar(thug.gameObject, 1.5f);
+		PlaceFacingAvatar(thug.gameObject, 1.5f);
 		string seen = s.Do("wait 4");
 		Assert.True(thug.isAttacking);
 		Assert.True(GameData.health < 100f);
@@ -110,7 +117,7 @@ public class WorldTests {
 		Session s = ToCity();
 		EnemyAI thug = InCity("Street Thug").GetComponent<EnemyAI>();
 		GameData.health = 5f;
-		PlaceBeforeAvatar(thug.gameObject, 1.5f);
+		PlaceFacingAvatar(thug.gameObject, 1.5f);
 		string seen = s.Do("wait 5");
 		Assert.True(GameData.isKnockOut);
 		Assert.Equal(0f, GameData.health);
@@ -299,6 +306,40 @@ public class WorldTests {
 		Assert.False(officer.GetComponent<Script_Policeman>().isConversation);
 		Assert.DoesNotContain("<exitButton>", again);
 		Assert.DoesNotContain("exception:", talk + offer + refused + paid + gone + again);
+	}
+
+	// The officer patrols the ground's waypoints while the player is out of his notice. As a guard (EnemyAI.isGuard, as the
+	// scene could set him) he leaves the player alone even close by, and when the player is under attack he turns on the
+	// attacker near him and shoots him down.
+	[Fact]
+	public void AnOfficerPatrolsAndGuardsThePlayerAgainstAnAttacker() {
+		Session s = ToCity(d => {
+			EnemyAI o = Template(d, "Officer Miller");
+			o.isGuard = true;
+			o.behaviour = AIBehaviour.courageous;
+			o.breakTimeWaypoint = new Vector2(0.2f, 0.5f);
+			Template(d, "Street Thug").health = 5f;
+			d.destrictNPCs.First(n => n.cityObject.name == "Officer Miller").place.position = new Vector3(7.5f, 0.9f, -7.5f);
+		});
+		EnemyAI officer = InCity("Officer Miller").GetComponent<EnemyAI>();
+		EnemyAI thug = InCity("Street Thug").GetComponent<EnemyAI>();
+		thug.transform.position = Avatar().position + new Vector3(0f, 0f, 30f);
+		officer.transform.position = Avatar().position + new Vector3(2.5f, 0f, -2.5f);
+		Assert.NotEmpty(officer.Waypoints);
+		Vector3 goal = officer.Waypoints[officer.curWayPoint];
+		float before = Vector3.Distance(officer.transform.position, goal);
+		string patrol = s.Do("wait 2");
+		Assert.True(Vector3.Distance(officer.transform.position, goal) < before - 0.2f);
+		Assert.False(officer.isAttacking);
+		Assert.True(patrol.Contains("<imageOnWalk>") || patrol.Contains("<imageOnWaypoint>"));
+		officer.transform.position = Avatar().position + new Vector3(1.5f, 0f, 0f);
+		PlaceBeforeAvatar(thug.gameObject, 1f);
+		string guard = "";
+		for (int i = 0; i < 20 && thug.tag != "DeathEnemy"; i++) {
+			guard += s.Do("wait 0.5");
+		}
+		Assert.Equal("DeathEnemy", thug.tag);
+		Assert.DoesNotContain("exception:", patrol + guard);
 	}
 
 	// ---------------------------------------------------------------- portal, night light

@@ -624,7 +624,7 @@ public class EnemyAI : MonoBehaviour
 		ray.direction = transform.TransformDirection (Vector3.forward + (Vector3.up * floatingValueFrontRay));
 		float dist = Vector3.Distance (GameData.activePlayer.transform.GetChild (0).position, transform.position);
 
-		if (dist <= currentTargetDistance) {
+		if (!isGuard && dist <= currentTargetDistance) {
 
 			if (!isAttacking) {
 				// start attack after x sec if see player
