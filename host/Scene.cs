@@ -692,7 +692,7 @@ public static class Scene {
 		d.destrictNPCs = new List<CityObject> {
 			At(Npc("Officer Miller", "PoliceOfficer", cam, true), 1f, -1.5f),
 			At(Npc("Dealer Joe", "Dealer", cam, true), -2f, 1.5f),
-			At(Npc("Street Thug", "Enemy", cam, false), 7.5f, -2.5f),
+			At(Npc("Street Thug", "Enemy", cam, false), 4f, 1.5f),
 		};
 		d.destrictDecorations = new List<CityObject> {
 			At(StreetLamp(), 1.5f, 1f),

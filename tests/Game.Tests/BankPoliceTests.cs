@@ -81,13 +81,8 @@ public class BankPoliceTests {
 	public void TheUpdatePresentWaitsInTheBankAfterANewVersion() {
 		string data = Play.NewDataFolder();
 		Session s = Play.ToApartment(dataFolder: data);
-		s.Do("click settingButtonTextureOff");
-		s.Do("click buttonExit");
-		s.Do("click buttonDaumenHoch");
-		s.Do("wait 0.1");
-		s = new Session(data, "9.9.9");
-		s.Do("click Load Game");
-		s.Do("click Alice");
+		Play.SaveAndQuit(s);
+		s = Play.LoadGame(data, "Alice", "9.9.9");
 		s.Do("wait 0.2");
 		s.Do("click buttonDaumenHoch");
 		s.Do("wait 0.2");

@@ -51,13 +51,8 @@ public class CommunityTests {
 
 	// Settings → exit → thumb-up saves and quits; then the same data folder loads the player again.
 	static Session SaveQuitAndLoad(Session s, string data, string name) {
-		s.Do("click settingButtonTextureOff");
-		s.Do("click buttonExit");
-		s.Do("click buttonDaumenHoch");
-		s.Do("wait 0.1");
-		s = new Session(data);
-		s.Do("click Load Game");
-		s.Do("click " + name);
+		Play.SaveAndQuit(s);
+		s = Play.LoadGame(data, name);
 		s.Do("wait 0.1");
 		return s;
 	}

@@ -17,11 +17,7 @@ public class DeviceTests {
 			PlantTests.Inventory.fan.Add(d);
 		}
 		PlantTests.Inventory.timer.Add(DeviceManager.DeepCopyTimer(PlantTests.Catalogue<Script_Timer>("Simple Timer").timer));
-		s.Do("click toRoofSpace");
-		s.Do("click " + inventoryButton);
-		s.Do("click " + name);
-		s.Do("click Place " + name);
-		s.Do("wait 4");
+		Play.DeviceOnTheRoofSpace(s, inventoryButton, name);
 		return s;
 	}
 
@@ -126,12 +122,7 @@ public class DeviceTests {
 		PlantTests.Inventory.watersupply.Add(DeviceManager.DeepCopyDevice(PlantTests.Catalogue<Script_Device>("Water Canister").device));
 		s.Do("click forwardRoomSpaceNumber");
 		s.Do("click forwardRoomSpaceNumber");
-		s.Do("tap MarkerPlant");
-		s.Do("wait 4");
-		s.Do("click supplysButtonTextureOff");
-		s.Do("click Water Canister");
-		s.Do("click Place Water Canister");
-		s.Do("click refillWaterDeviceButtonOff");
+		Play.CanisterPlacedAndRefilled(s);
 		s.Do("wait 4");
 		s.Do("click backwardRoomSpaceNumber");
 		s.Do("wait 4");

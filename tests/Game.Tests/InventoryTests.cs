@@ -60,27 +60,49 @@ public class InventoryTests {
 		return "no button " + picture;
 	}
 
-	// The starter kit's Water Canister placed as the room's supply on the next space, and refilled; back on the first space.
-	static string Supplied(Session s) {
+	// On the next space, the starter kit's Water Canister placed as the room's supply (through the room space screen).
+	static string CanisterOnTheNextSpace(Session s) {
 		string r = s.Do("click forwardRoomSpaceNumber");
 		r += s.Do("wait 4");
 		r += s.Do("click toRoomSpace");
 		r += s.Do("click supplysButtonTextureOff");
 		r += s.Do("click <Water Canister>");
-		r += s.Do("click Place Water Canister in the room");
+		return r + s.Do("click Place Water Canister in the room");
+	}
+
+	// The starter kit's Water Canister placed as the room's supply on the next space, and refilled; back on the first space.
+	static string Supplied(Session s) {
+		string r = CanisterOnTheNextSpace(s);
 		r += s.Do("click refillWaterDeviceButtonOff");
 		r += s.Do("wait 4");
 		r += s.Do("click backwardRoomSpaceNumber");
 		return r + s.Do("wait 4");
 	}
 
-	// Pot, soil and seed of the starter kit on the current space, through the pot screen; ends on the plant screen.
-	static string Planted(Session s) {
+	// The starter kit's clay pot placed on the current space, through the pot screen.
+	static string ClayPotPlaced(Session s) {
 		string r = s.Do("click toPotSpace");
 		r += s.Do("click potsButtonTextureOff");
 		r += s.Do("click <Clay Pot>");
 		r += s.Do("click Place Clay Pot");
+		return r + s.Do("wait 4");
+	}
+
+	// An auto pot placed on the current space and its drip system installed, through the pot screen.
+	static string AutoPotWithItsDripSystem(Session s) {
+		string r = s.Do("click toPotSpace");
+		r += s.Do("click potsButtonTextureOff");
+		r += s.Do("click <Auto Pot>");
+		r += s.Do("click Place Auto Pot");
 		r += s.Do("wait 4");
+		r += s.Do("click irrigationsButtonTextureOff");
+		r += s.Do("click <Drip System>");
+		return r + s.Do("click Place Drip System");
+	}
+
+	// Pot, soil and seed of the starter kit on the current space, through the pot screen; ends on the plant screen.
+	static string Planted(Session s) {
+		string r = ClayPotPlaced(s);
 		r += s.Do("click substratesButtonTextureOff");
 		r += s.Do("click <Potting Soil>");
 		r += s.Do("click Put Potting Soil in the Pot");
@@ -174,26 +196,14 @@ public class InventoryTests {
 		Assert.Equal("Mist Maker", Space.device.deviceName);
 		r += s.Do("wait 4");
 		// the room's water supply on space 2
-		r += s.Do("click forwardRoomSpaceNumber");
-		r += s.Do("wait 4");
-		r += s.Do("click toRoomSpace");
-		r += s.Do("click supplysButtonTextureOff");
-		r += s.Do("click <Water Canister>");
-		r += s.Do("click Place Water Canister in the room");
+		r += CanisterOnTheNextSpace(s);
 		Assert.Contains(Room.roomDevice, d => d.deviceName == "Water Canister" && d.roomSpaceNumberPlacing == 1);
 		Assert.Equal(10000f, Room.actualWaterSupply.maximalWaterStock);
 		r += s.Do("wait 4");
 		// an auto pot with its irrigation on space 3
 		r += s.Do("click forwardRoomSpaceNumber");
 		r += s.Do("wait 4");
-		r += s.Do("click toPotSpace");
-		r += s.Do("click potsButtonTextureOff");
-		r += s.Do("click <Auto Pot>");
-		r += s.Do("click Place Auto Pot");
-		r += s.Do("wait 4");
-		r += s.Do("click irrigationsButtonTextureOff");
-		r += s.Do("click <Drip System>");
-		r += s.Do("click Place Drip System");
+		r += AutoPotWithItsDripSystem(s);
 		Assert.Equal("Drip System", Space.pot.potDevice.deviceName);
 		r += s.Do("wait 4");
 		// a meter in the room, through the inventory screen
@@ -225,11 +235,7 @@ public class InventoryTests {
 	public void AnIrrigationRefusedByAPlainPotStaysInTheInventory() {
 		Session s = ToRoom();
 		Give("Drip System");
-		s.Do("click toPotSpace");
-		s.Do("click potsButtonTextureOff");
-		s.Do("click <Clay Pot>");
-		s.Do("click Place Clay Pot");
-		s.Do("wait 4");
+		ClayPotPlaced(s);
 		int irrs = Inv.irrigation.Count;
 		s.Do("click toRoofSpace");
 		s.Do("click irrigationsButtonTextureOff");
@@ -374,14 +380,7 @@ public class InventoryTests {
 		Session s = ToRoom();
 		Give("Auto Pot", "Drip System", "Simple Timer");
 		string r = Supplied(s);
-		r += s.Do("click toPotSpace");
-		r += s.Do("click potsButtonTextureOff");
-		r += s.Do("click <Auto Pot>");
-		r += s.Do("click Place Auto Pot");
-		r += s.Do("wait 4");
-		r += s.Do("click irrigationsButtonTextureOff");
-		r += s.Do("click <Drip System>");
-		r += s.Do("click Place Drip System");
+		r += AutoPotWithItsDripSystem(s);
 		r += s.Do("wait 4");
 		r += s.Do("click timersButtonTextureOff");
 		r += s.Do("click <Simple Timer>");

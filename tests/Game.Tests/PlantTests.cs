@@ -19,22 +19,11 @@ public class PlantTests {
 	// the seed planted through the pot screen (the room's plant marker of an empty space leads to the device screen first).
 	internal static Session PlantOnFirstSpace(string data = null) {
 		Session s = Play.ToApartment("Trader", "Alice", data);
-		Inventory.pots.Add(DeviceManager.DeepCopyPot(Catalogue<Script_Pot>("Clay Pot").pot));
-		Inventory.substrates.Add(PlantManager.DeepCopySubstrate(Catalogue<Script_Substrate>("Potting Soil").substrate));
-		Inventory.plants.Add(PlantManager.DeepCopyPlant(Catalogue<Script_Plant>("Northern Lights").plant));
+		Play.PotSoilAndSeedBought("Northern Lights");
 		s.Do("tap TheRoom");
 		s.Do("tap MarkerPlant");
 		s.Do("wait 5");
-		s.Do("click toPotSpace");
-		s.Do("click potsButtonTextureOff");
-		s.Do("click Clay Pot");
-		s.Do("click Place Clay Pot");
-		s.Do("click substratesButtonTextureOff");
-		s.Do("click Potting Soil");
-		s.Do("click Put Potting Soil in the Pot");
-		s.Do("click plantsButtonTextureOff");
-		s.Do("click Northern Lights");
-		s.Do("click Plant Northern Lights");
+		Play.PotSoilAndSeedOnTheSpace(s, "Northern Lights");
 		s.Do("wait 4");
 		return s;
 	}
@@ -58,13 +47,8 @@ public class PlantTests {
 	internal static Session SaveLoadAndBackToThePlant(Session s, string data) {
 		s.Do("back");
 		s.Do("wait 4");
-		s.Do("click settingButtonTextureOff");
-		s.Do("click buttonExit");
-		s.Do("click buttonDaumenHoch");
-		s.Do("wait 0.1");
-		s = new Session(data);
-		s.Do("click Load Game");
-		s.Do("click Alice");
+		Play.SaveAndQuit(s);
+		s = Play.LoadGame(data, "Alice");
 		s.Do("wait 0.2");
 		s.Do("click buttonDaumenHoch");
 		s.Do("wait 6");
@@ -126,12 +110,7 @@ public class PlantTests {
 
 		s.Do("wait 4");
 		s.Do("click forwardRoomSpaceNumber");
-		s.Do("tap MarkerPlant");
-		s.Do("wait 4");
-		s.Do("click supplysButtonTextureOff");
-		s.Do("click Water Canister");
-		s.Do("click Place Water Canister");
-		string refill = s.Do("click refillWaterDeviceButtonOff");
+		string refill = Play.CanisterPlacedAndRefilled(s);
 		float supply = Room.actualWaterSupply.actualWaterStock;
 		Assert.True(supply > 0f);
 		s.Do("wait 1");

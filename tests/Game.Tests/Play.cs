@@ -21,6 +21,64 @@ public static class Play {
 		return s;
 	}
 
+	// Settings → exit → thumb-up: the game saves and quits (what the screens showed).
+	public static string SaveAndQuit(Session s) {
+		s.Do("click settingButtonTextureOff");
+		s.Do("click buttonExit");
+		return s.Do("click buttonDaumenHoch") + s.Do("wait 0.1");
+	}
+
+	// The game started again on the same data folder (version: the game's version number, if another), the named savegame loaded.
+	public static Session LoadGame(string dataFolder, string name, string version = null) {
+		Session s = new Session(dataFolder, version);
+		s.Do("click Load Game");
+		s.Do("click " + name);
+		return s;
+	}
+
+	// As bought in the growshop: a clay pot, potting soil and the named seed in the player's inventory.
+	public static void PotSoilAndSeedBought(string seed) {
+		Player_Inventory inventory = GameData.current.activePlayerData.inventory;
+		inventory.pots.Add(DeviceManager.DeepCopyPot(UnityEngine.GameObject.Find("Clay Pot").GetComponent<Script_Pot>().pot));
+		inventory.substrates.Add(PlantManager.DeepCopySubstrate(UnityEngine.GameObject.Find("Potting Soil").GetComponent<Script_Substrate>().substrate));
+		inventory.plants.Add(PlantManager.DeepCopyPlant(UnityEngine.GameObject.Find(seed).GetComponent<Script_Plant>().plant));
+	}
+
+	// From the room screen of an empty space: the clay pot placed, filled with the potting soil and the seed planted, through
+	// the pot screen.
+	public static void PotSoilAndSeedOnTheSpace(Session s, string seed) {
+		s.Do("click toPotSpace");
+		s.Do("click potsButtonTextureOff");
+		s.Do("click Clay Pot");
+		s.Do("click Place Clay Pot");
+		s.Do("click substratesButtonTextureOff");
+		s.Do("click Potting Soil");
+		s.Do("click Put Potting Soil in the Pot");
+		s.Do("click plantsButtonTextureOff");
+		s.Do("click " + seed);
+		s.Do("click Plant " + seed);
+	}
+
+	// From the room screen: the device screen of the space (its plant marker), a Water Canister from the inventory placed there
+	// as the room's supply and refilled (what the refill showed).
+	public static string CanisterPlacedAndRefilled(Session s) {
+		s.Do("tap MarkerPlant");
+		s.Do("wait 4");
+		s.Do("click supplysButtonTextureOff");
+		s.Do("click Water Canister");
+		s.Do("click Place Water Canister");
+		return s.Do("click refillWaterDeviceButtonOff");
+	}
+
+	// From the plant screen: the named device from the inventory (its list's button) placed on the roof space above the plant.
+	public static void DeviceOnTheRoofSpace(Session s, string inventoryButton, string device) {
+		s.Do("click toRoofSpace");
+		s.Do("click " + inventoryButton);
+		s.Do("click " + device);
+		s.Do("click Place " + device);
+		s.Do("wait 4");
+	}
+
 	// From the apartment to the city, then the avatar stands before the named door facing it (as if walked there): the
 	// game's own front ray (PlayerControllerEnhanced.FrontalHitDetection) finds the door in the next frames.
 	// shop: which of the "Door_Shop" doors (the building's Script_Shop type).

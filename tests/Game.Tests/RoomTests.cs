@@ -105,17 +105,23 @@ public class RoomTests {
 		Assert.DoesNotContain("exception:", pot);
 	}
 
-	// A clay pot bought in the growshop and placed on the first space of the room.
-	static Session WithAPotOnTheFirstSpace() {
-		Session s = CityTests.ToCity();
-		CityTests.StandBefore(s, Runtime.AllObjects.First(o => o.name == "Door_Shop" && o.activeInHierarchy && o.GetComponent<Script_Shop>().shop.shopType == shopType.seedgrowing));
+	// In the city: into the shop of that type, the item bought from its list (the list's button), out again and through the
+	// apartment's door.
+	static void BoughtAndBackHome(Session s, shopType shop, string listButton, string item) {
+		CityTests.StandBefore(s, Runtime.AllObjects.First(o => o.name == "Door_Shop" && o.activeInHierarchy && o.GetComponent<Script_Shop>().shop.shopType == shop));
 		s.Do("show");
-		s.Do("click potsButtonTextureOff");
-		s.Do("click Clay Pot");
+		s.Do("click " + listButton);
+		s.Do("click " + item);
 		s.Do("click Buy");
 		s.Do("click backButtonIconTextureOff");
 		CityTests.StandBefore(s, Runtime.AllObjects.First(o => o.name == "Door_Apartment" && o.activeInHierarchy));
 		s.Do("show");
+	}
+
+	// A clay pot bought in the growshop and placed on the first space of the room.
+	static Session WithAPotOnTheFirstSpace() {
+		Session s = CityTests.ToCity();
+		BoughtAndBackHome(s, shopType.seedgrowing, "potsButtonTextureOff", "Clay Pot");
 		ToRoom(s);
 		s.Do("click inventoryButtonTexture");
 		s.Do("click toPotSpace");
@@ -167,14 +173,7 @@ public class RoomTests {
 	[Fact]
 	public void AWaterSupplyStandsInTheRoomAndMovesToAnotherSpace() {
 		Session s = CityTests.ToCity();
-		CityTests.StandBefore(s, Runtime.AllObjects.First(o => o.name == "Door_Shop" && o.activeInHierarchy && o.GetComponent<Script_Shop>().shop.shopType == shopType.hardware));
-		s.Do("show");
-		s.Do("click supplysButtonTextureOff");
-		s.Do("click Water Canister");
-		s.Do("click Buy");
-		s.Do("click backButtonIconTextureOff");
-		CityTests.StandBefore(s, Runtime.AllObjects.First(o => o.name == "Door_Apartment" && o.activeInHierarchy));
-		s.Do("show");
+		BoughtAndBackHome(s, shopType.hardware, "supplysButtonTextureOff", "Water Canister");
 		string before = ToRoom(s).Do("show");
 		s.Do("click inventoryButtonTexture");
 		s.Do("click toRoomSpace");
@@ -211,22 +210,10 @@ public class RoomTests {
 	[Fact]
 	public void TheApartmentCountsThePlantsOfEachType() {
 		Session s = Play.ToApartment();
-		Player_Inventory inventory = GameData.current.activePlayerData.inventory;
 		// As bought in the growshop: a pot, soil and a poppy seed, planted on the first space through the pot screen.
-		inventory.pots.Add(DeviceManager.DeepCopyPot(GameObject.Find("Clay Pot").GetComponent<Script_Pot>().pot));
-		inventory.substrates.Add(PlantManager.DeepCopySubstrate(GameObject.Find("Potting Soil").GetComponent<Script_Substrate>().substrate));
-		inventory.plants.Add(PlantManager.DeepCopyPlant(GameObject.Find("Papaver Somniferum").GetComponent<Script_Plant>().plant));
+		Play.PotSoilAndSeedBought("Papaver Somniferum");
 		ToRoom(s);
-		s.Do("click toPotSpace");
-		s.Do("click potsButtonTextureOff");
-		s.Do("click Clay Pot");
-		s.Do("click Place Clay Pot");
-		s.Do("click substratesButtonTextureOff");
-		s.Do("click Potting Soil");
-		s.Do("click Put Potting Soil in the Pot");
-		s.Do("click plantsButtonTextureOff");
-		s.Do("click Papaver Somniferum");
-		s.Do("click Plant Papaver Somniferum");
+		Play.PotSoilAndSeedOnTheSpace(s, "Papaver Somniferum");
 		Assert.Equal(PlantType.poppy, Room().roomspace[0].plant.plantType);
 		s.Do("back");
 		// The room's plant total beside its icon.

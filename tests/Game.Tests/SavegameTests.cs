@@ -3,18 +3,11 @@ using UnityEngine;
 using Xunit;
 
 public class SavegameTests {
-	// Settings → exit → thumb-up: the game saves and quits.
-	static string SaveAndQuit(Session s) {
-		s.Do("click settingButtonTextureOff");
-		s.Do("click buttonExit");
-		return s.Do("click buttonDaumenHoch") + s.Do("wait 0.1");
-	}
-
 	[Fact]
 	public void ExitSavesAndALoadBringsBackTheCharacter() {
 		string data = Play.NewDataFolder();
 		Session s = Play.ToApartment("Criminal", "Bob", data);
-		string exit = SaveAndQuit(s);
+		string exit = Play.SaveAndQuit(s);
 		Assert.Contains("quit requested", exit);
 		Assert.DoesNotContain("exception:", exit);
 
@@ -41,11 +34,9 @@ public class SavegameTests {
 		space.plant.plantHealth = 100f;
 		space.plant.plantStrength = 100f;
 		space.roomSpaceObject = RoomSpaceObject.plant;
-		SaveAndQuit(s);
+		Play.SaveAndQuit(s);
 
-		s = new Session(data);
-		s.Do("click Load Game");
-		s.Do("click Dana");
+		s = Play.LoadGame(data, "Dana");
 		string absence = s.Do("wait 0.2");
 		Assert.Contains("To dry plants: 1", absence);
 		Assert.Equal(1, GameData.activePlayer.transform.Find("Plant").childCount);
@@ -65,7 +56,7 @@ public class SavegameTests {
 		s.Do("click buttonDaumenHoch");
 		s.Do("wait 5.5");
 		s.Do("click letsGrowButtonTexture");
-		SaveAndQuit(s);
+		Play.SaveAndQuit(s);
 	}
 
 	// Three savegames at most: a fourth new game must pick one to overwrite; a deleted one stays gone at the next start.

@@ -10,12 +10,6 @@ public class SettingsTests {
 		return int.Parse(m.Groups[1].Value) - 1;
 	}
 
-	static string Exit(Session s) {
-		s.Do("click settingButtonTextureOff");
-		s.Do("click buttonExit");
-		return s.Do("click buttonDaumenHoch") + s.Do("wait 0.1");
-	}
-
 	// Messages, scroll speed, music and vibration set in the settings play at once and come back with the savegame.
 	[Fact]
 	public void SettingsTakeEffectAndALoadBringsThemBack() {
@@ -34,11 +28,9 @@ public class SettingsTests {
 		Assert.Equal(20f, GameData.current.scrollSpeedSrollviews);
 		s.Do("click backButtonIconTextureOff");
 		s.Do("click backButtonIconTextureOff");
-		Assert.Contains("quit requested", Exit(s));
+		Assert.Contains("quit requested", Play.SaveAndQuit(s));
 
-		s = new Session(data);
-		s.Do("click Load Game");
-		s.Do("click Fay");
+		s = Play.LoadGame(data, "Fay");
 		Assert.False(GameData.displayMessages);
 		Assert.True(GameData.current.audioMusic);
 		Assert.True(GameData.current.vibrationOnOff);
@@ -54,7 +46,7 @@ public class SettingsTests {
 		Assert.Contains("Globale Einstellungen", s.Do("click DE"));
 		s.Do("click backButtonIconTextureOff");
 		s.Do("click backButtonIconTextureOff");
-		Exit(s);
+		Play.SaveAndQuit(s);
 		s = new Session(data);
 		Assert.Contains("Label \"Willkommen\"", s.StartOutput);
 	}

@@ -10,11 +10,7 @@ public class SimulationTests {
 	static Session PlantUnderALamp(string data, string lamp) {
 		Session s = PlantTests.PlantOnFirstSpace(data);
 		PlantTests.Inventory.lamp.Add(DeviceManager.DeepCopyDevice(PlantTests.Catalogue<Script_Device>(lamp).device));
-		s.Do("click toRoofSpace");
-		s.Do("click lampsButtonTextureOff");
-		s.Do("click " + lamp);
-		s.Do("click Place " + lamp);
-		s.Do("wait 4");
+		Play.DeviceOnTheRoofSpace(s, "lampsButtonTextureOff", lamp);
 		s.Do("click switchOnOffDeviceButtonOff");
 		s.Do("click toRoomSpace");
 		s.Do("wait 4");
@@ -65,13 +61,8 @@ public class SimulationTests {
 		PlantTests.InThePast(TimeSpan.FromHours(2), TimeSpan.FromHours(2));
 		s.Do("back");
 		s.Do("wait 4");
-		s.Do("click settingButtonTextureOff");
-		s.Do("click buttonExit");
-		s.Do("click buttonDaumenHoch");
-		s.Do("wait 0.1");
-		s = new Session(data);
-		s.Do("click Load Game");
-		s.Do("click Alice");
+		Play.SaveAndQuit(s);
+		s = Play.LoadGame(data, "Alice");
 		string absence = s.Do("wait 0.2");
 		plant = Room.roomspace[0].plant;
 		Assert.Contains("Ill Plants: 1", absence);
