@@ -13,11 +13,9 @@ public class ProcRoom : MonoBehaviour
 
     void Awake()
     {
-        RoomMap room = GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber];
-        ProcCube markerPot = GameObject.FindGameObjectWithTag("MarkerPot").GetComponent<ProcCube>();
-
-        m_Width = room.roomGrowSpacesSizeX * markerPot.length + 0.5f;
-        m_Length = room.roomGrowSpacesSizeZ * markerPot.height + 0.5f;
+        Vector2 size = CurrentRoomSize();
+        m_Width = size.x;
+        m_Length = size.y;
 
         BuildMesh();
     }
@@ -49,5 +47,13 @@ public class ProcRoom : MonoBehaviour
         ProcCube.BuildQuad(vertices, uvs, triangles, farCorner, -forward, up);
 
         ProcCube.SetMesh(gameObject, ProcCube.ToMesh("ProcRoom", vertices, uvs, triangles));
+    }
+
+    // The current room's floor: its spaces times the pot marker's size, as LoadManager places them (x = width, y = length).
+    public static Vector2 CurrentRoomSize()
+    {
+        RoomMap room = GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber];
+        ProcCube markerPot = GameObject.FindGameObjectWithTag("MarkerPot").GetComponent<ProcCube>();
+        return new Vector2(room.roomGrowSpacesSizeX * markerPot.length + 0.5f, room.roomGrowSpacesSizeZ * markerPot.height + 0.5f);
     }
 }
