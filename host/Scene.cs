@@ -47,7 +47,8 @@ public static class Scene {
 		start.languagePictures = new[] { Tex("flagEN"), Tex("flagDE") };
 
 		cam.AddComponent<GUI_Start>();
-		cam.AddComponent<GameGUI>();
+		// The settings' colour picker (missing art): blank, of a size the screen can hit.
+		cam.AddComponent<GameGUI>().colorPicker = new Texture2D(256, 256) { name = "colorPicker" };
 		cam.AddComponent<GUI_ApartmentScreen>();
 		GUI_RoomScreen room = cam.AddComponent<GUI_RoomScreen>();
 		string[] roomTypes = System.Enum.GetNames(typeof(RoomType));
@@ -779,6 +780,8 @@ public static class Scene {
 		capsule.center = new Vector3(0f, 0.2f, 0f);
 		capsule.radius = 0.1f;
 		capsule.height = 0.4f;
+		// The body a trigger message needs (LootWeaponScript makes it kinematic; EnemyAI drops it when he falls).
+		npc.AddComponent<Rigidbody>();
 		npc.AddComponent<AudioSource>();
 		// EnemyAI plays them by place: 0 idle, 1 walk, 2 when it fires, 4 when it is hit, 5 when it falls; each takes a second.
 		Animation anim = npc.AddComponent<Animation>();
@@ -823,7 +826,7 @@ public static class Scene {
 		loot.loot.expPoints = 5;
 		if (tag == "PoliceOfficer") {
 			Script_Policeman pm = npc.AddComponent<Script_Policeman>();
-			pm.officersName = name;
+			pm.officersName = name.Substring("Officer ".Length);
 			pm.bribeCosts = 100f;
 		} else if (tag == "Dealer") {
 			Script_Dealer sd = npc.AddComponent<Script_Dealer>();

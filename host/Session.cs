@@ -12,6 +12,7 @@ using UnityEngine.StandIn;
 
 public class Session {
 	int urlsSeen;
+	int activitiesSeen;
 	bool quitSeen;
 
 	public bool Ended { get; private set; }
@@ -55,6 +56,10 @@ public class Session {
 					sb.Append("no control \"" + arg + "\"\n");
 				} else {
 					Gui.QueueClick(n);
+					// A RepeatButton answers while it is held: the screen of that frame is shown.
+					if (n < Gui.Controls.Count && Gui.Controls[n].Kind == "RepeatButton") {
+						frames = 1;
+					}
 				}
 				break;
 			case "type":
@@ -68,7 +73,12 @@ public class Session {
 				break;
 			case "tap":
 				if (!Tap(arg)) {
-					sb.Append("nothing active named or tagged \"" + arg + "\"\n");
+					sb.Append("nothing named or tagged \"" + arg + "\" in sight\n");
+				}
+				break;
+			case "touch":
+				if (!Touch(arg)) {
+					sb.Append("touch needs X Y [SECONDS [DX DY]]\n");
 				}
 				break;
 			case "back":
@@ -86,7 +96,7 @@ public class Session {
 				Ended = true;
 				return sb.ToString();
 			default:
-				sb.Append("commands: show, click N|TEXT, type [N] TEXT, tap NAME|TAG, back, wait SECONDS, quit\n");
+				sb.Append("commands: show, click N|TEXT, type [N] TEXT, tap NAME|TAG, touch X Y [SECONDS [DX DY]], back, wait SECONDS, quit\n");
 				return sb.ToString();
 		}
 		sb.Append(Frames(frames));
@@ -108,6 +118,9 @@ public class Session {
 		StringBuilder sb = new StringBuilder(Gui.Format());
 		while (urlsSeen < Runtime.OpenedUrls.Count) {
 			sb.Append("opened URL: " + Runtime.OpenedUrls[urlsSeen++] + "\n");
+		}
+		while (activitiesSeen < Runtime.StartedActivities.Count) {
+			sb.Append("started activity: " + Runtime.StartedActivities[activitiesSeen++] + "\n");
 		}
 		if (Runtime.QuitRequested && !quitSeen) {
 			quitSeen = true;
@@ -139,20 +152,84 @@ public class Session {
 		return -1;
 	}
 
-	// A touch where the active object with that name (else tag) stands: the centre of its collider (else of its first active
-	// child's, as a plant's model under it), else its position.
-	static bool Tap(string nameOrTag) {
-		GameObject go = Runtime.AllObjects.FirstOrDefault(o => o.activeInHierarchy && o.name == nameOrTag)
-			?? Runtime.AllObjects.FirstOrDefault(o => o.activeInHierarchy && o.tag == nameOrTag);
-		GameObject cam = GameObject.FindGameObjectWithTag("MainCamera");
-		if (go == null || cam == null) {
+	// A touch at screen point (X, Y) in pixels, (0, 0) bottom left as Unity's touches and mouse: a tap, or held for SECONDS
+	// and moving (DX, DY) pixels in each frame of it.
+	static bool Touch(string arg) {
+		float[] v = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(a => float.TryParse(a, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : float.NaN).ToArray();
+		if (v.Length < 2 || v.Length == 4 || v.Length > 5 || v.Any(float.IsNaN)) {
 			return false;
 		}
-		Collider c = go.GetComponentInChildren<Collider>();
-		Vector3 world = c != null ? c.bounds.center : go.transform.position;
-		Vector3 screen = cam.GetComponent<Camera>().WorldToScreenPoint(world);
-		InputQueue.QueueTouch(new Vector2(screen.x, screen.y), world);
+		int held = v.Length > 2 ? (int)Math.Round(v[2] / Runtime.FixedStep) : 0;
+		InputQueue.QueueHold(new Vector2(v[0], v[1]), v.Length > 3 ? new Vector2(v[3], v[4]) : Vector2.zero, held);
 		return true;
+	}
+
+	// A touch where the player sees the active object with that name (else tag): of several, the nearest the camera shows, at
+	// a point of its colliders (else of its children's, as a plant's model under it) that the camera's ray reaches first; one
+	// without colliders at its position on the screen.
+	static bool Tap(string nameOrTag) {
+		GameObject[] found = Runtime.AllObjects.Where(o => o.activeInHierarchy && o.name == nameOrTag).ToArray();
+		if (found.Length == 0) {
+			found = Runtime.AllObjects.Where(o => o.activeInHierarchy && o.tag == nameOrTag).ToArray();
+		}
+		GameObject cam = GameObject.FindGameObjectWithTag("MainCamera");
+		if (found.Length == 0 || cam == null) {
+			return false;
+		}
+		Camera camera = cam.GetComponent<Camera>();
+		float nearest = float.MaxValue;
+		Vector3 target = Vector3.zero;
+		foreach (GameObject go in found) {
+			float distance;
+			Vector3 point;
+			if (Seen(camera, go, out point, out distance) && distance < nearest) {
+				nearest = distance;
+				target = point;
+			}
+		}
+		if (nearest == float.MaxValue) {
+			return false;
+		}
+		Vector3 screen = camera.WorldToScreenPoint(target);
+		InputQueue.QueueTouch(new Vector2(screen.x, screen.y), target);
+		return true;
+	}
+
+	// A point of the object on the screen where the camera's ray meets it before anything else (its centre first, then a grid
+	// over its colliders' bounds), and how far that is.
+	static bool Seen(Camera camera, GameObject go, out Vector3 point, out float distance) {
+		Collider[] own = go.GetComponents<Collider>().Where(c => c.enabled).ToArray();
+		Collider[] colliders = own.Length > 0 ? own : go.GetComponentsInChildren<Collider>().Where(c => c.enabled && c.gameObject.activeInHierarchy).ToArray();
+		Vector3 eye = camera.transform.position;
+		if (colliders.Length == 0) {
+			point = go.transform.position;
+			distance = (point - eye).magnitude;
+			return OnScreen(camera, point);
+		}
+		float[] steps = { 0.5f, 0.1f, 0.3f, 0.7f, 0.9f };
+		foreach (Collider c in colliders) {
+			Bounds b = c.bounds;
+			foreach (float x in steps) {
+				foreach (float y in steps) {
+					foreach (float z in steps) {
+						point = b.min + Vector3.Scale(b.size, new Vector3(x, y, z));
+						RaycastHit hit;
+						if (OnScreen(camera, point) && Physics.Raycast(new Ray(eye, point - eye), out hit) && colliders.Contains(hit.collider)) {
+							distance = hit.distance;
+							return true;
+						}
+					}
+				}
+			}
+		}
+		point = Vector3.zero;
+		distance = 0f;
+		return false;
+	}
+
+	static bool OnScreen(Camera camera, Vector3 world) {
+		Vector3 s = camera.WorldToScreenPoint(world);
+		return s.z > 0f && s.x >= 0f && s.x <= Screen.width && s.y >= 0f && s.y <= Screen.height;
 	}
 
 	// A new game starts in a new process in Unity: the game's static fields go back to their first values.

@@ -4,19 +4,21 @@ using Xunit;
 public class AdsTests {
 	static AdManager_UnityAds Ads { get { return GameObject.Find("Main Camera").GetComponent<AdManager_UnityAds>(); } }
 
-	// Online (as when the game server answers), the growth-boost button shows a video (the ads stand-in answers
-	// "watched"): the boost's first stage is given and a cooldown of 60 s starts and runs down.
+	// Online (the game server answers), the growth-boost button shows a video (the ads stand-in answers "watched"): the
+	// boost's first stage is given and a cooldown of 60 s starts and runs down.
 	[Fact]
 	public void AWatchedVideoGivesTheGrowthBoostAndStartsTheCooldown() {
-		Session s = Play.ToApartment();
-		GameData.isNetwork = true;
-		string done = s.Do("click AdsTimeBreak");
-		Assert.Equal(1, Ads.AdsBreakNumber);
-		Assert.True(Ads.isAdsBreakTime);
-		Assert.False(Ads.isShowingAd);
-		s.Do("wait 1");
-		Assert.InRange(Ads.AdsBreakTimer, 58.9f, 59.1f);
-		Assert.DoesNotContain("exception:", done);
+		using (new GameServerProcess()) {
+			Session s = Play.ToApartment();
+			Assert.True(GameData.isNetwork);
+			string done = s.Do("click AdsTimeBreak");
+			Assert.Equal(1, Ads.AdsBreakNumber);
+			Assert.True(Ads.isAdsBreakTime);
+			Assert.False(Ads.isShowingAd);
+			s.Do("wait 1");
+			Assert.InRange(Ads.AdsBreakTimer, 58.9f, 59.1f);
+			Assert.DoesNotContain("exception:", done);
+		}
 	}
 
 	// Offline there is no video and no boost; with the no-ads product the boost comes without a video, offline too.
@@ -38,26 +40,27 @@ public class AdsTests {
 	// step (40 minutes for a growing plant) and a cooldown of 120 s.
 	[Fact]
 	public void DuringTheCooldownNoBoostAfterItTheNextStep() {
-		Session s = PlantTests.PlantOnFirstSpace();
-		s.Do("back");
-		s.Do("click toApartmentScreenButton");
-		GameData.isNetwork = true;
-		Plant plant = PlantTests.Room.roomspace[0].plant;
-		System.TimeSpan before = System.TimeSpan.Parse(plant.plantRemainingTime);
-		s.Do("click AdsTimeBreak");
-		System.TimeSpan first = System.TimeSpan.Parse(plant.plantRemainingTime);
-		Assert.InRange((before - first).TotalMinutes, 19.9, 20.1);
-		s.Do("wait 1");
-		s.Do("click AdsTimeBreak");
-		Assert.Equal(1, Ads.AdsBreakNumber);
-		Assert.InRange((first - System.TimeSpan.Parse(plant.plantRemainingTime)).TotalMinutes, -0.1, 0.1);
-		Assert.InRange(Ads.AdsBreakTimer, 58.5f, 59.1f);
-		Ads.AdsBreakTimer = 0.1f;	// the 60 s run out
-		s.Do("wait 0.2");
-		Assert.False(Ads.isAdsBreakTime);
-		s.Do("click AdsTimeBreak");
-		Assert.Equal(2, Ads.AdsBreakNumber);
-		Assert.InRange((first - System.TimeSpan.Parse(plant.plantRemainingTime)).TotalMinutes, 39.9, 40.1);
-		Assert.InRange(Ads.AdsBreakTimer, 119f, 120f);
+		using (new GameServerProcess()) {
+			Session s = PlantTests.PlantOnFirstSpace();
+			s.Do("back");
+			s.Do("click toApartmentScreenButton");
+			Plant plant = PlantTests.Room.roomspace[0].plant;
+			System.TimeSpan before = System.TimeSpan.Parse(plant.plantRemainingTime);
+			s.Do("click AdsTimeBreak");
+			System.TimeSpan first = System.TimeSpan.Parse(plant.plantRemainingTime);
+			Assert.InRange((before - first).TotalMinutes, 19.9, 20.1);
+			s.Do("wait 1");
+			s.Do("click AdsTimeBreak");
+			Assert.Equal(1, Ads.AdsBreakNumber);
+			Assert.InRange((first - System.TimeSpan.Parse(plant.plantRemainingTime)).TotalMinutes, -0.1, 0.1);
+			Assert.InRange(Ads.AdsBreakTimer, 58.5f, 59.1f);
+			Ads.AdsBreakTimer = 0.1f;	// the 60 s run out
+			s.Do("wait 0.2");
+			Assert.False(Ads.isAdsBreakTime);
+			s.Do("click AdsTimeBreak");
+			Assert.Equal(2, Ads.AdsBreakNumber);
+			Assert.InRange((first - System.TimeSpan.Parse(plant.plantRemainingTime)).TotalMinutes, 39.9, 40.1);
+			Assert.InRange(Ads.AdsBreakTimer, 119f, 120f);
+		}
 	}
 }

@@ -120,25 +120,30 @@ public class CasinoTests {
 		Assert.Equal(wp + (points - fails) / 10, P.harvestpoints, 3);
 	}
 
-	// The ad game: the video (the ads stand-in answers "watched") pays 5-25 MP; the sixth game brings the bonus video,
-	// which pays its own 1-2.50 WP, not the last game again.
+	// The ad game online: the video (the ads stand-in answers "watched") pays 5-25 MP; the sixth game brings the bonus
+	// video, which pays its own 1-2.50 WP, not the last game again. Offline there is no video and nothing is paid.
 	[Fact]
 	public void TheAdGamePaysAndTheSixthGameBringsTheBonusVideo() {
 		Session s = ToCasino();
 		s.Do("click gameButton4");
 		Assert.Contains("ADIT", s.Do("show"));
 		float mp = P.money;
-		for (int i = 0; i < 6; i++) {
-			s.Do("click StartButton");
-			Assert.False(Casino.anyGameIsRunning);
-			Assert.InRange(P.money - mp, 5f, 25f);
-			mp = P.money;
+		using (new GameServerProcess()) {
+			for (int i = 0; i < 6; i++) {
+				s.Do("click StartButton");
+				Assert.False(Casino.anyGameIsRunning);
+				Assert.InRange(P.money - mp, 5f, 25f);
+				mp = P.money;
+			}
+			float wp = P.harvestpoints;
+			s.Do("wait 2.1");
+			Assert.Equal(mp, P.money);
+			Assert.InRange(P.harvestpoints - wp, 1f, 2.5f);
+			Assert.StartsWith("You get +", GameData.messageText);
+			Assert.Equal(0, Casino.dailyGameCounter);
 		}
-		float wp = P.harvestpoints;
-		s.Do("wait 2.1");
+		s.Do("click StartButton");
+		s.Do("wait 1");
 		Assert.Equal(mp, P.money);
-		Assert.InRange(P.harvestpoints - wp, 1f, 2.5f);
-		Assert.StartsWith("You get +", GameData.messageText);
-		Assert.Equal(0, Casino.dailyGameCounter);
 	}
 }

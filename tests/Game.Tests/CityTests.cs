@@ -40,8 +40,7 @@ public class CityTests {
 		PlayerControllerEnhanced pc = Avatar();
 		Vector3 start = pc.transform.position;
 		// The on-screen joystick (bottom left): its upper half walks forward while the touch is held.
-		InputQueue.QueueHold(new Vector2(170f, 220f), Vector2.zero, 100);
-		string entered = s.Do("wait 2");
+		string entered = s.Do("touch 170 220 2");
 		Assert.True(pc.transform.position.z > start.z + 1f, "the avatar walked " + (pc.transform.position.z - start.z));
 		Assert.True(On<GUI_ApartmentScreen>());
 		Assert.False(On<GUI_CityScreen>());

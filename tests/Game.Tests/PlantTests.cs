@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.StandIn;
 using Xunit;
 
 // The plant screen: the plant's page and pop-ups, watering, pruning, harvest and the harvested plant to the inventory.
@@ -59,26 +58,6 @@ public class PlantTests {
 		return s;
 	}
 
-	// The pass in which a held button answers (a RepeatButton's pop-up is drawn only while it is held).
-	internal static string Hold(Session s, string picture) {
-		for (int i = 0; i < Gui.Controls.Count; i++) {
-			if (Gui.Controls[i].Text == "<" + picture + ">") {
-				Gui.QueueClick(i);
-				return s.Do("show");
-			}
-		}
-		return "no control " + picture;
-	}
-
-	// A touch on the plant in the room, as the host's `tap` does it (that one finds the catalogue's plant of the same name first).
-	internal static string TapThePlant(Session s) {
-		Collider model = GameData.activePlayer.transform.Find("Plant").GetChild(0).GetComponentInChildren<Collider>();
-		Vector3 world = model.bounds.center;
-		Vector3 screen = GameObject.Find("Main Camera").GetComponent<Camera>().WorldToScreenPoint(world);
-		InputQueue.QueueTouch(new Vector2(screen.x, screen.y), world);
-		return s.Do("show");
-	}
-
 	[Fact]
 	public void ThePlantedSeedShowsItsPageItsPopUpAndTheNextSpace() {
 		Session s = PlantOnFirstSpace();
@@ -88,7 +67,7 @@ public class PlantTests {
 		Assert.Contains("A hemp plant.", info);
 		Assert.Contains("40 g", info);
 		s.Do("click informationButtonOff");
-		string growth = Hold(s, "growthIconTextureOff");
+		string growth = s.Do("click growthIconTextureOff");
 		Assert.Contains(Room.roomspace[0].plant.startGrowthTimeAndDate, growth);
 		Assert.Contains(Room.roomspace[0].plant.endGrowthTimeAndDate, growth);
 		string next = s.Do("click forwardRoomSpaceNumber");
@@ -131,7 +110,7 @@ public class PlantTests {
 		Room.roomspace[0].plant.plantGrowth = 40f;
 		s = SaveLoadAndBackToThePlant(s, data);
 		Assert.Contains("| young |", s.Do("show"));
-		string marked = TapThePlant(s);
+		string marked = s.Do("tap Northern Lights");
 		Assert.Contains("You marked a plant part.", marked);
 		string cut = s.Do("click cutPlantButtonTextureOff");
 		Assert.Contains("You cut your plant.", cut);

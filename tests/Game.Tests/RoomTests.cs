@@ -146,8 +146,7 @@ public class RoomTests {
 		// Drag it two spaces to the right: 5 frames of 1 pixel, 0.1 a pixel (touchSpeedObjecMovement 10).
 		s.Do("click moveObjectButton_Off");
 		Assert.Equal(pot, GameData.currentSpaceObjectPot);
-		InputQueue.QueueHold(new Vector2(640f, 400f), new Vector2(1f, 0f), 5);
-		string moved = s.Do("show");
+		string moved = s.Do("touch 640 400 0.1 1 0");
 		Assert.DoesNotContain("exception:", moved);
 		Assert.Equal(x0 + 0.5f, pot.position.x, 3);
 		Assert.Equal(2, GameData.current.actualRoomSpaceNumber);
@@ -159,8 +158,7 @@ public class RoomTests {
 
 		// Turn it a quarter (touchSpeedObjectRotation 4 degrees a pixel); the space keeps the turn.
 		s.Do("click turnObjectButton_Off");
-		InputQueue.QueueHold(new Vector2(640f, 400f), new Vector2(-22.5f, 0f), 1);
-		string turned = s.Do("show");
+		string turned = s.Do("touch 640 400 0.02 -22.5 0");
 		Assert.DoesNotContain("exception:", turned);
 		Assert.Equal(90f, pot.eulerAngles.y, 1);
 		Assert.Equal(pot.rotation.y, room.roomspace[2].pot.objectRotation, 4);
@@ -199,8 +197,7 @@ public class RoomTests {
 		// Drag it a row further (3 pixels up, 0.1 a pixel).
 		s.Do("click moveObjectButton_Off");
 		Assert.Equal(supply, GameData.currentSpaceObject);
-		InputQueue.QueueHold(new Vector2(640f, 400f), new Vector2(0f, 1f), 3);
-		string moved = s.Do("show");
+		string moved = s.Do("touch 640 400 0.06 0 1");
 		Assert.DoesNotContain("exception:", moved);
 		Assert.Equal(4, room.roomDevice[0].roomSpaceNumberPlacing);
 		Assert.Equal(Apartment().positionZ + 0.25f, supply.position.z, 3);

@@ -37,6 +37,17 @@ public class SettingsTests {
 		Assert.Equal(20f, GameData.current.scrollSpeedSrollviews);
 	}
 
+	// The colour picker of the settings (top right) gives the background the colour under the touch (the blank picker's).
+	[Fact]
+	public void ATouchOnTheColourPickerColoursTheBackground() {
+		Session s = Play.ToApartment();
+		s.Do("click settingButtonTextureOff");
+		s.Do("click buttonSettings");
+		Assert.Contains("Label <colorPicker>", s.Do("click colorPicker"));
+		s.Do("touch 1100 700");
+		Assert.Equal(new Color(0f, 0f, 0f, 0f), GameObject.Find("Main Camera").GetComponent<Skybox>().material.color);
+	}
+
 	[Fact]
 	public void TheLanguageChosenInTheSettingsIsReadAtTheNextStart() {
 		string data = Play.NewDataFolder();

@@ -40,6 +40,21 @@ public class SharePicturesTests {
 		Assert.Single(ShareController.images);
 	}
 
+	// Sharing pays the share's reward and hands the photo to the phone's share sheet (the activity the host prints).
+	[Fact]
+	public void ASharedPhotoGoesToThePhonesShareSheet() {
+		string data = Play.NewDataFolder();
+		Session s = ToShareScreen(data);
+		s.Do("click makePhotoButtonOff");
+		s.Do("wait 0.1");
+		string photo = Photos(data)[0];
+		float money = GameData.current.activePlayerData.money;
+		string shared = s.Do("click shareButtonOff");
+		Assert.Contains("started activity: android.intent.action.SEND type=image/* android.intent.extra.STREAM=" + photo + "\n", shared);
+		Assert.True(GameData.current.activePlayerData.money > money);
+		Assert.DoesNotContain("exception:", shared);
+	}
+
 	[Fact]
 	public void AnUploadedPhotoIsStoredByTheServerAndPays25Once() {
 		using (GameServerProcess server = new GameServerProcess(21)) {

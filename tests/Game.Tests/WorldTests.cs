@@ -43,8 +43,7 @@ public class WorldTests {
 
 	// The player's touch on the attack button of the city's controls (screen y counts from the bottom).
 	static string Fire(Session s) {
-		float button = Screen.width / 18f;
-		InputQueue.QueueTouch(new Vector2(Screen.width - 4f * button, 4f * button), null);
+		s.Do("touch 1000 280");
 		return s.Do("wait 0.1");
 	}
 
@@ -184,6 +183,18 @@ public class WorldTests {
 		Assert.Contains("Label \"75 %\"", shot);
 		Assert.DoesNotContain("exception:", taken + shot);
 	}
+	// An enemy who walks onto the pistol takes its hit (ApplyDamage) and is held (his body made kinematic); the pistol is gone.
+	[Fact]
+	public void AnEnemyWalkingOntoThePistolTakesItsHit() {
+		Session s = ToCity();
+		EnemyAI thug = InCity("Street Thug").GetComponent<EnemyAI>();
+		thug.transform.position = InCity("Pistol").transform.position;
+		string walked = s.Do("wait 0.1");
+		Assert.True(thug.GetComponent<Rigidbody>().isKinematic);
+		Assert.DoesNotContain(Runtime.AllObjects, o => o.activeInHierarchy && o.name == "Pistol");
+		Assert.DoesNotContain("exception:", walked);
+	}
+
 	// Each shot at the crate dents it (a second sub-mesh, as DestroyableObject draws the dents) until the third knocks a
 	// part out and the crate is broken (no longer destroyable); walking into it then takes the bullets inside.
 	[Fact]
@@ -235,6 +246,7 @@ public class WorldTests {
 		PlaceBeforeAvatar(InCity("Officer Miller"), 0.4f);
 		string talk = s.Do("wait 0.2");
 		Assert.Contains("You smell suspiciously like marijuana", talk);
+		Assert.Contains("\"Officer Miller speaks  to you\"", talk);
 		string yell = s.Do("click buttonDaumenHoch");
 		Assert.Contains("yells at you", yell);
 		string after = s.Do("click buttonDaumenHoch");

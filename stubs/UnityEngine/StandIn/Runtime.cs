@@ -32,6 +32,8 @@ namespace UnityEngine.StandIn {
 		public static float FixedStep { get; set; } = 0.02f;
 		public static int FrameCount { get; private set; }
 		public static List<string> OpenedUrls { get; } = new List<string>();
+		// The activities the game started on the phone (AndroidJavaObject), as "ACTION type=TYPE EXTRA=VALUE ...".
+		public static List<string> StartedActivities { get; } = new List<string>();
 		public static bool QuitRequested { get; set; }
 		// Handheld.Vibrate calls.
 		public static int Vibrations { get; set; }
@@ -89,6 +91,7 @@ namespace UnityEngine.StandIn {
 			FrameCount = 0;
 			Time.s_Time = 0;
 			OpenedUrls.Clear();
+			StartedActivities.Clear();
 			QuitRequested = false;
 			Vibrations = 0;
 			Random.s_Random = new System.Random();
