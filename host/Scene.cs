@@ -841,6 +841,8 @@ public static class Scene {
 	// 0.35 before a door or the property's fence on the street side, still facing +z, so its front ray finds the door.
 	static GameObject Portal() {
 		GameObject portal = Template("Portal");
+		// Walked into, not stood before: on "Ignore Raycast" (layer 2), so the avatar's front ray lets him in.
+		portal.layer = 2;
 		BoxCollider gate = portal.AddComponent<BoxCollider>();
 		gate.center = new Vector3(0f, 0.5f, 0f);
 		gate.isTrigger = true;
@@ -893,6 +895,7 @@ public static class Scene {
 	// Walk-over loot the district scatters (collectables): a trigger the player steps into, turning on the spot (Rotator).
 	static GameObject Collectable(string name, string nameDE) {
 		GameObject item = Template(name);
+		item.layer = 2;
 		item.transform.position = new Vector3(0f, Ground + 0.1f, 0f);
 		item.AddComponent<LODGroup>();
 		SphereCollider zone = item.AddComponent<SphereCollider>();

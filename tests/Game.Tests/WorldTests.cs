@@ -157,11 +157,11 @@ public class WorldTests {
 		Assert.DoesNotContain("exception:", looted);
 	}
 
-	// The district's walk-over loot: the avatar steps onto the scattered collectable.
+	// The district's walk-over loot: the scattered collectable a step ahead, the avatar walks into it (the joystick held forward).
 	static string StepOnto(Session s, string name) {
 		GameObject item = Runtime.AllObjects.First(o => o.activeInHierarchy && o.name == name && o.GetComponent<LootScript>() != null);
-		Avatar().position = item.transform.position;
-		return s.Do("wait 0.1");
+		PlaceBeforeAvatar(item, 0.3f);
+		return s.Do("touch 170 250 0.4");
 	}
 
 	// A picked-up pistol brings its bullets; with them the attack button fires a shot that flies ahead and wounds the thug.
@@ -201,6 +201,8 @@ public class WorldTests {
 	public void ACrateShotUntilItBreaksGivesItsLootToThePlayerWalkingIn() {
 		Session s = ToCity();
 		string seen = StepOnto(s, "Pistol");
+		// Away from the apartment house, whose door would open before him at the crate.
+		Avatar().position -= new Vector3(0f, 0f, 2f);
 		GameObject crate = InCity("Crate");
 		PlaceBeforeAvatar(crate, 0.5f);
 		Mesh mesh = crate.GetComponent<MeshFilter>().mesh;
@@ -356,12 +358,17 @@ public class WorldTests {
 
 	// ---------------------------------------------------------------- portal, night light
 
-	// Standing in the portal opens its list of destinations; a choice moves the player there.
+	// Walking out of the portal closes its list of destinations, walking into it (turned about) opens it; a choice moves the
+	// player there. (The NPCs, whose first waypoint may be the portal, are sent away.)
 	[Fact]
 	public void ThePortalMovesThePlayerToTheChosenDestination() {
 		Session s = ToCity();
-		Avatar().position = InCity("Portal").transform.position;
-		string list = s.Do("wait 0.1");
+		foreach (string npc in new[] { "Officer Miller", "Dealer Joe", "Street Thug" }) {
+			InCity(npc).transform.position += new Vector3(30f, 0f, 30f);
+		}
+		Assert.DoesNotContain("Label \"Portal\"", s.Do("touch 170 250 0.5"));
+		s.Do("touch 250 154 3.6");
+		string list = s.Do("touch 170 250 0.5");
 		Assert.Contains("Button \"City Park\"", list);
 		string moved = s.Do("click City Park");
 		Assert.Equal(-20f, Avatar().position.x, 1);
