@@ -348,6 +348,7 @@ public class HSController : MonoBehaviour
             if (hs_post.error != null)
             {
             }
+            StartCoroutine(GetCurrentPlayerRank(playername));
         }
         yield return null;
     }

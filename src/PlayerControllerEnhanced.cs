@@ -460,6 +460,7 @@ public class PlayerControllerEnhanced:MonoBehaviour{
 
 				if(selectedApartment!=null){
 					int counter = 0;
+					GameData.current.actualApartmentNumber = 0;
 					foreach (ApartmentMap apar in GameData.current.activePlayerData.apartment) {
 						if (selectedApartment.apartmentAdress == apar.apartmentAdress) {
 							GameData.current.actualApartmentNumber = counter;

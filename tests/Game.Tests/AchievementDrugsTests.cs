@@ -45,6 +45,12 @@ public class AchievementDrugsTests {
 	public void SmokingTheHarvestBlursTheScreenForItsTimeThenItIsClear() {
 		Session s = Play.ToApartment();
 		Plant p = Harvested("White Widow", 60f);
+		// Opened in the apartment, back closes it and leads to the room, as the apartment's back does: not to the city.
+		s.Do("click TestDrugs_Off");
+		s.Do("back");
+		Assert.False(Cam.GetComponent<GUI_CityScreen>().enabled);
+		s.Do("click toApartmentScreenButton");
+		s.Do("wait 4");
 		s.Do("click CityButtonTexture");
 		string list = s.Do("click TestDrugs_Off");
 		Assert.Contains("White Widow", list);

@@ -35,6 +35,10 @@ public class BankPoliceTests {
 		Assert.Equal(5f - 2.02f, P.harvestpoints, 3);
 		Assert.Equal(800f + (2.02f - 0.0404f) * 100f, P.money, 2);
 		Assert.DoesNotContain("exception:", done);
+		// Change and thumb-up again: the amount went back to 0, nothing more is changed.
+		s.Do("click Change</color>");
+		s.Do("click buttonDaumenHoch");
+		Assert.Equal(5f - 2.02f, P.harvestpoints, 3);
 
 		s.Do("click changeMoneyImage");
 		Add(s, 2);

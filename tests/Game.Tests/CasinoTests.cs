@@ -66,7 +66,7 @@ public class CasinoTests {
 		s.Do("wait 15.5");
 		Assert.False(Casino.anyGameIsRunning);
 		Assert.Equal(mp + 8f * (1f + luck / 100f), P.money, 3);
-		Assert.Contains("You win +2.00 MP", GameData.messageText);
+		Assert.Contains("You win +8.00 MP", GameData.messageText);
 	}
 
 	// Memory on "Hard" (the third difficulty): all eight pairs found without a fault give 8 · 3 experience points.
@@ -94,7 +94,10 @@ public class CasinoTests {
 		}
 		Assert.Equal(exp + 24, P.experiencePoints);
 		Assert.False(Casino.anyGameIsRunning);
-		Assert.Equal("Thank you for Gambling! You win +8.00 EXP and get +0.001 Luck.", GameData.messageText);
+		Assert.Equal("Thank you for Gambling! You win +24.00 EXP and get +0.001 Luck.", GameData.messageText);
+		// CLIX after it starts from no points.
+		s.Do("click gameButton1");
+		Assert.Contains("To start touch the first Plant!", s.Do("click StartButton"));
 	}
 
 	// Botany: ten plants named right before the time runs out give 1 WP (at "Easy"); a wrong name counts as a fault.
@@ -105,15 +108,19 @@ public class CasinoTests {
 		s.Do("click StartButton");
 		float wp = P.harvestpoints;
 		s.Do("click 1. ");
-		for (int i = 0; i < 11; i++) {
+		HashSet<string> asked = new HashSet<string>();
+		for (int i = 0; i < 30; i++) {
 			string shown = Casino.hitObject.GetComponent<Script_Plant>().plant.plantName;
 			Assert.Equal(2, Casino.theAnswersList.Count);
+			asked.UnionWith(Casino.theAnswersList);
 			s.Do("click " + (Casino.theAnswersList.IndexOf(shown) + 1) + ". " + shown);
 		}
 		string quiz = s.Do("show");
 		System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(quiz, "Points: (\\d+) \\| Fails: (\\d+)");
 		int points = int.Parse(m.Groups[1].Value), fails = int.Parse(m.Groups[2].Value);
-		Assert.True(points >= 11 && fails <= 1, quiz);
+		Assert.True(points >= 30 && fails <= 1, quiz);
+		// every plant of the list comes up, the last one too
+		Assert.Contains(Casino.currentGameObjectsList.Last().GetComponent<Script_Plant>().plant.plantName, asked);
 		Casino.fallbackTimer = 0.1f;	// the 60 s run out
 		s.Do("wait 0.2");
 		Assert.False(Casino.anyGameIsRunning);
@@ -139,6 +146,7 @@ public class CasinoTests {
 		Assert.Equal(mp, P.money);
 		Assert.InRange(P.harvestpoints - wp, 1f, 2.5f);
 		Assert.StartsWith("You get +", GameData.messageText);
+		Assert.EndsWith(" for win 6 times in the casino.", GameData.messageText);
 		Assert.Equal(0, Casino.dailyGameCounter);
 	}
 }

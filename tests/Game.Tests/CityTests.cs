@@ -177,6 +177,12 @@ public class CityTests {
 		Assert.True(On<GUI_RoomScreen>());
 		Assert.Equal(bought.positionX - 0.375f, GameObject.Find("TheRoom").transform.position.x, 3);
 		Assert.Equal(bought.positionZ, GameObject.Find("markerBot").transform.position.z, 3);
+		// The first house's door leads into the first apartment again.
+		s.Do("click toApartmentScreenButton");
+		s.Do("click CityButtonTexture");
+		StandBefore(s, Active("Apartment House").transform.Find("Door_Apartment").gameObject);
+		Assert.Equal(0, GameData.current.actualApartmentNumber);
+		Assert.Contains("Plantation 1 - Bathroom", s.Do("show"));
 	}
 
 	[Fact]

@@ -67,6 +67,7 @@ public class CommunityTests {
 			Assert.True(GameData.isNetwork);
 			string device = SystemInfo.deviceUniqueIdentifier;
 			Assert.Equal("true", server.Get("isindb.php?macadress=" + device + "&playername=Alice"));
+			Assert.Equal(2, GameData.currentRank);
 			Assert.Contains("1. Bob: 100 EXP\n2. Alice: 0 EXP", server.Get("gethighscore.php?macadress=x&playername=x&from=0&number=20"));
 
 			Me.experiencePoints = 70;

@@ -147,6 +147,16 @@ public class InventoryTests {
 		string pot = s.Do("click toPotSpace");
 		Assert.Contains("Button <potsButtonTextureOff>", pot);
 		Assert.Equal("PotSpace", GameData.activeScreenName);
+
+		// a pot sold from the pot screen's list: the list closes
+		int pots = Inv.pots.Count;
+		s.Do("click potsButtonTextureOff");
+		s.Do("click <Clay Pot>");
+		s.Do("click Sell Clay Pot");
+		string potSold = s.Do("click buttonDaumenHoch");
+		Assert.DoesNotContain("exception:", potSold);
+		Assert.Equal(pots - 1, Inv.pots.Count);
+		Assert.False(GameObject.Find("Main Camera").GetComponent<GUI_PotChoice_Inventory>().enabled);
 	}
 
 	[Fact]
@@ -165,8 +175,8 @@ public class InventoryTests {
 		Assert.Equal(new[] { "Northern Lights" }, InRoom("Plant"));
 		Assert.Equal(pots - 1, Inv.pots.Count);
 		Assert.Equal(seeds - 1, Inv.plants.Count);
-		// 5000 g soil fill the 5000 g pot: the package keeps its rest (0 g)
-		Assert.Equal(soils, Inv.substrates.Count);
+		// 5000 g soil fill the 5000 g pot: the empty package is removed
+		Assert.Equal(soils - 1, Inv.substrates.Count);
 		Assert.Contains("Northern Lights | seed", r);
 	}
 

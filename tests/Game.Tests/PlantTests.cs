@@ -43,13 +43,14 @@ public class PlantTests {
 	}
 
 	// Back to the room, exit (the game saves), start again, load (the daily present of a new day plays), and back to the
-	// plant on the first space.
+	// plant on the first space. Absence: what the absence page showed.
+	internal static string Absence;
 	internal static Session SaveLoadAndBackToThePlant(Session s, string data) {
 		s.Do("back");
 		s.Do("wait 4");
 		Play.SaveAndQuit(s);
 		s = Play.LoadGame(data, "Alice");
-		s.Do("wait 0.2");
+		Absence = s.Do("wait 0.2");
 		s.Do("click buttonDaumenHoch");
 		s.Do("wait 6");
 		s.Do("tap TheRoom");

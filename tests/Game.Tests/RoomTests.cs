@@ -156,6 +156,8 @@ public class RoomTests {
 		Assert.Equal(2, room.roomspace[2].pot.roomSpaceNumberPlacing);
 		Assert.Equal(pot.position.x, GameObject.Find("markerBot").transform.position.x, 3);
 		Assert.Contains("\"3 / 8\"", moved);
+		Assert.Equal(RoomSpaceObject.pot, room.roomspace[2].roomSpaceObject);
+		Assert.NotEqual(RoomSpaceObject.pot, room.roomspace[0].roomSpaceObject);
 
 		// Turn it a quarter (touchSpeedObjectRotation 4 degrees a pixel); the space keeps the turn.
 		s.Do("click turnObjectButton_Off");
@@ -164,6 +166,15 @@ public class RoomTests {
 		Assert.DoesNotContain("exception:", turned);
 		Assert.Equal(90f, pot.eulerAngles.y, 1);
 		Assert.Equal(pot.rotation.y, room.roomspace[2].pot.objectRotation, 4);
+
+		// Dragged onto a space that holds another pot, it is refused: pot, data and marker stay on the third space.
+		room.roomspace[1].pot = DeviceManager.DeepCopyPot(room.roomspace[2].pot);
+		s.Do("click moveObjectButton_Off");
+		InputQueue.QueueHold(new Vector2(640f, 400f), new Vector2(-1f, 0f), 3);
+		Assert.DoesNotContain("exception:", s.Do("show"));
+		Assert.Equal(2, GameData.current.actualRoomSpaceNumber);
+		Assert.Equal(x0 + 0.5f, pot.position.x, 3);
+		Assert.Equal(pot.position.x, GameObject.Find("markerBot").transform.position.x, 3);
 	}
 
 	static int Count(string text, string part) {

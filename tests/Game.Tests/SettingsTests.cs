@@ -28,9 +28,14 @@ public class SettingsTests {
 		Assert.Equal(20f, GameData.current.scrollSpeedSrollviews);
 		s.Do("click backButtonIconTextureOff");
 		s.Do("click backButtonIconTextureOff");
+		GameData.current.backgroundColor = new byte[] { 10, 20, 30, 255 };
 		Assert.Contains("quit requested", Play.SaveAndQuit(s));
 
+		// The load plays the music at its volume and shows the background colour at once.
 		s = Play.LoadGame(data, "Fay");
+		Assert.True(GameData.activePlayer.GetComponent<AudioSource>().isPlaying);
+		Assert.Equal(0.3f, GameData.activePlayer.GetComponent<AudioSource>().volume, 3);
+		Assert.Equal(new Color32(10, 20, 30, 255), (Color32)GameObject.Find("Main Camera").GetComponent<Skybox>().material.color);
 		Assert.False(GameData.displayMessages);
 		Assert.True(GameData.current.audioMusic);
 		Assert.True(GameData.current.vibrationOnOff);

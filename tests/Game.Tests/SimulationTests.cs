@@ -30,6 +30,7 @@ public class SimulationTests {
 		Assert.InRange(plant.plantGrowth, 0.5f, 30f);
 		Assert.InRange(plant.plantAgeTimer, 29f, 31f);
 		Assert.NotEqual(PlantStage.seed, plant.plantStage);
+		Assert.Contains("1 plant has a new stage", PlantTests.Absence);
 		Assert.True(GameData.current.activePlayerData.growfähigkeit > growing);
 		Assert.DoesNotContain("exception:", s.Do("show"));
 	}

@@ -132,7 +132,8 @@ public class WorldTests {
 	// Experience enough for the next level: PlayerManager raises the status and Script_Player gives the level-up money pack.
 	[Fact]
 	public void ALevelUpGivesTheLevelUpSurprise() {
-		Session s = Play.ToApartment();
+		string data = Play.NewDataFolder();
+		Session s = Play.ToApartment(dataFolder: data);
 		Player p = GameData.current.activePlayerData;
 		int bank = p.moneyBank.Count;
 		p.experiencePoints = 2 * GameData.activePlayer.GetComponent<Script_Player>().increaseStatAfterExpPointNumber;
@@ -141,6 +142,11 @@ public class WorldTests {
 		Assert.Equal(bank + 1, p.moneyBank.Count);
 		Assert.Equal(2000f, p.moneyBank[p.moneyBank.Count - 1].mp);
 		Assert.DoesNotContain("exception:", seen);
+		// Once: the load takes the saved level as reached.
+		Play.SaveAndQuit(s);
+		s = Play.LoadGame(data, "Alice");
+		s.Do("wait 0.1");
+		Assert.Single(GameData.current.activePlayerData.moneyBank, m => m.name.StartsWith("Level Up Surprise"));
 	}
 
 	// ---------------------------------------------------------------- loot
@@ -332,6 +338,14 @@ public class WorldTests {
 		Assert.True(Vector3.Distance(officer.transform.position, goal) < before - 0.2f);
 		Assert.False(officer.isAttacking);
 		Assert.True(patrol.Contains("<imageOnWalk>") || patrol.Contains("<imageOnWaypoint>"));
+		// Off the ground on his way to the third waypoint he falls: his waypoints are cleared, and the walk starts again from
+		// the first of those he finds where he lands.
+		officer.curWayPoint = 2;
+		officer.transform.position += new Vector3(0f, 3f, 0f);
+		patrol += s.Do("wait 1");
+		Assert.Empty(officer.Waypoints);
+		Assert.Equal(0, officer.curWayPoint);
+		patrol += s.Do("wait 1.5");
 		officer.transform.position = Avatar().position + new Vector3(1.5f, 0f, 0f);
 		PlaceBeforeAvatar(thug.gameObject, 1f);
 		string guard = "";

@@ -225,7 +225,6 @@ public class GUI_GetDrugs : MonoBehaviour
         if (Input.GetButtonDown("Cancel"))
         {
             GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.BiriThrow);
-            GetComponent<GUI_CityScreen>().enabled = true;
             GetComponent<GUI_GetDrugs>().enabled = false;
         }
     }

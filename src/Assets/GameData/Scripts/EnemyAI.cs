@@ -1328,6 +1328,7 @@ public class EnemyAI : MonoBehaviour
 		if (Waypoints.Count > 0) {
 			Waypoints.Clear ();
 		}
+		curWayPoint = 0;
 	}
 
 	void PlayAudioEffect (int number, float loudness)

@@ -1876,6 +1876,7 @@ public class PlantManager
         ResetAPlantStrengthLoading(plant, timeSpan);
         ResetAPlantHealthLoading(plant, timeSpan);
         ResetPlantGrowthLoading(plant, timeSpan);
+        ResetPlantStatus(plant);
         ResetPlantButtLoading(plant, timeSpan);
         ResetPlantDryingLoading(plant, timeSpan);
         ResetPlantSubstanceShareLoading(plant, timeSpan);

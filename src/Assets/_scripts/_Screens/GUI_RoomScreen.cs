@@ -46,7 +46,7 @@ public partial class GUI_RoomScreen : MonoBehaviour
                 break;
             case "RoomSpace":
                 recentRoomSpace = GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[posNum.roomSpaceNumber];
-                recentRoomSpaceObject = GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject;
+                recentRoomSpaceObject = GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[posNum.roomSpaceNumber].roomSpaceObject;
 
                 GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[posNum.roomSpaceNumber] =
                        GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber];
@@ -86,7 +86,7 @@ public partial class GUI_RoomScreen : MonoBehaviour
                 break;
             case "PotSpace":
                 recentRoomSpace = GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[posNum.roomSpaceNumber];
-                recentRoomSpaceObject = GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].roomSpaceObject;
+                recentRoomSpaceObject = GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[posNum.roomSpaceNumber].roomSpaceObject;
 
                 GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[posNum.roomSpaceNumber] =
                        GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber];
@@ -269,7 +269,7 @@ public partial class GUI_RoomScreen : MonoBehaviour
 
         PosNum posNum = new PosNum();
         posNum.position = moveArrowsObject.transform.position;
-        posNum.roomSpaceNumber = numOfActPosFromObject;
+        posNum.roomSpaceNumber = GetRoomspaceNumberOfPosition(moveArrowsObject.transform.position);
         Debug.Log(posNum.position.z + " - " + numOfActPosFromObject);
         return posNum;
     }

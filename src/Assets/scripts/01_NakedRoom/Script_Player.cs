@@ -16,7 +16,7 @@ public class Script_Player : MonoBehaviour
     public string playerDescriptionDE;
     //PLAYER
     public Player player;
-    PlayerStat onStartPlayerStat = new PlayerStat();
+    public PlayerStat onStartPlayerStat = new PlayerStat();
     //Messages
 	public bool isMessage=false;
     [Header("Required - Messagesystem Data")]

@@ -817,6 +817,7 @@ public class GUI_GameScreen : MonoBehaviour {
                         fillCurrentObjectListRandomTag ();
                         anyGameIsRunning = true;
                         hitIt = true;
+                        pointsCounter = 0;
                     }
                 }else {
                     GUI.skin = myInfoSkin;
@@ -1216,7 +1217,7 @@ public class GUI_GameScreen : MonoBehaviour {
 
     public bool makeNewBotanyKnowledgeList() {
         theAnswersList = new List<string>();
-        currentObjectNumber = Mathf.RoundToInt (Random.Range (0, currentGameObjectsList.Count - 1));
+        currentObjectNumber = Mathf.RoundToInt (Random.Range (0, currentGameObjectsList.Count));
         theAnswersList.Add(currentGameObjectsList [currentObjectNumber].GetComponent<Script_Plant> ().plant.plantName);
         string theRealAnswerString = currentGameObjectsList [currentObjectNumber].GetComponent<Script_Plant> ().plant.plantName;
         if (hitObject != null) {
@@ -1238,7 +1239,7 @@ public class GUI_GameScreen : MonoBehaviour {
         for (int i = 1; i <= numberOfAnswers - 1; i++) {
             bool rand = false;
             while (! rand) {
-                randomValue = Mathf.RoundToInt (Random.Range (0, currentGameObjectsList.Count - 1));
+                randomValue = Mathf.RoundToInt (Random.Range (0, currentGameObjectsList.Count));
                 if (! theAnswersList.Contains (currentGameObjectsList [randomValue].GetComponent<Script_Plant> ().plant.plantName) && theLastAnswer != currentGameObjectsList [randomValue].GetComponent<Script_Plant> ().plant.plantName) {
                     theLastAnswer = currentGameObjectsList [randomValue].GetComponent<Script_Plant> ().plant.plantName;
                     rand = true;
@@ -1297,7 +1298,6 @@ public class GUI_GameScreen : MonoBehaviour {
         dailyGameCounter += 1;
         if(dailyGameCounter>5){
             StartCoroutine(WaitForAdShowing(2f));
-            dailyGameCounter = 0;
         }
     }
 
@@ -1344,7 +1344,7 @@ public class GUI_GameScreen : MonoBehaviour {
                 theReward = 0;
             }
             GameData.current.activePlayerData.harvestpoints += theReward *(currentDifficulty+1) + (theReward * (currentDifficulty + 1)) * setGlück;
-            winResultString = "+" + theReward.ToString ("0.00")+ " WP"; 
+            winResultString = "+" + (theReward *(currentDifficulty+1)).ToString ("0.00")+ " WP"; 
             switch (GameData.language) {								
             case Language.EN:
                 GameData.messageText = "Thank you for Gambling! You win " + winResultString  + " and get +0.001 Luck.";
@@ -1365,7 +1365,7 @@ public class GUI_GameScreen : MonoBehaviour {
         }else if (isFastTouchGame && !isShowingAd) {
             theReward = (pointsCounter / 3);
             GameData.current.activePlayerData.money += theReward *(currentDifficulty+1) + (theReward * (currentDifficulty + 1)) * setGlück;
-            winResultString = "+" + theReward.ToString ("0.00") + " MP"; 
+            winResultString = "+" + (theReward *(currentDifficulty+1)).ToString ("0.00") + " MP"; 
             switch (GameData.language) {
             case Language.EN:
                 GameData.messageText = "Thank you for Gambling! You win " + winResultString  + " and get +0.001 Luck.";
@@ -1395,7 +1395,7 @@ public class GUI_GameScreen : MonoBehaviour {
                 theReward = 0;
             }
             GameData.current.activePlayerData.experiencePoints += Mathf.RoundToInt (theReward *(currentDifficulty+1) + (theReward * (currentDifficulty + 1)) * setGlück);
-            winResultString = "+" + theReward.ToString ("0.00") + " EXP"; 
+            winResultString = "+" + (theReward *(currentDifficulty+1)).ToString ("0.00") + " EXP"; 
             switch (GameData.language) {
             case Language.EN:
                 GameData.messageText = "Thank you for Gambling! You win " + winResultString  + " and get +0.001 Luck.";
@@ -1436,6 +1436,7 @@ public class GUI_GameScreen : MonoBehaviour {
                 break;
             }
             GameData.current.isMessage = true;
+            dailyGameCounter = 0;
         }
     }
 

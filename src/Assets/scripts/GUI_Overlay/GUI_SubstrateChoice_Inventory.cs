@@ -209,7 +209,7 @@ public class GUI_SubstrateChoice_Inventory : MonoBehaviour
 				if (GameData.current.activePlayerData.apartment [GameData.current.actualApartmentNumber].room [GameData.current.actualRoomNumber].roomspace [GameData.current.actualRoomSpaceNumber].pot != null) {
 					if (GameData.current.activePlayerData.inventory.substrates [theChoice].substrateType == GameData.current.activePlayerData.apartment [GameData.current.actualApartmentNumber].room [GameData.current.actualRoomNumber].roomspace [GameData.current.actualRoomSpaceNumber].pot.neededSubstrateType) {
 
-						if (GameData.current.activePlayerData.inventory.substrates [theChoice].amountInGramm >= GameData.current.activePlayerData.apartment [GameData.current.actualApartmentNumber].room [GameData.current.actualRoomNumber].roomspace [GameData.current.actualRoomSpaceNumber].pot.SoilCapacity) {
+						if (GameData.current.activePlayerData.inventory.substrates [theChoice].amountInGramm > GameData.current.activePlayerData.apartment [GameData.current.actualApartmentNumber].room [GameData.current.actualRoomNumber].roomspace [GameData.current.actualRoomSpaceNumber].pot.SoilCapacity) {
 							GetComponent<Script_AudioEffectManager> ().PlayAnAudioEffect (2);
 							makeANewSubstrate (GameData.current.activePlayerData.inventory.substrates [theChoice]);
 							GameData.current.activePlayerData.inventory.substrates [theChoice].amountInGramm -= GameData.current.activePlayerData.apartment [GameData.current.actualApartmentNumber].room [GameData.current.actualRoomNumber].roomspace [GameData.current.actualRoomSpaceNumber].pot.SoilCapacity;

@@ -602,6 +602,7 @@ public class GUI_BankScreen : MonoBehaviour
                         // Play Audio Effect_2
                         GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(2);
 
+                        currentValue = 0.0f;
                         additionalQuestion = false;
                     }
                     GUILayout.EndVertical();

@@ -496,6 +496,8 @@ public class GUI_PotChoice_Inventory : MonoBehaviour
 					
 					GameData.current.isMessage = true;
 					additionalQuestion = false;
+					GetComponent<GUI_PotScreen>().windowIsOpen = false;
+					GetComponent<GUI_PotChoice_Inventory>().enabled = false;
 					
 				}	
 				GUILayout.EndVertical();

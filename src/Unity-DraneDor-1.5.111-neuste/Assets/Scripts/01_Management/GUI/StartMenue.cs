@@ -415,7 +415,20 @@ public class StartMenue : MonoBehaviour
 			{
 				ChooseCharacter(character);
 				character.player = savegame.player;
+				character.onStartPlayerStat = savegame.player.playerStatus;
 			}
+		}
+
+		// the saved music, effects and background colour take effect at once (as the settings page sets them)
+		GameData.activePlayer.GetComponent<AudioSource>().volume = GameData.current.audioMusicLoudness/100f;
+		GetComponent<AudioSource>().volume = GameData.current.audioEffectLoudness/2000f;
+		if(GameData.current.audioMusic)
+		{
+			GameData.activePlayer.GetComponent<AudioSource>().Play();
+		}
+		if(GameData.current.backgroundColor[3] > 0)
+		{
+			GetComponent<GameGUI>().setBackgroundColor(new Color32(GameData.current.backgroundColor[0], GameData.current.backgroundColor[1], GameData.current.backgroundColor[2], GameData.current.backgroundColor[3]));
 		}
 
 		Player _player = savegame.player;
