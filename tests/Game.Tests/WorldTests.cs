@@ -341,7 +341,7 @@ public class WorldTests {
 		// Off the ground on his way to the third waypoint he falls: his waypoints are cleared, and the walk starts again from
 		// the first of those he finds where he lands.
 		officer.curWayPoint = 2;
-		officer.transform.position += new Vector3(0f, 3f, 0f);
+		officer.transform.position = Avatar().position + new Vector3(2.5f, 3f, -2.5f);
 		patrol += s.Do("wait 1");
 		Assert.Empty(officer.Waypoints);
 		Assert.Equal(0, officer.curWayPoint);

@@ -1298,6 +1298,7 @@ public class GUI_GameScreen : MonoBehaviour {
         dailyGameCounter += 1;
         if(dailyGameCounter>5){
             StartCoroutine(WaitForAdShowing(2f));
+            dailyGameCounter = 0;
         }
     }
 
@@ -1429,14 +1430,13 @@ public class GUI_GameScreen : MonoBehaviour {
             winResultString = "+" + theReward.ToString ("0.00") + " WP";
             switch(GameData.language){						
             case Language.EN:
-                GameData.messageText = "You get " + winResultString + " for win " + dailyGameCounter.ToString("0") + " times in the casino.";
+                GameData.messageText = "You get " + winResultString + " for win 6 times in the casino.";
                 break;
             case Language.DE:
-                GameData.messageText = "Du hast " + winResultString + " für " + dailyGameCounter.ToString("0") + " mal gewinnen im Casino gewonnen.";
+                GameData.messageText = "Du hast " + winResultString + " für 6 mal gewinnen im Casino gewonnen.";
                 break;
             }
             GameData.current.isMessage = true;
-            dailyGameCounter = 0;
         }
     }
 
