@@ -743,7 +743,9 @@ public static class Scene {
 		floor.AddComponent<BoxCollider>().size = new Vector3(2f, 1f, 2f);
 		floor.SetActive(false);
 		ab.propertyObject = New("Lot", null, house.transform, house.transform.position);
-		New("BuildingFence", null, ab.propertyObject.transform, new Vector3(0f, 0.25f, -1f)).AddComponent<BoxCollider>().size = new Vector3(2f, 0.5f, 0.1f);
+		BoxCollider fence = New("BuildingFence", null, ab.propertyObject.transform, new Vector3(0f, 0.25f, -1f)).AddComponent<BoxCollider>();
+		fence.center = new Vector3(0f, -0.45f, 0f);
+		fence.size = new Vector3(2f, 1.4f, 0.1f);
 		ab.propertyObject.SetActive(false);
 		Door(house.transform, "Door_Apartment").SetActive(false);
 		return house;
@@ -767,9 +769,13 @@ public static class Scene {
 		return building;
 	}
 
+	// A door (and the property's fence) reaches down to the lowest ground before it (the district's hills are 0 to 1 high),
+	// so the front ray of an avatar standing in a dip finds it.
 	static GameObject Door(Transform building, string name) {
 		GameObject d = New(name, null, building, new Vector3(0f, 0.25f, -1.05f));
-		d.AddComponent<BoxCollider>().size = new Vector3(0.4f, 0.5f, 0.1f);
+		BoxCollider box = d.AddComponent<BoxCollider>();
+		box.center = new Vector3(0f, -0.45f, 0f);
+		box.size = new Vector3(0.4f, 1.4f, 0.1f);
 		return d;
 	}
 
