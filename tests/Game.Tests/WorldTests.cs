@@ -163,8 +163,16 @@ public class WorldTests {
 		Assert.DoesNotContain("exception:", looted);
 	}
 
+	// The NPCs sent away from the avatar's arrival point, which may be their first waypoint: there his front ray would find them.
+	static void NpcsAway() {
+		foreach (string npc in new[] { "Officer Miller", "Dealer Joe", "Street Thug" }) {
+			InCity(npc).transform.position += new Vector3(30f, 0f, 30f);
+		}
+	}
+
 	// The district's walk-over loot: the scattered collectable a step ahead, the avatar walks into it (the joystick held forward).
 	static string StepOnto(Session s, string name) {
+		NpcsAway();
 		GameObject item = Runtime.AllObjects.First(o => o.activeInHierarchy && o.name == name && o.GetComponent<LootScript>() != null);
 		PlaceBeforeAvatar(item, 0.3f);
 		return s.Do("touch 170 250 0.4");
@@ -338,6 +346,8 @@ public class WorldTests {
 			o.isGuard = true;
 			o.behaviour = AIBehaviour.courageous;
 			o.breakTimeWaypoint = new Vector2(0.2f, 0.5f);
+			// He takes on an attacker up to 2 from the player (the thug, 1 ahead, may step back and stand lower on the hills).
+			o.targetDistanceAttack = 2f;
 			Template(d, "Street Thug").health = 5f;
 			d.destrictNPCs.First(n => n.cityObject.name == "Officer Miller").place.position = new Vector3(7.5f, 0.9f, -7.5f);
 		});
@@ -373,13 +383,11 @@ public class WorldTests {
 	// ---------------------------------------------------------------- portal, night light
 
 	// Walking out of the portal closes its list of destinations, walking into it (turned about) opens it; a choice moves the
-	// player there. (The NPCs, whose first waypoint may be the portal, are sent away.)
+	// player there.
 	[Fact]
 	public void ThePortalMovesThePlayerToTheChosenDestination() {
 		Session s = ToCity();
-		foreach (string npc in new[] { "Officer Miller", "Dealer Joe", "Street Thug" }) {
-			InCity(npc).transform.position += new Vector3(30f, 0f, 30f);
-		}
+		NpcsAway();
 		Assert.DoesNotContain("Label \"Portal\"", s.Do("touch 170 250 0.5"));
 		s.Do("touch 250 154 3.6");
 		string list = s.Do("touch 170 250 0.5");
