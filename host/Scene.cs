@@ -198,7 +198,6 @@ public static class Scene {
 		sp.playerDescriptionDE = de;
 		sp.player.money = money;
 		sp.player.harvestpoints = wp;
-		sp.player.playerStatus = PlayerStat.BlodyBeginner;
 		talents(sp.player);
 		StarterKit(sp.player.inventory, seed);
 

@@ -128,18 +128,18 @@ public class WorldTests {
 		Assert.DoesNotContain("exception:", seen);
 	}
 
-	// Experience enough for the next level: PlayerManager raises the status and Script_Player gives the level-up money pack.
+	// Experience enough for the first level: PlayerManager raises the status and Script_Player gives the level-up money pack.
 	[Fact]
 	public void ALevelUpGivesTheLevelUpSurprise() {
 		string data = Play.NewDataFolder();
 		Session s = Play.ToApartment(dataFolder: data);
 		Player p = GameData.current.activePlayerData;
 		int bank = p.moneyBank.Count;
-		p.experiencePoints = 2 * GameData.activePlayer.GetComponent<Script_Player>().increaseStatAfterExpPointNumber;
+		p.experiencePoints = GameData.activePlayer.GetComponent<Script_Player>().increaseStatAfterExpPointNumber;
 		string seen = s.Do("wait 0.1");
-		Assert.Equal(PlayerStat.MaybyGrower, p.playerStatus);
+		Assert.Equal(PlayerStat.BlodyBeginner, p.playerStatus);
 		Assert.Equal(bank + 1, p.moneyBank.Count);
-		Assert.Equal(2000f, p.moneyBank[p.moneyBank.Count - 1].mp);
+		Assert.Equal(1000f, p.moneyBank[p.moneyBank.Count - 1].mp);
 		Assert.DoesNotContain("exception:", seen);
 		// Once: the load takes the saved level as reached.
 		Play.SaveAndQuit(s);
