@@ -79,22 +79,18 @@ public class InventoryTests {
 		return r + s.Do("wait 4");
 	}
 
-	// The starter kit's clay pot placed on the current space, through the pot screen.
-	static string ClayPotPlaced(Session s) {
+	// The named pot of the inventory placed on the current space, through the pot screen.
+	static string PotPlaced(Session s, string pot) {
 		string r = s.Do("click toPotSpace");
 		r += s.Do("click potsButtonTextureOff");
-		r += s.Do("click <Clay Pot>");
-		r += s.Do("click Place Clay Pot");
+		r += s.Do("click <" + pot + ">");
+		r += s.Do("click Place " + pot);
 		return r + s.Do("wait 4");
 	}
 
 	// An auto pot placed on the current space and its drip system installed, through the pot screen.
 	static string AutoPotWithItsDripSystem(Session s) {
-		string r = s.Do("click toPotSpace");
-		r += s.Do("click potsButtonTextureOff");
-		r += s.Do("click <Auto Pot>");
-		r += s.Do("click Place Auto Pot");
-		r += s.Do("wait 4");
+		string r = PotPlaced(s, "Auto Pot");
 		r += s.Do("click irrigationsButtonTextureOff");
 		r += s.Do("click <Drip System>");
 		return r + s.Do("click Place Drip System");
@@ -102,7 +98,7 @@ public class InventoryTests {
 
 	// Pot, soil and seed of the starter kit on the current space, through the pot screen; ends on the plant screen.
 	static string Planted(Session s) {
-		string r = ClayPotPlaced(s);
+		string r = PotPlaced(s, "Clay Pot");
 		r += s.Do("click substratesButtonTextureOff");
 		r += s.Do("click <Potting Soil>");
 		r += s.Do("click Put Potting Soil in the Pot");
@@ -245,7 +241,7 @@ public class InventoryTests {
 	public void AnIrrigationRefusedByAPlainPotStaysInTheInventory() {
 		Session s = ToRoom();
 		Give("Drip System");
-		ClayPotPlaced(s);
+		PotPlaced(s, "Clay Pot");
 		int irrs = Inv.irrigation.Count;
 		s.Do("click toRoofSpace");
 		s.Do("click irrigationsButtonTextureOff");
