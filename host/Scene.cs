@@ -47,8 +47,14 @@ public static class Scene {
 		start.languagePictures = new[] { Tex("flagEN"), Tex("flagDE") };
 
 		cam.AddComponent<GUI_Start>();
-		// The settings' colour picker (missing art): blank, of a size the screen can hit.
-		cam.AddComponent<GameGUI>().colorPicker = new Texture2D(256, 256) { name = "colorPicker" };
+		// The settings' colour picker (missing art): an opaque white blank, of a size the screen can hit.
+		Texture2D picker = new Texture2D(256, 256) { name = "colorPicker" };
+		for (int x = 0; x < picker.width; x++) {
+			for (int y = 0; y < picker.height; y++) {
+				picker.SetPixel(x, y, Color.white);
+			}
+		}
+		cam.AddComponent<GameGUI>().colorPicker = picker;
 		cam.AddComponent<GUI_ApartmentScreen>();
 		GUI_RoomScreen room = cam.AddComponent<GUI_RoomScreen>();
 		string[] roomTypes = System.Enum.GetNames(typeof(RoomType));

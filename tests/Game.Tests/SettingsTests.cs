@@ -28,29 +28,40 @@ public class SettingsTests {
 		Assert.Equal(20f, GameData.current.scrollSpeedSrollviews);
 		s.Do("click backButtonIconTextureOff");
 		s.Do("click backButtonIconTextureOff");
-		GameData.current.backgroundColor = new byte[] { 10, 20, 30, 255 };
 		Assert.Contains("quit requested", Play.SaveAndQuit(s));
 
-		// The load plays the music at its volume and shows the background colour at once.
+		// The load plays the music at its volume.
 		s = Play.LoadGame(data, "Fay");
 		Assert.True(GameData.activePlayer.GetComponent<AudioSource>().isPlaying);
 		Assert.Equal(0.3f, GameData.activePlayer.GetComponent<AudioSource>().volume, 3);
-		Assert.Equal(new Color32(10, 20, 30, 255), (Color32)GameObject.Find("Main Camera").GetComponent<Skybox>().material.color);
 		Assert.False(GameData.displayMessages);
 		Assert.True(GameData.current.audioMusic);
 		Assert.True(GameData.current.vibrationOnOff);
 		Assert.Equal(20f, GameData.current.scrollSpeedSrollviews);
 	}
 
-	// The colour picker of the settings (top right) gives the background the colour under the touch (the blank picker's).
+	// The colour picker of the settings (top right) gives the background the colour under the touch (the blank picker's
+	// opaque white); the savegame keeps it and the next load puts it back on the camera's sky.
 	[Fact]
 	public void ATouchOnTheColourPickerColoursTheBackground() {
-		Session s = Play.ToApartment();
+		string data = Play.NewDataFolder();
+		Session s = Play.ToApartment(dataFolder: data);
 		s.Do("click settingButtonTextureOff");
 		s.Do("click buttonSettings");
 		Assert.Contains("Label <colorPicker>", s.Do("click colorPicker"));
 		s.Do("touch 1100 700");
-		Assert.Equal(new Color(0f, 0f, 0f, 0f), GameObject.Find("Main Camera").GetComponent<Skybox>().material.color);
+		Assert.Equal(new byte[] { 255, 255, 255, 255 }, GameData.current.backgroundColor);
+		s.Do("back");
+		s.Do("back");
+		Play.SaveAndQuit(s);
+		// The sky is white until set: black before the load shows that the load set it.
+		s = new Session(data);
+		Material sky = GameObject.Find("Main Camera").GetComponent<Skybox>().material;
+		sky.color = Color.black;
+		s.Do("click Load Game");
+		s.Do("click Alice");
+		Assert.Equal(new byte[] { 255, 255, 255, 255 }, GameData.current.backgroundColor);
+		Assert.Equal(Color.white, sky.color);
 	}
 
 	[Fact]
