@@ -105,23 +105,24 @@ public class RoomTests {
 		Assert.DoesNotContain("exception:", pot);
 	}
 
-	// In the city: into the shop of that type, the item bought from its list (the list's button), out again and through the
-	// apartment's door.
-	static void BoughtAndBackHome(Session s, shopType shop, string listButton, string item) {
-		CityTests.StandBefore(s, Runtime.AllObjects.First(o => o.name == "Door_Shop" && o.activeInHierarchy && o.GetComponent<Script_Shop>().shop.shopType == shop));
-		s.Do("show");
+	// In the city: through the portal into that shop, the item bought from its list (the list's button), out again and home
+	// as the README goes (the portal's list still shows: Main Street, and a turn finds the apartment's door).
+	static void BoughtAndBackHome(Session s, string shop, string listButton, string item) {
+		s.Do("click " + shop);
+		s.Do("wait 1");
 		s.Do("click " + listButton);
 		s.Do("click " + item);
 		s.Do("click Buy");
 		s.Do("click backButtonIconTextureOff");
-		CityTests.StandBefore(s, Runtime.AllObjects.First(o => o.name == "Door_Apartment" && o.activeInHierarchy));
-		s.Do("show");
+		s.Do("click Main Street");
+		s.Do("touch 250 154 3.6");
+		s.Do("wait 6");
 	}
 
 	// A clay pot bought in the growshop and placed on the first space of the room.
 	static Session WithAPotOnTheFirstSpace() {
 		Session s = CityTests.ToCity();
-		BoughtAndBackHome(s, shopType.seedgrowing, "potsButtonTextureOff", "Clay Pot");
+		BoughtAndBackHome(s, "Growshop", "potsButtonTextureOff", "Clay Pot");
 		ToRoom(s);
 		s.Do("click inventoryButtonTexture");
 		s.Do("click toPotSpace");
@@ -181,7 +182,7 @@ public class RoomTests {
 	[Fact]
 	public void AWaterSupplyStandsInTheRoomAndMovesToAnotherSpace() {
 		Session s = CityTests.ToCity();
-		BoughtAndBackHome(s, shopType.hardware, "supplysButtonTextureOff", "Water Canister");
+		BoughtAndBackHome(s, "Hardware Store", "supplysButtonTextureOff", "Water Canister");
 		string before = ToRoom(s).Do("show");
 		s.Do("click inventoryButtonTexture");
 		s.Do("click toRoomSpace");
