@@ -171,6 +171,7 @@ public class GUI_InventoryScreen : MonoBehaviour
             if (GameData.informationOn == true) 
 			{
 				GameData.informationOn = false;
+				windowIsOpen = false;
 			}
 			else 
 			{
@@ -588,6 +589,7 @@ public class GUI_InventoryScreen : MonoBehaviour
 											break;
 										}
 										GameData.current.isMessage = true;
+										GUILayout.EndHorizontal();
 										break;
 									}
 								}
