@@ -46,7 +46,7 @@ public class DeviceManager : MonoBehaviour
 
 		if (device != null) {
 			if (!string.IsNullOrEmpty (device.deviceName)) {
-				if (GameData.current.activePlayerData.apartment [GameData.current.actualApartmentNumber].room [GameData.current.actualRoomNumber].currentPower + device.devicePower <= GameData.current.activePlayerData.apartment [GameData.current.actualApartmentNumber].room [GameData.current.actualRoomNumber].powerSupply) {
+				if (!switchStat || GameData.current.activePlayerData.apartment [GameData.current.actualApartmentNumber].room [GameData.current.actualRoomNumber].currentPower + device.devicePower <= GameData.current.activePlayerData.apartment [GameData.current.actualApartmentNumber].room [GameData.current.actualRoomNumber].powerSupply) {
 					device.switchStat = switchStat;
 
 					if (switchStat) {
@@ -150,7 +150,7 @@ public class DeviceManager : MonoBehaviour
 	public static void TimerStarter (Device device, bool switchStat)
 	{
 		if (device != null) {
-			if (GameData.current.activePlayerData.apartment [GameData.current.actualApartmentNumber].room [GameData.current.actualRoomNumber].currentPower + device.devicePower <= GameData.current.activePlayerData.apartment [GameData.current.actualApartmentNumber].room [GameData.current.actualRoomNumber].powerSupply) {
+			if (!switchStat || GameData.current.activePlayerData.apartment [GameData.current.actualApartmentNumber].room [GameData.current.actualRoomNumber].currentPower + device.devicePower <= GameData.current.activePlayerData.apartment [GameData.current.actualApartmentNumber].room [GameData.current.actualRoomNumber].powerSupply) {
 				if (switchStat) {
 					if (device.Timer.timerStartTimeDate == string.Empty) {
 						string dateTimeFormat = "dd/MM/yy HH:mm:ss";
@@ -291,7 +291,7 @@ public class DeviceManager : MonoBehaviour
 
 		if (pot != null) {
 			//Detroy the pot device in the gameobject
-			if (pot.potDevice.deviceName != null && pot.potDevice.deviceName != string.Empty) {
+			if (pot.potDevice != null && pot.potDevice.deviceName != null && pot.potDevice.deviceName != string.Empty) {
 				KillTheDevice (pot.potDevice);
 			}
 
@@ -362,7 +362,7 @@ public class DeviceManager : MonoBehaviour
 
 		if (device.deviceType != DeviceType.none) {
 			device.switchStat = false;
-			device.startDateSwitch = null;
+			device.startDateSwitch = string.Empty;
 
 			foreach (Transform deviceInTheGameData in GameData.activePlayer.transform.Find (device.deviceType.ToString ())) {
 				if (deviceInTheGameData.GetComponent<Script_Device> ().device.deviceName == device.deviceName && deviceInTheGameData.GetComponent<Script_Device> ().device.deviceRoomSpace == device.deviceRoomSpace && deviceInTheGameData.GetComponent<Script_Device> ().device.roomSpaceNumberPlacing == device.roomSpaceNumberPlacing) {
@@ -372,6 +372,11 @@ public class DeviceManager : MonoBehaviour
 				}
 			}
 
+
+			//Device Timer modul
+			if (device.Timer != null) {
+				KillTheTimerDevice (device);
+			}
 
 			if (device.deviceRoomSpace == DeviceRoomSpace.RoofSpace) {
 				if (device.roomSpaceNumberPlacing == GameData.current.actualRoomSpaceNumber) {
@@ -389,14 +394,11 @@ public class DeviceManager : MonoBehaviour
 				}
 			}
 
-			GameData.current.activePlayerData.apartment [GameData.current.actualApartmentNumber].room [GameData.current.actualRoomNumber].roomspace [GameData.current.actualRoomSpaceNumber].roomSpaceObject = RoomSpaceObject.none;
+			if (device.deviceRoomSpace == DeviceRoomSpace.RoomSpace) {
+				GameData.current.activePlayerData.apartment [GameData.current.actualApartmentNumber].room [GameData.current.actualRoomNumber].roomspace [GameData.current.actualRoomSpaceNumber].roomSpaceObject = RoomSpaceObject.none;
+			}
 
 			device.roomSpaceNumberPlacing = 99;
-
-			//Device Timer modul
-			if (device.Timer != null) {
-				KillTheTimerDevice (device);
-			}
 
 			switch (device.deviceType) {
 			case DeviceType.lamp:
