@@ -132,9 +132,12 @@ public class DestroyableObject : MonoBehaviour
                 NewTriangles[0] = triangles[ts0];
                 NewTriangles[1] = triangles[ts0 + 1];
                 NewTriangles[2] = triangles[ts0 + 2];
-                NewTriangles[3] = triangles[ts0 + 3];
-                NewTriangles[4] = triangles[ts0 + 4];
-                NewTriangles[5] = triangles[ts0 + 5];
+                if (ts0 + 5 < triangles.Length)
+                {
+                    NewTriangles[3] = triangles[ts0 + 3];
+                    NewTriangles[4] = triangles[ts0 + 4];
+                    NewTriangles[5] = triangles[ts0 + 5];
+                }
             }
 
             List<int> newTrisList = new List<int>();
@@ -188,13 +191,13 @@ public class DestroyableObject : MonoBehaviour
         List<int> trisList = triangles.ToList();
 
         //get vertices
-        int trisIndex = hit.triangleIndex * 3;
+        int trisIndex = (hit.triangleIndex / 2) * 6;
         int trisLength = Mathf.RoundToInt((float)(triangles.Length / 2));
 
         bool destroyAfter = false;
 
         //change vertices frontface
-        if (trisIndex <= trisLength) {
+        if (trisIndex < trisLength) {
             destroyAfter = true;
             //destroy Triangle's
             trisList.RemoveAt(trisIndex + 5);
