@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[CreateAssetMenu(fileName = "Fertilizer", menuName = "New Fertilizer")]
 public class Script_Fertilizer : MonoBehaviour
 {
     public Fertilizer fertilizer;
