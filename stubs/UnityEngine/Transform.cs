@@ -95,6 +95,8 @@ namespace UnityEngine {
 			return new Vector3(Divide(v.x, m_LocalScale.x), Divide(v.y, m_LocalScale.y), Divide(v.z, m_LocalScale.z));
 		}
 
+		public void SetPositionAndRotation(Vector3 position, Quaternion rotation) { this.position = position; this.rotation = rotation; }
+
 		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
 
 		// Rotation by Euler angles about the object's own axes.

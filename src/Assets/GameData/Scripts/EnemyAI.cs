@@ -146,7 +146,7 @@ public class EnemyAI : MonoBehaviour
 			}
 			i++;
 		}
-		for (int l = i; l<5; l++) {
+		for (int l = i; l<6; l++) {
 			detectedAnimations.Add (detectedAnimations [i - 1]);
 		}
 
@@ -389,7 +389,7 @@ public class EnemyAI : MonoBehaviour
 	{
 		isAttacking = false;
 		clearShots ();
-		if (!isGuard && !isFriendly) {
+		if (!isGuard && !isFriendly && oldTag != null) {
 			tag = oldTag;
 		}
 		anim [detectedAnimations [1]].speed = walkingSpeed;
@@ -455,7 +455,8 @@ public class EnemyAI : MonoBehaviour
 				place = newPosition + newRotation * offset;
 				ShootingSkript newShot = new ShootingSkript ();
 				newShot.shootPosition = place;
-				newShot.shot = Instantiate (WeaponObject, place, newRotation);
+				newShot.shot = WeaponObject != null ? Instantiate (WeaponObject, place, newRotation) : new GameObject ();
+				newShot.shot.transform.SetPositionAndRotation (place, newRotation);
 				newShot.shot.transform.parent = transform.parent;
 
 				if (WeaponObject != null)
@@ -921,7 +922,7 @@ public class EnemyAI : MonoBehaviour
 					if (Physics.Linecast (transform.position + offsetFrontalRay, newPosition, out hit)) {
 						if (hit.transform != transform) SetDynamicWaypoints ();
 					}
-					transform.position = Vector3.MoveTowards (transform.position, new Vector3 (newPosition.x, 0, newPosition.z), Time.deltaTime * patrolSpeed);
+					transform.position = Vector3.MoveTowards (transform.position, newPosition, Time.deltaTime * patrolSpeed);
 				}
 			}
 		}
