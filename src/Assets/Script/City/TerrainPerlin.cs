@@ -73,6 +73,7 @@ public class TerrainPerlin : MonoBehaviour
 		mesh.vertices = vertices;
 		mesh.uv = uvs;
 		mesh.triangles = triangles;
+		mesh.RecalculateNormals();
 
 		MeshFilter filter = GetComponent<MeshFilter>();
 		if (filter != null)
