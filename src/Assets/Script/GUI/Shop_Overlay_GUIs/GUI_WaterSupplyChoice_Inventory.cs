@@ -454,7 +454,7 @@ public class GUI_WaterSupplyChoice_Inventory : MonoBehaviour
 				GameData.current.activePlayerData.money += (GameData.current.activePlayerData.inventory.watersupply[theChoice].price/4f + 
 				                                            PlayerManager.GetPlayerVkRabatt(GameData.current.activePlayerData.inventory.watersupply[theChoice].price/4f));
 				GameData.current.activePlayerData.harvestpoints += (GameData.current.activePlayerData.inventory.watersupply[theChoice].harvestPoints/4f + 
-				                                               PlayerManager.GetPlayerVkRabatt(GameData.current.activePlayerData.inventory.watersupply[theChoice].price/4f));
+				                                               PlayerManager.GetPlayerVkRabatt(GameData.current.activePlayerData.inventory.watersupply[theChoice].harvestPoints/4f));
 				string myText = string.Empty;
 				if(PlayerManager.SetPlayerVerkaufStat(0.01f))
 				{
