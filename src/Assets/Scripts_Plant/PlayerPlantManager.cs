@@ -22,7 +22,7 @@ public class PlayerPlantManager : MonoBehaviour {
 	public static IEnumerator resetPlantsInApartment( ApartmentMap apartment ){
 		if (apartment != null) {
 			for (int i = 0; i < apartment.room.Length; i++) {
-				resetPlantsInRoom (apartment.room [i]);
+				IEnumerator roomReset = resetPlantsInRoom (apartment.room [i]); while (roomReset.MoveNext ()) { }
 			}
 		}
 		
@@ -33,7 +33,7 @@ public class PlayerPlantManager : MonoBehaviour {
 	{
 		if (player != null) {
 			for (int i = 0; i < player.apartment.Count; i++) {
-				resetPlantsInApartment (player.apartment [i]);
+				IEnumerator apartmentReset = resetPlantsInApartment (player.apartment [i]); while (apartmentReset.MoveNext ()) { }
 			}
 		}
 		yield return null;
