@@ -167,6 +167,11 @@ public class PlayerManager {
 		apartment [apartment.Count - 1].currentLoudnessDevices = 0f;
 		apartment [apartment.Count - 1].currentSmell = 0f;
 		apartment [apartment.Count - 1].room = AddOneToRoomArray (apartment [apartment.Count - 1].room);
+		ApartmentMap newApartment = apartment [apartment.Count - 1];
+		RoomMap firstRoom = newApartment.room [newApartment.room.Length - 1];
+		firstRoom.powerSupply = ((int)newApartment.powerSupply / firstRoom.roomType.Max());
+		firstRoom.maxRoomSizeX = (byte)((int)newApartment.apartmentType + (newApartment.room.Length - 1));
+		firstRoom.maxRoomSizeZ = (byte)(firstRoom.maxRoomSizeX + 1);
 	}
 
 
