@@ -740,7 +740,7 @@ public class PlantManager
                 RoomMap room = GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber];
                 for (int i = 0; i < room.roomspace.Count; ++i)
                 {
-                    if (room.roomspace[i].plant != null)
+                    if (room.roomspace[i].plant != null && i != plant.roomSpaceNumberPlacing && room.roomspace[i].plant.plantDisease.plantDiseases == Diseases.none)
                     {
                         byte[,] posit = DeviceManager.GetPositionInRoom(i);
                         for (int z = (posit[0, 1] - infectionRadius); z <= (posit[0, 1] + infectionRadius); ++z)
