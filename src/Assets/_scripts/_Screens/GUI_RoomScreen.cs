@@ -26,7 +26,7 @@ public partial class GUI_RoomScreen : MonoBehaviour
                 }
             }
         }
-        else if (GameData.currentSpaceObjectPot.GetComponent<Script_Pot>() != null)
+        else if (GameData.currentSpaceObjectPot != null && GameData.currentSpaceObjectPot.GetComponent<Script_Pot>() != null)
         {
             GameData.currentSpaceObjectPot.GetComponent<Script_Pot>().pot.roomSpaceNumberPlacing = posNum.roomSpaceNumber;
         }
@@ -225,15 +225,15 @@ public partial class GUI_RoomScreen : MonoBehaviour
         {
             case "RoofSpace":
 
-                if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roofspace[GetRoomspaceNumberOfPosition(GameData.currentSpaceObject.position)].device == null)
+                if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roofspace[numOfActPosFromObject].device == null)
                 {
                     moveArrowsObject.transform.position = new Vector3(objectPosition.x, moveArrowsObject.transform.position.y, objectPosition.z);
                 }
                 break;
             case "RoomSpace":
-                if (numOfActPosFromObject == GameData.current.actualRoomSpaceNumber || (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GetRoomspaceNumberOfPosition(GameData.currentSpaceObject.position)].device == null &&
-                     GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GetRoomspaceNumberOfPosition(GameData.currentSpaceObject.position)].plant == null &&
-                     GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GetRoomspaceNumberOfPosition(GameData.currentSpaceObject.position)].pot == null))
+                if (numOfActPosFromObject == GameData.current.actualRoomSpaceNumber || (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[numOfActPosFromObject].device == null &&
+                     GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[numOfActPosFromObject].plant == null &&
+                     GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[numOfActPosFromObject].pot == null))
                 {
                     bool watersupplyIs = false;
                     foreach (Device d in GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomDevice)
