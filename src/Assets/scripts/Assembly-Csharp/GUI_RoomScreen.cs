@@ -797,7 +797,11 @@ public partial class GUI_RoomScreen : MonoBehaviour
             int[] counterList = new[] { counterGrowLight, counterButtLight, counterUVLight, counterWarmLight, counterDayLight };
             int maximum = counterList.Max();
 
-            if (maximum == counterGrowLight)
+            if (maximum == 0)
+            {
+                actualLightType = LightType.None;
+            }
+            else if (maximum == counterGrowLight)
             {
                 actualLightType = LightType.Grow;
             }
