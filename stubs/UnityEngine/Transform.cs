@@ -97,6 +97,9 @@ namespace UnityEngine {
 
 		public void SetPositionAndRotation(Vector3 position, Quaternion rotation) { this.position = position; this.rotation = rotation; }
 
+		// True for the transform itself and anything below it, as in Unity.
+		public bool IsChildOf(Transform parent) { for (Transform t = this; t != null; t = t.m_Parent) if (t == parent) return true; return false; }
+
 		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
 
 		// Rotation by Euler angles about the object's own axes.

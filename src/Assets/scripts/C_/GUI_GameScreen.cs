@@ -46,6 +46,7 @@ public class GUI_GameScreen : MonoBehaviour {
     bool playerDicing = false;
     bool bankDicing = false;
     bool isDicing = false;
+    Coroutine diceRoutine;
     /// <summary>
     /// The the sun lights parent.
     /// </summary>
@@ -306,7 +307,8 @@ public class GUI_GameScreen : MonoBehaviour {
         }
         yield return new WaitForSeconds (seconds * 5f);
         playerDicing = false;
-        yield return StartCoroutine(WaitForBankDice(0.2f));
+        diceRoutine = StartCoroutine(WaitForBankDice(0.2f));
+        yield return diceRoutine;
     }
 
     /// <summary>
@@ -404,21 +406,25 @@ public class GUI_GameScreen : MonoBehaviour {
             Ray ray = GetComponent<Camera>().ScreenPointToRay (Input.mousePosition);
             RaycastHit hit;
             if (Physics.Raycast (ray, out hit)) {
-                if (!gameIsRunning) {
-                    timeCounter = 60f;
-                    gameIsRunning = true;
+                if (hitObject != null && hit.transform.IsChildOf (hitObject.transform)) {
+                    if (!gameIsRunning) {
+                        timeCounter = 60f;
+                        gameIsRunning = true;
+                    }
+                    hitIt = true;
+                    switch (GameData.language) {
+                        case Language.EN:
+                            GameData.messageText = "Hit";
+                            break;
+                        case Language.DE:
+                            GameData.messageText = "Treffer";
+                            break;
+                    }
+                    GameData.current.isMessage = true;
+                    pointsCounter += 1;
+                } else if (pointsCounter > 0) {
+                    pointsCounter -= 1;
                 }
-                hitIt = true;
-                switch (GameData.language) {
-                    case Language.EN:
-                        GameData.messageText = "Hit";
-                        break;
-                    case Language.DE:
-                        GameData.messageText = "Treffer";
-                        break;
-                }
-                GameData.current.isMessage = true;
-                pointsCounter += 1;
             }
         }
         if (hitIt) {
@@ -640,7 +646,7 @@ public class GUI_GameScreen : MonoBehaviour {
                         playerDicing = false;
                         bankDicing = false;
                         isDicing = true;
-                        StartCoroutine(WaitForPlayerDice(0.2f));
+                        diceRoutine = StartCoroutine(WaitForPlayerDice(0.2f));
                         anyGameIsRunning = true;
                     }
                 } else {
@@ -1168,6 +1174,13 @@ public class GUI_GameScreen : MonoBehaviour {
             hitIt = false;
             isFallbackTimer = false;
             fallbackTimer = 0;
+            if (diceRoutine != null) {
+                StopCoroutine (diceRoutine);
+                diceRoutine = null;
+            }
+            isDicing = false;
+            playerDicing = false;
+            bankDicing = false;
             switch (GameData.language) {
                 case Language.EN:
                     GameData.messageText = "You closed the game.";
@@ -1206,6 +1219,9 @@ public class GUI_GameScreen : MonoBehaviour {
     public bool initializeTheBotanyKnowledgeGame() {
         fillCurrentObjectListRandomTag ();
         numberOfAnswers = 2 + currentDifficulty;
+        if (currentGameObjectsList.Select (o => o.GetComponent<Script_Plant> ().plant.plantName).Distinct ().Count () < Mathf.Max (numberOfAnswers, 3)) {
+            return false;
+        }
         pointsCounter = 0;
         failsCounter = 0;
         hitObject = null;
@@ -1265,6 +1281,9 @@ public class GUI_GameScreen : MonoBehaviour {
     /// <returns><c>true</c>, if memory matrix was initialized, <c>false</c> otherwise.</returns>
     public bool initializeMemoryMatrix() {
         fillCurrentObjectListRandomTag ();
+        if (currentGameObjectsList.Count < (memorySizeX * memorySizeY) / 2) {
+            return false;
+        }
         memoryMatrix = new int[memorySizeX,memorySizeY];
         memoryHelpMatrix = new bool[memorySizeX,memorySizeY];
         // doubled matrix array
