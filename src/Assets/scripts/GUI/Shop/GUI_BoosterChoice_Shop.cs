@@ -286,7 +286,7 @@ public class GUI_BoosterChoice_Shop : MonoBehaviour {
 								GUILayout.Label(growImageOff,GUILayout.Width(GameData.buttonSmall),GUILayout.Height(GameData.buttonSmall));
 								GUILayout.EndVertical();
 								GUILayout.BeginVertical();
-								GUILayout.Label("+"+boosterList[i].GetComponent<Script_Booster>().booster.boostValue.ToString("0.00 %"),GUILayout.Width(width/4));
+								GUILayout.Label("+"+boosterList[i].GetComponent<Script_Booster>().booster.boostValue.ToString("0.00")+" %",GUILayout.Width(width/4));
 								GUILayout.EndVertical();
 							}
 							break;
