@@ -71,6 +71,7 @@ public class GUI_SubstrateChoice_Inventory : MonoBehaviour
 						GetComponent<Script_AudioEffectManager> ().PlayAnAudioEffect (0);
 						theChoice = i;
 						makeTheSubstrateMenue = true;
+						GUILayout.EndHorizontal ();
 						break;
 					}
 				} else {
