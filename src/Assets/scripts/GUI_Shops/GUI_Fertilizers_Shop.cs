@@ -264,6 +264,7 @@ public class GUI_Fertilizers_Shop : MonoBehaviour
                         else
                         {
                             // Only Show the image
+                            GUILayout.BeginHorizontal();
                             GUILayout.Label(fertilizersList[i].GetComponent<Script_Fertilizer>().fertilizerImage, GUILayout.Width(2 * GameData.buttonSmall), GUILayout.Height(2 * GameData.buttonSmall));
                         }
 
