@@ -412,7 +412,7 @@ public class LoadManager : MonoBehaviour
                             //Rechte Tür
                             if (heightRight > heightLeft)
                             {
-                                StellenZuVersetzen += allLength[h - maximumRoomTypes / 2 + 1];
+                                StellenZuVersetzen += allLength[h - (maximumRoomTypes / 2 + 1)];
                             }
                             else
                             {
@@ -754,9 +754,10 @@ public class LoadManager : MonoBehaviour
                             {
                                 // Irrigation
                                 case DeviceType.irrigation:
-                                    device.waterSupply.actualWaterStock -= (Convert.ToSingle(timeSpanLogOut.TotalHours) * device.irrigationSettings.currentFlowRate) / 1000;
+                                    float irrigationAmount = Math.Min((Convert.ToSingle(timeSpanLogOut.TotalHours) * device.irrigationSettings.currentFlowRate) / 1000, Math.Max(device.waterSupply.actualWaterStock, 0f));
+                                    device.waterSupply.actualWaterStock -= irrigationAmount;
                                     // Pass the Water to the Pot
-                                    GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot.substrate.waterSupply.actualWaterStock += (Convert.ToSingle(timeSpanLogOut.TotalHours) * device.irrigationSettings.currentFlowRate) / 1000;
+                                    GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot.substrate.waterSupply.actualWaterStock += irrigationAmount;
 
                                     // Set the Ph and Ec from the Device
                                     GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot.substrate.waterSupply.actualPhValue = device.waterSupply.actualPhValue;
@@ -959,7 +960,7 @@ public class LoadManager : MonoBehaviour
                             }
                             else
                             {
-                                break;
+                                continue;
                             }
                         }
                     }
