@@ -182,7 +182,7 @@ public static class LoadSaveManager {
 					file.Close();
 				}
 				else{
-					FileStream file = File.OpenWrite(Application.persistentDataPath + sgPath + saveFileName);
+					FileStream file = File.Open(Application.persistentDataPath + sgPath + saveFileName, FileMode.Create);
 				
 					if(!cryptTheData){ //crypt the savegame?
 						bf.Serialize(file, savedGames); //writes savedGames into file
@@ -231,7 +231,7 @@ public static class LoadSaveManager {
 					file.Close();
 				}
 				else{
-					FileStream file = File.OpenWrite(Application.persistentDataPath + sgPath + saveFileName);
+					FileStream file = File.Open(Application.persistentDataPath + sgPath + saveFileName, FileMode.Create);
 					
 					if(!cryptTheData){ //crypt the savegame?
 						bf.Serialize(file, savedGames); //writes savedGames into file
@@ -246,7 +246,7 @@ public static class LoadSaveManager {
 					file.Close();
 				}
 			}
-			catch( IOException e){
+			catch( System.Exception e){
 				Debug.Log ("Saving SG-List Error: " + e.Message);
 				switch(GameData.language){
 					case Language.EN:
@@ -274,9 +274,10 @@ public static class LoadSaveManager {
 		try{
 			System.Environment.SetEnvironmentVariable ("MONO_REFLECTION_SERIALIZER", "yes");
 			
-			FileStream file;
+			FileStream file = null;
 			System.DateTime fileNewest = System.DateTime.MinValue;
 			
+			try{
 			if(!Directory.Exists(Application.persistentDataPath + sgPath)){
 				Directory.CreateDirectory(Application.persistentDataPath + sgPath);
 				
@@ -347,12 +348,19 @@ public static class LoadSaveManager {
 				}
 			}
 			
+			}catch(System.Exception){
+				if(file != null)
+					file.Close();
+				savedGames = null;
+			}
+			
 			if(savedGames == null){//load other SGfile
 				//take the other savegame file
 				foreach(string filename in saveFileNames){
 					if(File.Exists(Application.persistentDataPath + sgPath + filename) && filename != saveFileName){
 						fileNewest = File.GetLastWriteTime(Application.persistentDataPath + sgPath + filename);
 						saveFileName = filename;
+						break;
 					}
 				}
 				
@@ -377,7 +385,7 @@ public static class LoadSaveManager {
 					file.Close();
 				}
 			}
-		}catch( IOException e){
+		}catch( System.Exception e){
 			Debug.Log ("File-Loading Error: " + e.Message);
 			switch(GameData.language){
 				case Language.EN:
