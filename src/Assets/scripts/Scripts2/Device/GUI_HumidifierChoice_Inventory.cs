@@ -456,7 +456,7 @@ public class GUI_HumidifierChoice_Inventory : MonoBehaviour
 		
 								GUILayout.BeginVertical ();
 		
-								if (GUI.Button (new Rect (GameData.paddingSettingsWindow + width1 / 2, height1 / 2, width1 / 2 - 2 * GameData.paddingSettingsWindow, height1 / 2), GetComponent<GameGUI> ().buttonDaumenHoch)) {
+								if (GUI.Button (new Rect (GameData.paddingSettingsWindow + width1 / 2, height1 / 2, width1 / 2 - 2 * GameData.paddingSettingsWindow, height1 / 2), GetComponent<GameGUI> ().buttonDaumenRunter)) {
 										GetComponent<Script_AudioEffectManager> ().PlayAnAudioEffect (3);
 										additionalQuestion = false;
 								}
