@@ -50,7 +50,7 @@ public class SharePicturesTests {
 		string photo = Photos(data)[0];
 		float money = GameData.current.activePlayerData.money;
 		string shared = s.Do("click shareButtonOff");
-		Assert.Contains("started activity: android.intent.action.SEND type=image/* android.intent.extra.STREAM=" + photo + "\n", shared);
+		Assert.Contains("started activity: android.intent.action.SEND type=image/* android.intent.extra.STREAM=file://" + photo + "\n", shared);
 		Assert.True(GameData.current.activePlayerData.money > money);
 		Assert.DoesNotContain("exception:", shared);
 	}

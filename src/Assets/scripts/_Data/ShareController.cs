@@ -176,7 +176,7 @@ public static class ShareController {
 		intentObject.Call < AndroidJavaObject > ("setAction", intentClass.GetStatic < string > ("ACTION_SEND"));
 		
 		AndroidJavaClass uriClass = new AndroidJavaClass("android.net.Uri");
-		AndroidJavaObject uriObject = uriClass.CallStatic < AndroidJavaObject > ("parse", Application.persistentDataPath + folderName + "/" + screenshotName);
+		AndroidJavaObject uriObject = uriClass.CallStatic < AndroidJavaObject > ("parse", "file://" + Application.persistentDataPath + folderName + "/" + screenshotName);
 		
 		intentObject.Call < AndroidJavaObject > ("putExtra", intentClass.GetStatic < string > ("EXTRA_STREAM"), uriObject);
 		intentObject.Call < AndroidJavaObject > ("setType", "image/*");
