@@ -106,7 +106,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour {
 					if ((GameData.currentSpaceObject != null) || (GameData.currentSpaceObjectPot != null)) {
 
 						if (myTouch.phase == TouchPhase.Began) {
-							GameData.savePositionMoving = GameData.currentSpaceObject.position;
+							if (GameData.currentSpaceObject != null) GameData.savePositionMoving = GameData.currentSpaceObject.position;
 							if (GameData.currentSpaceObjectPot != null) {
 								GameData.savePositionMovingPot = GameData.currentSpaceObjectPot.position;
 								if (GameData.currentSpaceObjectPotDevice != null) {
@@ -165,7 +165,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour {
 
 						if (myTouch.phase == TouchPhase.Moved) {
 							if ((GameData.currentSpaceObject != null)||(GameData.currentSpaceObjectPot != null)) {
-								GameData.currentSpaceObject.rotation *= Quaternion.Euler (0, -myTouch.deltaPosition.x * GameData.current.touchSpeedObjectRotation, 0);
+								if (GameData.currentSpaceObject != null) GameData.currentSpaceObject.rotation *= Quaternion.Euler (0, -myTouch.deltaPosition.x * GameData.current.touchSpeedObjectRotation, 0);
 								if (GameData.currentSpaceObjectPot != null) {
 									GameData.currentSpaceObjectPot.rotation *= Quaternion.Euler (0, -myTouch.deltaPosition.x * GameData.current.touchSpeedObjectRotation, 0);
 									if (GameData.currentSpaceObjectPotDevice != null) {
@@ -272,7 +272,8 @@ public partial class GUI_DeviceScreen : MonoBehaviour {
 												GetComponent<GUI_RoomScreen> ().SetTurnObjectPosition ();
 											}
 									
-							} else {
+							}
+						} else {
 									switch (GameData.language) {
 									case Language.EN:
 										GameData.messageText = "Pay the penalty in the police station!";
@@ -287,7 +288,6 @@ public partial class GUI_DeviceScreen : MonoBehaviour {
 									}
 									GameData.current.isMessage = true;
 							}
-						}
 									}
 								if (hit.collider.tag == "MarkerDevice") {
 									GameData.activeScreenName = "RoofSpace";
