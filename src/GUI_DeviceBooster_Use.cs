@@ -98,6 +98,7 @@ public class GUI_DeviceBooster_Use : MonoBehaviour
                         GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(0);
                         theChoice = i;
                         makeTheBoosterMenue = true;
+                        GUILayout.EndHorizontal();
                         break;
                     }
                 }
