@@ -52,6 +52,7 @@ public class GUI_SharePictures : MonoBehaviour
     float lightIntensityOffset;
     float loggedLightIntensity;
     Texture2D toggleTex;
+    Texture2D quadTex;
 
     [Header("Required - AdditionalPictureGFX")]
     public Texture2D theLogoPicture;
@@ -1180,7 +1181,9 @@ public class GUI_SharePictures : MonoBehaviour
 
         GUI.skin = myRectSkin;
         Vector2 sz = new Vector2(10, 10);
-        Texture2D tex = new Texture2D((int)sz.x, (int)sz.y);
+        if (quadTex == null)
+            quadTex = new Texture2D((int)sz.x, (int)sz.y);
+        Texture2D tex = quadTex;
         for (int w = 0; w < sz.x; w++)
             for (int h = 0; h < sz.y; h++)
                 if (w <= 1 || w == sz.x - 2 || h <= 1 || h == sz.y - 2)
