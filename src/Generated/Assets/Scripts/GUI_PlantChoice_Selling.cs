@@ -293,6 +293,7 @@ public class GUI_PlantChoice_Selling : MonoBehaviour
 			}
 			else
 			{
+				GetComponent<GUI_CityScreen>().enabled = true;
 				GetComponent<GUI_PlantChoice_Selling>().enabled = false;
 			}
 		}
@@ -535,6 +536,8 @@ public class GUI_PlantChoice_Selling : MonoBehaviour
 							
 							GUILayout.EndHorizontal();
 
+							GUILayout.EndVertical();
+							GUILayout.EndHorizontal();
 						}
 						if (i<GameData.current.activePlayerData.inventory.harvestedPlants.Count-1)
 						{
