@@ -88,14 +88,22 @@ public class HSController : MonoBehaviour
             // Copy the contents of the file to the request stream.
             byte[] file_contents = File.ReadAllBytes(filename);
             request.ContentLength = file_contents.Length;
-            using (Stream stream = request.GetRequestStream())
+            FtpWebResponse response = null;
+            try
             {
-                stream.Write(file_contents, 0, file_contents.Length);
-                stream.Close();
-            }
+                using (Stream stream = request.GetRequestStream())
+                {
+                    stream.Write(file_contents, 0, file_contents.Length);
+                    stream.Close();
+                }
 
-            FtpWebResponse response = (FtpWebResponse)request.GetResponse();
-            if (response.StatusCode == FtpStatusCode.FileActionOK || response.StatusCode == FtpStatusCode.ClosingControl)
+                response = (FtpWebResponse)request.GetResponse();
+            }
+            catch (WebException ex)
+            {
+                response = ex.Response as FtpWebResponse;
+            }
+            if (response != null && (response.StatusCode == FtpStatusCode.FileActionOK || response.StatusCode == FtpStatusCode.ClosingControl || response.StatusCode == FtpStatusCode.ClosingData))
             {
                 GameData.current.activePlayerData.money += 25;
                 yield return new WaitForSecondsRealtime(1.0f);
@@ -127,7 +135,10 @@ public class HSController : MonoBehaviour
                 }
                 GameData.current.isMessage = true;
             }
-            response.Close();
+            if (response != null)
+            {
+                response.Close();
+            }
         }
         else
         {
@@ -162,7 +173,7 @@ public class HSController : MonoBehaviour
         catch(WebException ex)
         {
             response = (FtpWebResponse)ex.Response;
-            if (response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
+            if (response != null && response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
             {
                 exist = false;
             }

@@ -754,8 +754,7 @@ namespace GameServer
 							}
 							passive.Stop();
 							passive = null;
-							// 250, which RFC 959 allows for STOR: .NET's FtpWebResponse reports this code, and
-							// HSController pays only on FileActionOK (250) or ClosingControl (221), not on 226
+							// 250, which RFC 959 allows for STOR and .NET's FtpWebResponse reports as FileActionOK
 							await Reply("250 Transfer complete");
 							break;
 						}
