@@ -978,7 +978,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
                                             break;
                                     }
                                 }
-                                GUI.Label(new Rect(2 * GameData.paddingSettingsWindow + 2 * GameData.buttonSmall + GameData.buttonSmall / 2, 2 * GameData.paddingSettingsWindow + GameData.buttonSmall / 2, 2 * GameData.buttonSmall, GameData.buttonSmall), PlantTimeFormatManager.TimeStringToTimeSpan(currentDevice.Timer.timeSpanTimerOn).TotalHours.ToString("0") + " h", GameData.current.styleTimer);
+                                GUI.Label(new Rect(2 * GameData.paddingSettingsWindow + 2 * GameData.buttonSmall + GameData.buttonSmall / 2, 2 * GameData.paddingSettingsWindow + GameData.buttonSmall / 2, 2 * GameData.buttonSmall, GameData.buttonSmall), ((int)PlantTimeFormatManager.TimeStringToTimeSpan(currentDevice.Timer.timeSpanTimerOn).TotalHours).ToString("0") + " h", GameData.current.styleTimer);
                                 if (GUI.Button(new Rect(4 * (GameData.buttonSmall + GameData.paddingSettingsWindow) - GameData.paddingSettingsWindow, 2 * GameData.paddingSettingsWindow + GameData.buttonSmall / 2, GameData.buttonSmall, GameData.buttonSmall), timerPlusButton))
                                 {
                                     GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Changer);
@@ -1739,7 +1739,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
                                             break;
                                     }
                                 }
-                                GUI.Label(new Rect(2 * GameData.paddingSettingsWindow + 2 * GameData.buttonSmall + GameData.buttonSmall / 2, 2 * GameData.paddingSettingsWindow + GameData.buttonSmall / 2, 2 * GameData.buttonSmall, GameData.buttonSmall), PlantTimeFormatManager.TimeStringToTimeSpan(currentDevice.Timer.timeSpanTimerOn).TotalHours.ToString("0") + " h", GameData.current.styleTimer);
+                                GUI.Label(new Rect(2 * GameData.paddingSettingsWindow + 2 * GameData.buttonSmall + GameData.buttonSmall / 2, 2 * GameData.paddingSettingsWindow + GameData.buttonSmall / 2, 2 * GameData.buttonSmall, GameData.buttonSmall), ((int)PlantTimeFormatManager.TimeStringToTimeSpan(currentDevice.Timer.timeSpanTimerOn).TotalHours).ToString("0") + " h", GameData.current.styleTimer);
                                 if (GUI.Button(new Rect(4 * (GameData.buttonSmall + GameData.paddingSettingsWindow) - GameData.paddingSettingsWindow, 2 * GameData.paddingSettingsWindow + GameData.buttonSmall / 2, GameData.buttonSmall, GameData.buttonSmall), timerPlusButton))
                                 {
                                     GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Changer);
