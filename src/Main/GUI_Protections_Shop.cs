@@ -83,17 +83,17 @@ public class GUI_Protections_Shop : MonoBehaviour
 
                 for (var i = 0; i < protectionsList.Count; i++)
                 {
+                    if (i > 0)
+                    {
+                        GUILayout.Space(GameData.buttonSmall / 4);
+                        GUILayout.BeginHorizontal();
+                        GUILayout.Label(GameData.dividerTexture, GameData.current.style);
+                        GUILayout.EndHorizontal();
+                        GUILayout.Space(GameData.buttonSmall / 4);
+                    }
+
                     if (!makeTheMenue)
                     {
-                        if (i > 0 && makeTheMenue == false)
-                        {
-                            GUILayout.Space(GameData.buttonSmall / 4);
-                            GUILayout.BeginHorizontal();
-                            GUILayout.Label(GameData.dividerTexture, GameData.current.style);
-                            GUILayout.EndHorizontal();
-                            GUILayout.Space(GameData.buttonSmall / 4);
-                        }
-
                         GUILayout.BeginHorizontal();
                         if (GUILayout.Button(protectionsList[i].GetComponent<Script_Fertilizer>().fertilizerImage, GUILayout.Width(2 * GameData.buttonSmall), GUILayout.Height(2 * GameData.buttonSmall)))
                         {
