@@ -62,7 +62,7 @@ public class GUI_PotChoice_Inventory : MonoBehaviour
 	void OnGUI()
 	{
 		GUI.skin = mySkin;
-		if (!makeThePotMenue)
+		if (!makeThePotMenue && !additionalQuestionPlantKill)
 		{
 			float whidth =(Screen.width * 0.75f);
 			float height =(Screen.height * 0.60f);
@@ -213,7 +213,7 @@ public class GUI_PotChoice_Inventory : MonoBehaviour
 		}
 		else
 		{
-			if (!additionalQuestion)
+			if (!additionalQuestion && !additionalQuestionPlantKill)
 			{
 				GUI.skin = mySkin;
 				float whidth = Screen.width/2;
@@ -266,6 +266,13 @@ public class GUI_PotChoice_Inventory : MonoBehaviour
 						{
 							ffg = true;
 							ffd = true;
+						}
+					}
+					else
+					{
+						if (DeviceManager.findRoomDeviceInRoomDevices(GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber]))
+						{
+							ffg = true;
 						}
 					}
 					
@@ -422,7 +429,7 @@ public class GUI_PotChoice_Inventory : MonoBehaviour
 				
 				GUILayout.EndArea();
 			}
-			else
+			else if (additionalQuestion)
 			{
 				GUI.skin = myInfoSkin;
 				float whidth = Screen.width/2f;
