@@ -352,9 +352,11 @@ public class PlayerControllerEnhanced:MonoBehaviour{
 				}
 				if (BPickObject) {
 					if (canPickupObjects) {
+						BPickObject = false;
 						if (haveAnObjectPicked == false) {
 							
 							haveAnObjectPicked = true;
+							holdParent = hit.transform.parent;
 							hit.transform.parent = gameObject.transform;
 							hitPickableObject = hit.transform;
 							StartCoroutine(LiftObject(hitPickableObject, new Vector3 (0, 0, 45), new Vector3 (0, minimalObjectDistance, 0)));
@@ -375,6 +377,7 @@ public class PlayerControllerEnhanced:MonoBehaviour{
 							haveAnObjectPicked = false;
 							StartCoroutine(LiftObject(hitPickableObject, new Vector3 (0, 0, -45), new Vector3 (0, -minimalObjectDistance, 0)));
 							hitPickableObject.GetComponent<Collider> ().isTrigger = false;
+							hitPickableObject.parent = holdParent;
 							
 							switch (GameData.language) {
 							case Language.EN:
@@ -421,7 +424,7 @@ public class PlayerControllerEnhanced:MonoBehaviour{
 					if(BForward||BPushIt){
 						Vector3 NewPosition= hit.transform.position;
 						Quaternion quaternionRotation = transform.rotation;
-						Vector3 vec3Rotation = (hit.transform.position+transform.forward)*Time.deltaTime;
+						Vector3 vec3Rotation = Vector3.forward*Time.deltaTime;
 						Vector3 targetPosition;
 						targetPosition = new Vector3 ();
 						targetPosition = NewPosition+quaternionRotation*vec3Rotation;
