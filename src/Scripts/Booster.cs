@@ -21,17 +21,17 @@ public class Booster {
 
     public Booster(BoosterType t)
     {
-        BoosterType = t;
+        boosterType = t;
     }
 
     public Booster(BoosterTime t)
     {
-        BoosterTime = t;
+        boosterTime = t;
     }
 
     public Booster(SiteOfAction t)
     {
-        SiteOfAction = t;
+        siteOfAction = t;
     }
 
     public Booster() { }
