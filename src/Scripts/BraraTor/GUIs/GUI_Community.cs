@@ -1145,7 +1145,7 @@ public class GUI_Community : MonoBehaviour {
 						GameData.current.activePlayerData.money -= 100;
 						GameData.current.activePlayerData.harvestpoints -= 10;
 						StartCoroutine(GetComponent<HSController>().DBJoinGuild(GameData.current.activePlayerData.playerName, GameData.current.activePlayerData.guildName));
-						currentGuildMembersTable = null;
+						currentGuildMembersTable = new string[0];
 						StartCoroutine(GetComponent<HSController>().DBGuildMemberList(GameData.current.activePlayerData.playerName));
 						checkJoining = false;
 					}
