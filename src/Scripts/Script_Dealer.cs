@@ -26,8 +26,8 @@ public class Script_Dealer : MonoBehaviour
         else
             howMany = dealer.plantTypes.Count;
 
-        for (int i = 0; i < howMany; i++)
-        { PlantType randomPlantType = dealer.plantTypes.RandomElement(); dealer.plantTypes.Add(randomPlantType); dealer.plantTypes.Remove(randomPlantType); }
+        for (int i = dealer.plantTypes.Count; i > howMany; i--)
+        { PlantType randomPlantType = dealer.plantTypes.RandomElement(); dealer.plantTypes.Remove(randomPlantType); }
 
     }    
 }
