@@ -283,7 +283,8 @@ public class GUI_PotScreen : MonoBehaviour
                         //Set Start Position
                         if (_firstFinger.phase == TouchPhase.Began)
                         {
-                            GameData.savePositionMoving = GameData.currentSpaceObject.position;
+                            if (GameData.currentSpaceObject != null)
+                                GameData.savePositionMoving = GameData.currentSpaceObject.position;
 
                             if (GameData.currentSpaceObjectPot != null)
                             {
@@ -377,7 +378,8 @@ public class GUI_PotScreen : MonoBehaviour
                         if (GameData.currentSpaceObject != null || GameData.currentSpaceObjectPot != null)
                         {
                             //Rotate Object
-                            GameData.currentSpaceObject.rotation *= Quaternion.Euler(0, -_firstFinger.deltaPosition.x * GameData.current.touchSpeedObjectRotation, 0);
+                            if (GameData.currentSpaceObject != null)
+                                GameData.currentSpaceObject.rotation *= Quaternion.Euler(0, -_firstFinger.deltaPosition.x * GameData.current.touchSpeedObjectRotation, 0);
 
                             if (GameData.currentSpaceObjectPot != null)
                             {
@@ -1506,7 +1508,7 @@ public class GUI_PotScreen : MonoBehaviour
                                             break;
                                     }
                                 }
-                                GUI.Label(new Rect(2 * GameData.paddingSettingsWindow + 2 * GameData.buttonSmall + GameData.buttonSmall / 2, GameData.paddingSettingsWindow + GameData.buttonSmall, 2 * GameData.buttonSmall, GameData.buttonSmall), PlantTimeFormatManager.TimeStringToTimeSpan(_pot.potDevice.Timer.timeSpanTimerOn).TotalHours.ToString("0") + " h", GameData.current.styleTimer);
+                                GUI.Label(new Rect(2 * GameData.paddingSettingsWindow + 2 * GameData.buttonSmall + GameData.buttonSmall / 2, GameData.paddingSettingsWindow + GameData.buttonSmall, 2 * GameData.buttonSmall, GameData.buttonSmall), Math.Floor(PlantTimeFormatManager.TimeStringToTimeSpan(_pot.potDevice.Timer.timeSpanTimerOn).TotalHours).ToString("0") + " h", GameData.current.styleTimer);
                                 if (GUI.Button(new Rect((4) * (GameData.buttonSmall + GameData.paddingSettingsWindow) - GameData.paddingSettingsWindow, GameData.paddingSettingsWindow + GameData.buttonSmall, GameData.buttonSmall, GameData.buttonSmall), timerPlusButton))
                                 {
                                     GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(4);
