@@ -74,6 +74,7 @@ public class GUI_FanChoice_Inventory : MonoBehaviour {
 						GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(0);
 						theChoice = i;
 						makeTheFanMenue = true;
+						GUILayout.EndHorizontal();
 						break;
 					}
 				}
