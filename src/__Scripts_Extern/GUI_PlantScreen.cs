@@ -506,7 +506,9 @@ public partial class GUI_PlantScreen : MonoBehaviour
 					if (GameData.currentSpaceObject != null || GameData.currentSpaceObjectPot != null) {
 						if (GameData.isMoveObject) {
 							if (touch.phase == TouchPhase.Began) {
-								GameData.savePositionMoving = GameData.currentSpaceObject.position;
+								if (GameData.currentSpaceObject != null) {
+									GameData.savePositionMoving = GameData.currentSpaceObject.position;
+								}
 								if (GameData.currentSpaceObjectPot != null) {
 									GameData.savePositionMovingPot = GameData.currentSpaceObjectPot.position;
 									if (GameData.currentSpaceObjectPotDevice != null) {
@@ -560,7 +562,9 @@ public partial class GUI_PlantScreen : MonoBehaviour
 							}
 						} else if (GameData.isTurnObject) {
 							if (touch.phase == TouchPhase.Moved) {
-								GameData.currentSpaceObject.rotation *= Quaternion.Euler (0, -touch.deltaPosition.x * GameData.current.touchSpeedObjectRotation, 0);
+								if (GameData.currentSpaceObject != null) {
+									GameData.currentSpaceObject.rotation *= Quaternion.Euler (0, -touch.deltaPosition.x * GameData.current.touchSpeedObjectRotation, 0);
+								}
 								if (GameData.currentSpaceObjectPot != null) {
 									GameData.currentSpaceObjectPot.rotation *= Quaternion.Euler (0, -touch.deltaPosition.x * GameData.current.touchSpeedObjectRotation, 0);
 									if (GameData.currentSpaceObjectPotDevice != null) {
