@@ -387,7 +387,7 @@ public class GUI_Booster_Use : MonoBehaviour
 							if(GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant.plantGrowth >= 100 ||
 							   GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant.plantAgeTimer >= 100 ||
 							   (GameData.current.activePlayerData.inventory.boosters[theChoice].boosterTime == BoosterTime.none &&
-							(GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant.plantDryness < 100 ||
+							(GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant.plantDryness < 100 &&
 							GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].plant.plantDryness > 0)))
 							{
 								makeANewBooster(GameData.current.activePlayerData.inventory.boosters[theChoice]);
@@ -1000,6 +1000,7 @@ public class GUI_Booster_Use : MonoBehaviour
 								{
 									plant.plantDryness += PlantManager.GetPlantDrynessOfDefinedTimeSpan(plant, TimeSpan.FromDays(boosterCopy.numberOfTime));
 									plant.plantHarvestMass += PlantManager.GetHarvestMassOfDefinedTimeSpan(plant, TimeSpan.FromDays(boosterCopy.numberOfTime));
+									plant.plantActiveSubstanceShare += PlantManager.GetSubstanceShareOfDefinedTimeSpan(plant, TimeSpan.FromDays(boosterCopy.numberOfTime));
 									plant.plantDryToDate = DateTime.Now.ToString(format);
 									plant.remainingDrytime = TimeSpan.Zero.ToString();
 									plant.plantDryTimer = 100f;
