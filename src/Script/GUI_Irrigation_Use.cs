@@ -135,6 +135,7 @@ public class GUI_Irrigation_Use : MonoBehaviour
 							GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(0);
 							theChoice = i;
 							makeTheIrrigationMenue = true;
+							GUILayout.EndHorizontal();
 							break;
 						}
 					}

@@ -105,6 +105,7 @@ public class GUI_RoomBooster_Use : MonoBehaviour
 						this.GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(0);
 						theChoice = i;
 						makeTheBoosterMenue = true;
+						GUILayout.EndHorizontal();
 						break;
 					}
 				}

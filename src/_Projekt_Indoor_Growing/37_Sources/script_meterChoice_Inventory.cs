@@ -85,6 +85,7 @@ public class GUI_MeterChoice_Inventory : MonoBehaviour
 						theChoice = i;
 						makeTheMeterMenue = true;
 
+						GUILayout.EndHorizontal();
 						break;
 					}
 				}

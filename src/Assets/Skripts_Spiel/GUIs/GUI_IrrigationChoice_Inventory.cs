@@ -83,6 +83,7 @@ public class GUI_IrrigationChoice_Inventory : MonoBehaviour
                         GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Buttonclick);
                         theChoice = i;
                         makeTheIrrigationMenue = true;
+                        GUILayout.EndHorizontal();
                         break;
                     }
                 }

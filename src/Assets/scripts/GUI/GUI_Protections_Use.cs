@@ -124,6 +124,7 @@ public class GUI_Protections_Use : MonoBehaviour
                             GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(0);
                             theChoice = i;
                             makeTheProtectionMenue = true;
+                            GUILayout.EndHorizontal();
                             break;
                         }
                     }

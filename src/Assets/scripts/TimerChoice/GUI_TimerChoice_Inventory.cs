@@ -75,6 +75,7 @@ public class GUI_TimerChoice_Inventory : MonoBehaviour
 						base.GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(0);
 						this.theChoice = i;
 						this.makeTheTimerMenue = true;
+						GUILayout.EndHorizontal();
 						break;
 					}
 				}

@@ -90,6 +90,7 @@ public class GUI_Timer_Use : MonoBehaviour
                         GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(0);
                         theChoice = i;
                         makeTheTimerMenue = true;
+                        GUILayout.EndHorizontal();
                         break;
                     }
                 }

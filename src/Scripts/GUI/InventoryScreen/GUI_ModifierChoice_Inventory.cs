@@ -68,6 +68,7 @@ public class GUI_ModifierChoice_Inventory : MonoBehaviour
                         theChoice = i;
                         makeTheModifierMenue = true;
 
+                        GUILayout.EndHorizontal();
                         break;
                     }
 

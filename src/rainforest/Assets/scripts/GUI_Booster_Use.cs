@@ -297,6 +297,7 @@ public class GUI_Booster_Use : MonoBehaviour
 							GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(0);
 							theChoice = i;
 							makeTheBoosterMenue = true;
+							GUILayout.EndHorizontal();
 							break;
 						}
 					}

@@ -93,6 +93,7 @@ public class GUI_WaterSupplyChoice_Inventory : MonoBehaviour
 							GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Buttonclick);
 							theChoice = i;
 							makeTheWaterSupplyMenue = true;
+							GUILayout.EndHorizontal ();
 							break;
 						}
 					} else {

@@ -80,6 +80,7 @@ public class GUI_HumidifierChoice_Inventory : MonoBehaviour
 												GetComponent<Script_AudioEffectManager> ().PlayAnAudioEffect (0);
 												theChoice = i;
 												makeTheHumidifierMenue = true;
+												GUILayout.EndHorizontal ();
 												break;
 										}					
 								} else {

@@ -126,6 +126,7 @@ public class GUI_Fertilizer_Use : MonoBehaviour {
 
                             theChoice = i;
                             makeTheFertilizerMenue = true;
+                            GUILayout.EndHorizontal();
                             break;
                         }
                     }

@@ -93,6 +93,7 @@ public class GUI_PotChoice_Inventory : MonoBehaviour
 						GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(0);
 						theChoice = i;
 						makeThePotMenue = true;
+						GUILayout.EndHorizontal();
 						break;
 					}
 				}

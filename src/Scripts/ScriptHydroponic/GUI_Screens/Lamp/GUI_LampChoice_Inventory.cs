@@ -116,6 +116,7 @@ public class GUI_LampChoice_Inventory : MonoBehaviour {
 						GetComponent<Script_AudioEffectManager> ().PlayAnAudioEffect (0);
 						theChoice = i;
 						makeTheLampMenue=true;
+						GUILayout.EndHorizontal ();
 						break;
 					}
 				} else {

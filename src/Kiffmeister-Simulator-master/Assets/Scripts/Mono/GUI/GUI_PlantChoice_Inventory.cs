@@ -102,6 +102,7 @@ public class GUI_PlantChoice_Inventory : MonoBehaviour {
 								GetComponent<Script_AudioEffectManager> ().PlayAnAudioEffect (0);
 								theChoice = i1;
 								makeThePlantMenue = true;
+								GUILayout.EndHorizontal();
 								break;
 
 							} else {
