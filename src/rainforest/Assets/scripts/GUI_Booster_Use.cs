@@ -169,7 +169,7 @@ public class GUI_Booster_Use : MonoBehaviour
 								GUILayout.EndVertical();
 
 								GUILayout.BeginVertical(GUILayout.Width(theFirstThird / 1.5f));
-								GUILayout.Label("+" + GameData.current.activePlayerData.inventory.boosters[i].boostValue.ToString("0.00 %"), GUILayout.Width(theFirstThird / 1.5f));
+								GUILayout.Label("+" + GameData.current.activePlayerData.inventory.boosters[i].boostValue.ToString("0.00") + " %", GUILayout.Width(theFirstThird / 1.5f));
 								GUILayout.EndVertical();
 							}
 							break;
