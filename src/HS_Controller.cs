@@ -481,7 +481,7 @@ public class HSController : MonoBehaviour
                             break;
                     }
                     GameData.current.isMessage = true;
-                    GetComponent<GUI_Community>().currentGuildMembersTable = null;
+                    GetComponent<GUI_Community>().currentGuildMembersTable = new string[0];
                     StartCoroutine(DBGuildMemberList(GameData.current.activePlayerData.playerName));
                 }
             }
