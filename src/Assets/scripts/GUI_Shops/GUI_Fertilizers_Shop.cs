@@ -207,9 +207,6 @@ public class GUI_Fertilizers_Shop : MonoBehaviour
                     // The filter - do only of the bool showTheItem is true
                     if (showTheItem)
                     {
-                        // Only if we are not in the choice menue at a single props - now the buy items menue is open - the whole down is the buy item menu
-                        if (!makeTheMenue)
-                        {
                             // Do not print the divider before the first shown item
                             if (dividerNeeded)
                             {
@@ -226,6 +223,9 @@ public class GUI_Fertilizers_Shop : MonoBehaviour
                             }
                             dividerNeeded = true;
 
+                        // Only if we are not in the choice menue at a single props - now the buy items menue is open - the whole down is the buy item menu
+                        if (!makeTheMenue)
+                        {
                             // Left table cell
                             GUILayout.BeginHorizontal();
 

@@ -144,7 +144,6 @@ public class GUI_SubstrateChoice_Shop : MonoBehaviour
 
 					if (showThatSubstrate) {
 
-						if (!makeTheSubstrateMenue) {
 							if (fistInTheList) {
 								GUILayout.Space (GameData.buttonSmall / 4f);
 								GUILayout.BeginHorizontal ();
@@ -154,6 +153,7 @@ public class GUI_SubstrateChoice_Shop : MonoBehaviour
 							}
 							fistInTheList = true;
 							GUILayout.BeginHorizontal ();
+						if (!makeTheSubstrateMenue) {
 							if (GUILayout.Button (substrateList [i].GetComponent<Script_Substrate> ().substrateImage, GUILayout.Width (2 * GameData.buttonSmall), GUILayout.Height (2 * GameData.buttonSmall))) {
 								this.gameObject.GetComponent<Script_AudioEffectManager> ().PlayAnAudioEffect (0);
 								if (GameData.current.activePlayerData.money >= substrateList [i].GetComponent<Script_Substrate> ().substrate.price - PlayerManager.GetPlayerEkRabatt (substrateList [i].GetComponent<Script_Substrate> ().substrate.price) && GameData.current.activePlayerData.harvestpoints >= substrateList [i].GetComponent<Script_Substrate> ().substrate.harvestPoints - PlayerManager.GetPlayerEkRabatt (substrateList [i].GetComponent<Script_Substrate> ().substrate.harvestPoints)) {
