@@ -313,6 +313,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour {
 			GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(3);
 			if (GameData.informationOn) {
 				GameData.informationOn = false;
+				GetComponent<GUI_RoomScreen> ().markerBot.gameObject.SetActive (true);
 			} else {
 					CloseAllWindows ();
 					GetComponent<GUI_RoomScreen> ().enabled = true;

@@ -521,6 +521,7 @@ public class GUI_PotScreen : MonoBehaviour
             if (GameData.informationOn)
             {
                 GameData.informationOn = false;
+                GetComponent<GUI_RoomScreen>().markerBot.gameObject.SetActive(true);
             }
             else
             {
