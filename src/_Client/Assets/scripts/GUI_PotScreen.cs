@@ -736,7 +736,7 @@ public class GUI_PotScreen : MonoBehaviour
                     GUILayout.EndHorizontal();
                 }
                 //Device
-                if (_pot.potDevice.deviceName != string.Empty)
+                if (_pot.potDevice != null && _pot.potDevice.deviceName != string.Empty)
                 {
                     GUILayout.Space(GameData.buttonSmall / 4);
                     GUILayout.BeginHorizontal();
