@@ -58,6 +58,7 @@ public class ProcCube : MonoBehaviour
         mesh.vertices = vertices.ToArray();
         mesh.uv = uvs.ToArray();
         mesh.triangles = triangles.ToArray();
+        mesh.RecalculateNormals();
         return mesh;
     }
 
