@@ -44,6 +44,19 @@ public class CasinoTests {
 		Assert.False(Casino.enabled);
 	}
 
+	// Closed while the dice roll, the game neither takes the stake nor pays.
+	[Fact]
+	public void TheDiceClosedWhileRollingNeitherCostNorPay() {
+		Session s = ToCasino();
+		float mp = P.money, wp = P.harvestpoints;
+		s.Do("click StartButton");
+		s.Do("wait 2");
+		Assert.Contains("You closed the game.", s.Do("click backButtonIconTextureOff"));
+		Assert.Contains("ROLL THE DICE", s.Do("wait 14"));
+		Assert.Equal(mp, P.money);
+		Assert.Equal(wp, P.harvestpoints);
+	}
+
 	// CLIX on "Extreme": each tapped plant (a clone of a catalogue plant, its collider on its model) counts a point and
 	// brings the next; when the 60 s (four times as fast) run out, 7 points pay 7/3 = 2 MP × 4, with the player's luck.
 	[Fact]

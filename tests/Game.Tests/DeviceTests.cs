@@ -29,6 +29,10 @@ public class DeviceTests {
 		string on = s.Do("click switchOnOffDeviceButtonOff");
 		Assert.True(lamp.switchStat);
 		Assert.Equal(60f, Room.currentPower);
+		// on the first space's roof, at the room's edge, its 8000 lux reach the space below by half
+		Assert.Equal(4000f, LoadManager.GetLightIntensityOnRoomSpace(0));
+		// a room at its power limit still lets a device be switched off
+		Room.powerSupply = 60;
 		string off = s.Do("click switchOnOffDeviceButtonOff");
 		Assert.False(lamp.switchStat);
 		string back = s.Do("click deviceBackToInvOff");
@@ -37,6 +41,21 @@ public class DeviceTests {
 		// the starter kit's lamp and the one back
 		Assert.Equal(2, PlantTests.Inventory.lamp.Count);
 		Assert.DoesNotContain("exception:", on + off + back);
+	}
+
+	// A lamp with its timer, replaced by the other lamp of the inventory: the timer goes back to the inventory too.
+	[Fact]
+	public void ALampWithATimerIsReplacedByAnother() {
+		Session s = DeviceOnTheRoof("Mini Grow LED", "lampsButtonTextureOff");
+		s.Do("click timersButtonTextureOff");
+		s.Do("click Simple Timer");
+		s.Do("click Set Simple Timer to Device");
+		s.Do("click lampsButtonTextureOff");
+		s.Do("click Mini Grow LED");
+		string replaced = s.Do("click Place Mini Grow LED");
+		Assert.DoesNotContain("exception:", replaced);
+		Assert.Null(Room.roofspace[0].device.Timer);
+		Assert.Single(PlantTests.Inventory.timer);
 	}
 
 	// A timer from the inventory: hours and minutes set, started and stopped, and back to the inventory.
@@ -100,6 +119,40 @@ public class DeviceTests {
 		Assert.Equal(RoomSpaceObject.none, Room.roomspace[0].roomSpaceObject);
 		Assert.Contains(PlantTests.Inventory.pots, p => p.potName == "Clay Pot");
 		Assert.DoesNotContain("exception:", question + back);
+	}
+
+	// The pot screen's new pot for one under a plant: it asks first, then replaces the pot.
+	[Fact]
+	public void APotUnderAPlantIsReplacedAfterTheQuestion() {
+		Session s = PlantTests.PlantOnFirstSpace();
+		s.Do("click toPotSpace");
+		s.Do("click potsButtonTextureOff");
+		s.Do("click Clay Pot");
+		string question = s.Do("click Place Clay Pot") + s.Do("show");
+		Assert.Contains("Are you sure you want to destroy the plant?", question);
+		string replaced = s.Do("click buttonDaumenHoch");
+		Assert.Contains("The pot was replaced.", replaced);
+		Assert.DoesNotContain("exception:", question + replaced);
+	}
+
+	// On the pot screen of a pot without a plant, a drag and a turn take the pot alone.
+	[Fact]
+	public void APotAloneIsDraggedAndTurnedOnItsScreen() {
+		Session s = Play.ToApartment();
+		s.Do("tap TheRoom");
+		s.Do("tap MarkerPlant");
+		s.Do("wait 5");
+		s.Do("click toPotSpace");
+		s.Do("click potsButtonTextureOff");
+		s.Do("click Clay Pot");
+		s.Do("click Place Clay Pot");
+		Transform pot = GameData.activePlayer.transform.Find("Pot").GetChild(0);
+		s.Do("click moveObjectButton_Off");
+		string moved = s.Do("touch 640 400 0.1 1 0");
+		s.Do("click turnObjectButton_Off");
+		string turned = s.Do("touch 640 400 0.02 -22.5 0");
+		Assert.DoesNotContain("exception:", moved + turned);
+		Assert.Equal(90f, pot.eulerAngles.y, 1);
 	}
 
 	// The button (not the label) with that picture.

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -57,6 +58,17 @@ public class SavegameTests {
 		s.Do("wait 5.5");
 		s.Do("click letsGrowButtonTexture");
 		Play.SaveAndQuit(s);
+	}
+
+	// A damaged newest savegame file (cut off while written): the list comes from the other, older file.
+	[Fact]
+	public void ADamagedNewestSaveFileLoadsTheOtherOne() {
+		string data = Play.NewDataFolder();
+		NewGameSaved(data, "Ann");
+		NewGameSaved(data, "Ben");
+		string newest = Directory.GetFiles(Path.Combine(data, "SaveGames")).OrderBy(File.GetLastWriteTimeUtc).Last();
+		File.WriteAllBytes(newest, new byte[0]);
+		Assert.Contains("Ann - ", new Session(data).Do("click Load Game"));
 	}
 
 	// Three savegames at most: a fourth new game must pick one to overwrite; a deleted one stays gone at the next start.

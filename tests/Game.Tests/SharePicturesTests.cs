@@ -84,6 +84,22 @@ public class SharePicturesTests {
 		}
 	}
 
+	// The game's server answers, but its upload does not: the sending fails, says so and pays nothing.
+	[Fact]
+	public void AFailedUploadSaysSoAndPaysNothing() {
+		using (new GameServerProcess()) {
+			Session s = ToShareScreen(Play.NewDataFolder());
+			s.Do("click makePhotoButtonOff");
+			s.Do("wait 0.1");
+			s.Do("click sendScreenshotToRangOff");
+			float money = GameData.current.activePlayerData.money;
+			string failed = s.Do("click buttonDaumenHoch") + s.Do("wait 2.5");
+			Assert.Contains("Sending failed, please try again to get +25MP!", failed);
+			Assert.Equal(money, GameData.current.activePlayerData.money);
+			Assert.DoesNotContain("exception:", failed);
+		}
+	}
+
 	[Fact]
 	public void OfflineTheUploadAsksForInternetAndPaysNothing() {
 		Session s = ToShareScreen(Play.NewDataFolder());
