@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public class Script_AudioEffectManager : MonoBehaviour
 {
-    public enum AudioEffect { Buttonclick = 0, WaterFill = 1, Confirm = 2, BiriThrow = 3, Changer = 4, Switcher = 5 }
+    public enum AudioEffect { Buttonclick = 0, WaterFill = 1, Confirm = 2, Cancel = 3, Changer = 4, Switcher = 5 }
 
     [Header("Set the Audio")]
     public List<AudioClip> audioClips;

@@ -224,7 +224,7 @@ public class GUI_GetDrugs : MonoBehaviour
         //Cancel Button
         if (Input.GetButtonDown("Cancel"))
         {
-            GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.BiriThrow);
+            GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Cancel);
             GetComponent<GUI_GetDrugs>().enabled = false;
         }
     }

@@ -364,7 +364,7 @@ public class GUI_IrrigationChoice_Inventory : MonoBehaviour
 			}
 			if(GUI.Button(new Rect(0,boxHeightIrrigationChoice/2+boxPaddingPosition,boxWidthIrrigationChoice-2*boxPaddingPosition,boxHeightIrrigationChoice/2-boxPaddingPosition),text))
 			{
-				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.BiriThrow);
+				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Cancel);
 				makeTheIrrigationMenue=false;
 			}
 			GUILayout.EndArea();
@@ -446,7 +446,7 @@ public class GUI_IrrigationChoice_Inventory : MonoBehaviour
 			GUILayout.BeginVertical();			
 			if(GUI.Button(new Rect(GameData.paddingSettingsWindow+boxWidthIrrigationChoice/2,boxHeightIrrigationChoice/2,boxWidthIrrigationChoice/2-2*GameData.paddingSettingsWindow,boxHeightIrrigationChoice/2),GetComponent<GameGUI>().buttonDaumenRunter))
 			{	
-				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.BiriThrow);
+				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Cancel);
 				additionalQuestion=false;
 			}
 			

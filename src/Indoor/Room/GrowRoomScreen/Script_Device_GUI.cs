@@ -1080,7 +1080,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
 
                                 if (GUI.Button(new Rect(GameData.paddingSettingsWindow, 3 * GameData.paddingSettingsWindow + GameData.buttonSmall + GameData.buttonSmall / 2, GameData.buttonSmall, GameData.buttonSmall), deviceBackToInvOff))
                                 {
-                                    GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.BiriThrow);
+                                    GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Cancel);
 
                                     DeviceManager.KillTheTimerDevice(currentDevice);
 
@@ -1214,7 +1214,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
                             {
                                 if (GUI.Button(new Rect(2 * GameData.paddingSettingsWindow, Screen.height / 5, GameData.buttonSmall, GameData.buttonSmall), deviceBackToInvOff))
                                 {
-                                    GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.BiriThrow);
+                                    GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Cancel);
 
                                     if (currentDevice.Timer == null)
                                     {
@@ -1840,7 +1840,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
                                 }
                                 if (GUI.Button(new Rect(GameData.paddingSettingsWindow, 3 * GameData.paddingSettingsWindow + GameData.buttonSmall + GameData.buttonSmall / 2, GameData.buttonSmall, GameData.buttonSmall), deviceBackToInvOff))
                                 {
-                                    GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.BiriThrow);
+                                    GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Cancel);
 
                                     DeviceManager.KillTheTimerDevice(currentDevice);
                                     switch (GameData.language)
@@ -1971,7 +1971,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
                             {
                                 if (GUI.Button(new Rect(2 * GameData.paddingSettingsWindow, Screen.height / 5, GameData.buttonSmall, GameData.buttonSmall), deviceBackToInvOff))
                                 {
-                                    GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.BiriThrow);
+                                    GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Cancel);
 
                                     if (currentDevice.Timer == null)
                                     {
@@ -2098,7 +2098,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
                                     {
                                         if (myDevice2.deviceRoomSpace == DeviceRoomSpace.Room)
                                         {
-                                            GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.BiriThrow);
+                                            GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Cancel);
 
                                             if (DeviceManager.KillTheRoomDevice(myDevice2))
                                             {
@@ -2986,7 +2986,7 @@ public partial class GUI_DeviceScreen : MonoBehaviour
 
             if (GUI.Button(new Rect(17 * GameData.buttonSmall - GameData.paddingSettingsWindow, Screen.height - GameData.buttonSmall - GameData.paddingSettingsWindow, GameData.buttonSmall, GameData.buttonSmall), backButtonIconTextureOff))
             {
-                GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.BiriThrow);
+                GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Cancel);
 
                 CloseAllWindows();
 

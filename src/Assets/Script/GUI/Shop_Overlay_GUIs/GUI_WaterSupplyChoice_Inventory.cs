@@ -339,7 +339,7 @@ public class GUI_WaterSupplyChoice_Inventory : MonoBehaviour
 					if(conflictDevice == true)
 					{
 						//play Audio
-						GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.BiriThrow);
+						GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Cancel);
 							
 						switch (GameData.language)
 						{
@@ -356,7 +356,7 @@ public class GUI_WaterSupplyChoice_Inventory : MonoBehaviour
 					if(conflictPot == true)
 					{
 						//play Audio
-						GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.BiriThrow);
+						GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Cancel);
 							
 						switch (GameData.language)
 						{
@@ -406,7 +406,7 @@ public class GUI_WaterSupplyChoice_Inventory : MonoBehaviour
 			                       h/2-GameData.paddingSettingsWindow),myText))
 			{
 				//play Audio
-				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.BiriThrow);
+				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Cancel);
 					
 				makeTheWaterSupplyMenue = false;
 			}
@@ -495,7 +495,7 @@ public class GUI_WaterSupplyChoice_Inventory : MonoBehaviour
 			              GetComponent<GameGUI>().buttonDaumenRunter))
 			{
 				//play Audio
-				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.BiriThrow);
+				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Cancel);
 				
 				additionalQuestion = false;
 			}
