@@ -83,7 +83,7 @@ public class SavegameTests {
 		string list = s.Do("click Load Game");
 		Assert.Contains("Dan - ", list);
 		Assert.DoesNotContain("Ben - ", list);
-		Assert.Equal(3, LoadSaveManager.savedGames.Count);
+		Assert.Equal(LoadSaveManager.maxSaveGames, LoadSaveManager.savedGames.Count);
 		Assert.Equal("Dan", LoadSaveManager.savedGames[1].player.playerName);
 
 		s.Do("click 4");

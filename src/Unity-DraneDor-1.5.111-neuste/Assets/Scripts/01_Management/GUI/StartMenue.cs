@@ -98,7 +98,7 @@ public class StartMenue : MonoBehaviour
 
 		if(Input.GetButtonDown("Cancel"))
 		{
-			GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(3);
+			GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Cancel);
 
 			if(languageMenu)
 			{
@@ -156,7 +156,7 @@ public class StartMenue : MonoBehaviour
 
 		if(GUILayout.Button(GameData.language == Language.DE ? "Neues Spiel" : "New Game", GameData.current.style, GUILayout.Height(GameData.buttonSmall)))
 		{
-			GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(0);
+			GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Buttonclick);
 			newGameMenue = true;
 		}
 
@@ -164,7 +164,7 @@ public class StartMenue : MonoBehaviour
 		{
 			if(GUILayout.Button(GameData.language == Language.DE ? "Spiel laden" : "Load Game", GameData.current.style, GUILayout.Height(GameData.buttonSmall)))
 			{
-				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(0);
+				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Buttonclick);
 				loadGameMenue = true;
 			}
 		}
@@ -174,7 +174,7 @@ public class StartMenue : MonoBehaviour
 		GUILayout.BeginHorizontal();
 		if(GUILayout.Button(languagePictures[(int)GameData.language], GUILayout.Width(GameData.buttonSmall), GUILayout.Height(GameData.buttonSmall)))
 		{
-			GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(0);
+			GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Buttonclick);
 			languageMenu = !languageMenu;
 		}
 
@@ -185,7 +185,7 @@ public class StartMenue : MonoBehaviour
 				Language currentValue = (Language)i;
 				if(GUILayout.Button(currentValue.ToString(), currentValue == GameData.language ? GameData.current.styleGreenCenter : GameData.current.style, GUILayout.Width(GameData.buttonSmall), GUILayout.Height(GameData.buttonSmall)))
 				{
-					GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(0);
+					GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Buttonclick);
 					PlayerPrefs.SetInt("Language", i);
 					PlayerPrefs.Save();
 					GameData.language = currentValue;
@@ -208,7 +208,7 @@ public class StartMenue : MonoBehaviour
 			GUILayout.Label(characters[i].playerImage, GUILayout.Width(GameData.buttonSmall), GUILayout.Height(GameData.buttonSmall));
 			if(GUILayout.Button(_className, i == characterChoice ? GameData.current.styleGreenCenter : GameData.current.style, GUILayout.Height(GameData.buttonSmall)))
 			{
-				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(0);
+				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Buttonclick);
 				characterChoice = i;
 			}
 			GUILayout.EndHorizontal();
@@ -232,7 +232,7 @@ public class StartMenue : MonoBehaviour
 				bool _chosen = LoadSaveManager.isOverwriteGame && LoadSaveManager.overWriteValue == i;
 				if(GUILayout.Button(LoadSaveManager.savedGames[i].saveGameName, _chosen ? GameData.current.styleGreenCenter : GameData.current.style))
 				{
-					GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(0);
+					GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Buttonclick);
 					LoadSaveManager.isOverwriteGame = true;
 					LoadSaveManager.overWriteValue = i;
 				}
@@ -245,7 +245,7 @@ public class StartMenue : MonoBehaviour
 		{
 			if(GUILayout.Button(buttonDaumenHoch, GameData.current.style, GUILayout.Height(2.0f*GameData.buttonSmall)))
 			{
-				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(2);
+				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Confirm);
 				StartNewGame();
 			}
 		}
@@ -284,12 +284,12 @@ public class StartMenue : MonoBehaviour
 
 		if(_load >= 0)
 		{
-			GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(2);
+			GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Confirm);
 			LoadGame(LoadSaveManager.savedGames[_load]);
 		}
 		else if(_delete >= 0)
 		{
-			GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(0);
+			GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(Script_AudioEffectManager.AudioEffect.Buttonclick);
 			if(deleteChoice == _delete)
 			{
 				StartCoroutine(GetComponent<HSController>().DeletePlayer(LoadSaveManager.savedGames[_delete].player.playerName));
