@@ -4,7 +4,7 @@
 // HTTP arrives through the standard http_proxy setting (absolute-form targets) or directly (origin-form);
 // FTP arrives on the port given (the game's URL needs 21, and a hosts entry for upload.example):
 // USER/PASS (the game's only), OPTS, PWD, TYPE, PASV/EPSV, MDTM (550 or 213), STOR (250), QUIT.
-// Formats: gaps/community-services-managers.md §1. Everything answered comes from what it holds.
+// Everything answered comes from what it holds.
 //
 //   GameServer [--http 127.0.0.1:8765] [--ftp 127.0.0.1:21] [--data DIR] [--db FILE] [--seconds N] [--verbose]
 //

@@ -120,7 +120,7 @@ namespace UnityEngine {
 
 		// A real ray/triangle test on the mesh (front faces, as Unity's default), in the mesh's own space: the ray goes there
 		// through the transform, and since that map is affine the ray's parameter stays the world distance. When the ray only
-		// meets the mesh's bounds from outside, the stand-in still reports a hit there (the plan tests bounds) on the nearest triangle.
+		// meets the mesh's bounds from outside, the stand-in still reports a hit there on the nearest triangle.
 		// Of triangles at the same distance (a face drawn twice, in two sub-meshes) the first counts, as the first collider does in Cast.
 		static bool HitMesh(MeshCollider mc, Vector3 origin, Vector3 dir, float maxDistance, bool outside, float enter, out RaycastHit hit) {
 			hit = new RaycastHit();
