@@ -714,17 +714,17 @@ public class GUI_CityScreen : MonoBehaviour {
 			if(GetComponent<GUI_Archivements>().isUpdate)
 			{
 				GUI.depth = 0;
-				string lols = "";
+				string newsText = "";
 				switch (GameData.language)
 				{
 					case Language.EN:
-						lols = "News";
+						newsText = "News";
 						break;
 					case Language.DE:
-						lols = "Neu";
+						newsText = "Neu";
 						break;
 				}
-				GUI.Label(new Rect(Screen.width / 2 + GameData.paddingSettingsWindow, GameData.paddingSettingsWindow, GameData.buttonSmall * 1.2f, GameData.buttonSmall * 1.2f), lols, GameData.current.styleRedCenter);
+				GUI.Label(new Rect(Screen.width / 2 + GameData.paddingSettingsWindow, GameData.paddingSettingsWindow, GameData.buttonSmall * 1.2f, GameData.buttonSmall * 1.2f), newsText, GameData.current.styleRedCenter);
 			}
 
 		

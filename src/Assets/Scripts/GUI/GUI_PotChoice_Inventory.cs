@@ -247,39 +247,39 @@ public class GUI_PotChoice_Inventory : MonoBehaviour
 				{				
 					foundPot = null;
 					
-					bool fff = false;
-					bool ffd = false;
-					bool ffg = false;								
+					bool potOnTheSpace = false;
+					bool spaceTaken = false;
+					bool supplyInTheRoom = false;								
 					
 					if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot != null)
 					{
-						fff = true;
+						potOnTheSpace = true;
 						foundPot = GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot;								
 					}
 					
-					if (!fff)
+					if (!potOnTheSpace)
 					{
 						if (GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].device != null)
 						{
-							ffd = true;								
+							spaceTaken = true;								
 						}
 						if (DeviceManager.findRoomDeviceInRoomDevices(GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber]))
 						{
-							ffg = true;
-							ffd = true;
+							supplyInTheRoom = true;
+							spaceTaken = true;
 						}
 					}
 					else
 					{
 						if (DeviceManager.findRoomDeviceInRoomDevices(GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber]))
 						{
-							ffg = true;
+							supplyInTheRoom = true;
 						}
 					}
 					
-					if (!ffd)
+					if (!spaceTaken)
 					{
-						if (!fff)
+						if (!potOnTheSpace)
 						{
 							GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(2);
 							makeANewPot(GameData.current.activePlayerData.inventory.pots[theChoice]);
@@ -306,7 +306,7 @@ public class GUI_PotChoice_Inventory : MonoBehaviour
 						}
 						else
 						{
-							if (ffg)
+							if (supplyInTheRoom)
 							{
 								GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(3);
 								

@@ -52,12 +52,12 @@ public class GUI_FanChoice_Inventory : MonoBehaviour {
 		GUI.skin = mySkin;				
 
 		if(!makeTheFanMenue) {
-			float wisW = Screen.width * 0.75f;
-			float wisH = Screen.height * 0.6f;
-			GUI.Box(new Rect(GameData.paddingSettingsWindow, Screen.height/2 - wisH / 2, wisW, wisH),"");
+			float windowWidth = Screen.width * 0.75f;
+			float windowHeight = Screen.height * 0.6f;
+			GUI.Box(new Rect(GameData.paddingSettingsWindow, Screen.height/2 - windowHeight / 2, windowWidth, windowHeight),"");
 			
-			GUILayout.BeginArea(new Rect(2* GameData.paddingSettingsWindow, Screen.height/2 - wisH / 2 + GameData.paddingSettingsWindow, wisW - 2*GameData.paddingSettingsWindow, wisH - 2 * GameData.paddingSettingsWindow));	
-			scrollPositionFanChoice = GUILayout.BeginScrollView(scrollPositionFanChoice, GUILayout.Width(wisW - 2*GameData.paddingSettingsWindow), GUILayout.Height(wisH - 2 * GameData.paddingSettingsWindow));
+			GUILayout.BeginArea(new Rect(2* GameData.paddingSettingsWindow, Screen.height/2 - windowHeight / 2 + GameData.paddingSettingsWindow, windowWidth - 2*GameData.paddingSettingsWindow, windowHeight - 2 * GameData.paddingSettingsWindow));	
+			scrollPositionFanChoice = GUILayout.BeginScrollView(scrollPositionFanChoice, GUILayout.Width(windowWidth - 2*GameData.paddingSettingsWindow), GUILayout.Height(windowHeight - 2 * GameData.paddingSettingsWindow));
 			for (int i = 0; i < GameData.current.activePlayerData.inventory.fan.Count; i++) {	
 				// find the correct GO
 				go = null;
@@ -70,7 +70,7 @@ public class GUI_FanChoice_Inventory : MonoBehaviour {
 				
 				GUILayout.BeginHorizontal();
 				if(!makeTheFanMenue && !additionalQuestion){
-					if(GUILayout.Button(go.GetComponent<Script_Device>().deviceImage,GUILayout.Width(wisW/3),GUILayout.Height(wisW / 3))){
+					if(GUILayout.Button(go.GetComponent<Script_Device>().deviceImage,GUILayout.Width(windowWidth/3),GUILayout.Height(windowWidth / 3))){
 						GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(0);
 						theChoice = i;
 						makeTheFanMenue = true;
@@ -79,9 +79,9 @@ public class GUI_FanChoice_Inventory : MonoBehaviour {
 					}
 				}
 				else {
-					GUILayout.Label(go.GetComponent<Script_Device>().deviceImage,GUILayout.Width(wisW/3),GUILayout.Height(wisW / 3));
+					GUILayout.Label(go.GetComponent<Script_Device>().deviceImage,GUILayout.Width(windowWidth/3),GUILayout.Height(windowWidth / 3));
 				}
-				GUILayout.BeginVertical(GUILayout.Width(wisW - wisW / 2));
+				GUILayout.BeginVertical(GUILayout.Width(windowWidth - windowWidth / 2));
 					switch(GameData.language) {
 					case Language.EN:
 						GUILayout.Label(GameData.current.activePlayerData.inventory.fan[i].deviceName + " " + GameData.current.activePlayerData.inventory.fan[i].devicePower.ToString("0") + " W",GameData.current.style);
@@ -95,7 +95,7 @@ public class GUI_FanChoice_Inventory : MonoBehaviour {
 					if(go.GetComponent<Script_Device>().deviceManufacturer != DeviceManufacturer.none) {
 						GUILayout.Space(GameData.buttonSmall / 4);
 						GUILayout.BeginHorizontal();
-							GUILayout.Label(GetComponent<GUI_ApartmentScreen>().dividerTexture,GameData.current.style,GUILayout.Height(GameData.paddingSettingsWindow),GUILayout.Width(wisW / 3 * 2 - GameData.buttonSmall));
+							GUILayout.Label(GetComponent<GUI_ApartmentScreen>().dividerTexture,GameData.current.style,GUILayout.Height(GameData.paddingSettingsWindow),GUILayout.Width(windowWidth / 3 * 2 - GameData.buttonSmall));
 						GUILayout.EndHorizontal();
 						GUILayout.BeginHorizontal();
 							GUILayout.BeginVertical();
@@ -132,7 +132,7 @@ public class GUI_FanChoice_Inventory : MonoBehaviour {
 						GUILayout.EndHorizontal();
 						GUILayout.Space(GameData.paddingSettingsWindow);
 						GUILayout.BeginHorizontal();
-							GUILayout.Label(GetComponent<GUI_ApartmentScreen>().dividerTexture,GameData.current.style,GUILayout.Height(GameData.paddingSettingsWindow),GUILayout.Width(wisW / 3 * 2 - GameData.buttonSmall));
+							GUILayout.Label(GetComponent<GUI_ApartmentScreen>().dividerTexture,GameData.current.style,GUILayout.Height(GameData.paddingSettingsWindow),GUILayout.Width(windowWidth / 3 * 2 - GameData.buttonSmall));
 						GUILayout.EndHorizontal();
 					}
 					GUILayout.Space(GameData.paddingSettingsWindow);
@@ -213,16 +213,16 @@ public class GUI_FanChoice_Inventory : MonoBehaviour {
 			Rect popupRect = new Rect (popX, popY, popW, popH);
 			GUILayout.BeginArea(popupRect);
 			
-			string lp = string.Empty;
+			string placeText = string.Empty;
 			switch(GameData.language) {
 			case Language.EN:
-				lp = "Place " + go.GetComponent<Script_Device>().device.deviceName;
+				placeText = "Place " + go.GetComponent<Script_Device>().device.deviceName;
 				break;
 			case Language.DE:
-				lp = "Platziere " + go.GetComponent<Script_Device>().nameDE;
+				placeText = "Platziere " + go.GetComponent<Script_Device>().nameDE;
 				break;
 			}
-			if(GUI.Button(new Rect(0, 0, popW / 2 - 2 * GameData.paddingSettingsWindow, popH / 2),lp)){
+			if(GUI.Button(new Rect(0, 0, popW / 2 - 2 * GameData.paddingSettingsWindow, popH / 2),placeText)){
 				GetComponent<Script_AudioEffectManager>().PlayAnAudioEffect(2);
 
 				bool findRoomSpaceDevice = false;

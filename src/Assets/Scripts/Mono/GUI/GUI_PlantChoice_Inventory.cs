@@ -82,11 +82,11 @@ public class GUI_PlantChoice_Inventory : MonoBehaviour {
 				// Go to the List of plants to find out what plant it is
 				go = null;
 
-				foreach (GameObject agm in GetComponent<GUI_PlantChoice_Shop>().plantList) {
+				foreach (GameObject catalogPlant in GetComponent<GUI_PlantChoice_Shop>().plantList) {
 
-					if (GameData.current.activePlayerData.inventory.plants[i1].plantName == agm.GetComponent<Script_Plant>().plant.plantName) {
+					if (GameData.current.activePlayerData.inventory.plants[i1].plantName == catalogPlant.GetComponent<Script_Plant>().plant.plantName) {
 
-						go = agm;
+						go = catalogPlant;
 						break;
 					}
 				}
