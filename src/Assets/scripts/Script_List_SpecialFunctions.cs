@@ -220,12 +220,12 @@ public class ListSpecialFunctions : MonoBehaviour
 	
 	static int CompareListByNameAscendingArchivementValue (GameObject lo1, GameObject lo2)       
 	{
-		return lo1.GetComponent<Script_Archivement>().archivment.ID.CompareTo (lo2.GetComponent<Script_Archivement>().archivment.ID);
+		return lo1.GetComponent<Script_Archivement>().archivment.currentStepValue.CompareTo (lo2.GetComponent<Script_Archivement>().archivment.currentStepValue);
 	}
 
 	static int CompareListByNameAscendingArchivement (GameObject lo1, GameObject lo2)       
 	{
-		return lo1.GetComponent<Script_Archivement>().archivment.currentStepValue.CompareTo (lo2.GetComponent<Script_Archivement>().archivment.currentStepValue);
+		return lo1.GetComponent<Script_Archivement>().archivment.ID.CompareTo (lo2.GetComponent<Script_Archivement>().archivment.ID);
 	}
 	
 	static int CompareListByNameAscendingPlant (GameObject lo1, GameObject lo2)       
