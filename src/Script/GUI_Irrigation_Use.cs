@@ -202,8 +202,8 @@ public class GUI_Irrigation_Use : MonoBehaviour
 				//If it is a pot.
 				if(GameData.current.activePlayerData.inventory.irrigation[theChoice].deviceRoomSpace == DeviceRoomSpace.Pot)
 				{
-					//Is a pot
-					if(GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot != null)
+					//Is an auto pot
+					if(GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot != null && GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot.potType == PotType.autoIrrigatedPot)
 					{
 						//Exist an other device.
 						if(GameData.current.activePlayerData.apartment[GameData.current.actualApartmentNumber].room[GameData.current.actualRoomNumber].roomspace[GameData.current.actualRoomSpaceNumber].pot.potDevice != null)
@@ -216,7 +216,7 @@ public class GUI_Irrigation_Use : MonoBehaviour
 							}
 						}
 					}
-					else	//No pot, need a autopot
+					else	//No auto pot, need a autopot
 					{
 						myExistPotIntensive = true;
 					}

@@ -165,8 +165,9 @@ public class DeviceTests {
 		return "no button " + picture;
 	}
 
-	// An auto pot on the second space gets its irrigation from the inventory: its flow follows the intensity; it runs only
-	// with water, which its tank takes from the room's supply (a canister on the third space, refilled).
+	// An auto pot on the second space gets its irrigation from the inventory (not while the pot is a plain one): its flow
+	// follows the intensity; it runs only with water, which its tank takes from the room's supply (a canister on the third
+	// space, refilled).
 	[Fact]
 	public void AnAutoPotsIrrigationFollowsItsIntensityAndRunsOnTheRoomsWater() {
 		Session s = PlantTests.PlantOnFirstSpace();
@@ -183,6 +184,16 @@ public class DeviceTests {
 		s.Do("click potsButtonTextureOff");
 		s.Do("click Auto Pot");
 		s.Do("click Place Auto Pot");
+		s.Do("click irrigationsButtonTextureOff");
+		s.Do("click Drip System");
+		// a plain pot by then: refused, and the irrigation kept
+		int irrigations = PlantTests.Inventory.irrigation.Count;
+		Room.roomspace[1].pot.potType = PotType.soilPot;
+		string plain = s.Do("click Place Drip System");
+		Assert.Contains("This device need a special pot!", plain);
+		Assert.Equal(irrigations, PlantTests.Inventory.irrigation.Count);
+		Room.roomspace[1].pot.potType = PotType.autoIrrigatedPot;
+		s.Do("wait 4");
 		s.Do("click irrigationsButtonTextureOff");
 		s.Do("click Drip System");
 		s.Do("click Place Drip System");
